@@ -1,0 +1,9 @@
+using TalleLor.Model;
+
+namespace TalleLor.Pay
+{
+	public interface IPay
+	{
+		void Pay(OrdersInfo orders, PayMentInfo payMentInfo, string returnurl);
+	}
+}

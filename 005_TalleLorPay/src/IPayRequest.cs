@@ -1,0 +1,9 @@
+using TalleLor.Model;
+namespace TalleLor.Pay
+{
+
+	public interface IPayRequest
+	{
+		void Receive(OrdersInfo orders, PayMentInfo payMentInfo, string returnurl);
+	}
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Web.UI;
+using TalleLor.Components.WebBase;
+
+namespace TalleLor.Web.Admin
+{
+	/// <summary>
+	/// ControlManage 的摘要说明。
+	/// </summary>
+	public class ControlManage : System.Web.UI.Page
+	{
+		protected void Page_Load(object sender, System.EventArgs e) {
+			LocadControl();
+		}
+
+		private void LocadControl() {
+
+			string ControlName = "ascx/ControlList.ascx";
+			string op = Request.QueryString["op"];
+			
+			switch (op) {
+				case "1":
+					ControlName = "ascx/ControlEdit.ascx";
+					break;
+				case "2":
+					ControlName = "ascx/ControlEdit.ascx";
+					break;
+				case "3":
+					ControlName = "ascx/ControlDetail.ascx";
+					break;
+				case "4":
+					ControlName = "ascx/ControlAttributesList.ascx";
+					break;
+				default:
+					ControlName = "ascx/ControlList.ascx";
+					break;
+			}
+
+			Control ctLine = this.Page.LoadControl(ControlName);
+			
+			this.Controls.Add(ctLine);
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e) {
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Starts the shop: fastcgi-mono-server4 on the web root behind nginx on 127.0.0.1:$PORT (8080).
+set -eu
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+PORT=${PORT:-8080}
+FCGIPORT=${FCGIPORT:-9000}
+TMP=$PWD/run/tmp
+WEBROOT=$PWD/008_TalleLorWeb/src
+mkdir -p "$TMP"
+sed -e "s#@WEBROOT@#$WEBROOT#g" -e "s#@PORT@#$PORT#g" -e "s#@FCGIPORT@#$FCGIPORT#g" -e "s#@TMP@#$TMP#g" \
+    run/nginx.conf > "$TMP/nginx.conf"
+nohup fastcgi-mono-server4 /applications=/:"$WEBROOT"/ /socket=tcp:127.0.0.1:$FCGIPORT \
+    > "$TMP/mono.log" 2>&1 &
+echo $! > "$TMP/mono.pid"
+nginx -c "$TMP/nginx.conf" -p "$TMP"
+echo "shop at http://127.0.0.1:$PORT/"

@@ -8,6 +8,8 @@ FCGIPORT=${FCGIPORT:-9000}
 TMP=$PWD/run/tmp
 WEBROOT=$PWD/008_TalleLorWeb/src
 mkdir -p "$TMP"
+# The newer generation's SQLite database (config/TalleLor.Config names it) is made from the shipped schema when missing.
+DB=$WEBROOT/$(sed -n 's#.*<MainConnectstring>\(.*\)</MainConnectstring>.*#\1#p' "$WEBROOT/config/TalleLor.Config"); [ -f "$DB" ] || sqlite3 "$DB" < "$WEBROOT/App_Data/TalleLor.sql"
 sed -e "s#@WEBROOT@#$WEBROOT#g" -e "s#@PORT@#$PORT#g" -e "s#@FCGIPORT@#$FCGIPORT#g" -e "s#@TMP@#$TMP#g" \
     run/nginx.conf > "$TMP/nginx.conf"
 nohup fastcgi-mono-server4 /applications=/:"$WEBROOT"/ /socket=tcp:127.0.0.1:$FCGIPORT \

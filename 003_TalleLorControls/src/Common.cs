@@ -60,7 +60,17 @@ namespace TalleLor.Controls
         /// <summary>
         /// HyperLink
         /// </summary>
-        HyperLink = 1
+        HyperLink = 1,
+
+        /// <summary>
+        /// 上一页/下一页链接（同 HyperLink）
+        /// </summary>
+        PreviousNext = HyperLink,
+
+        /// <summary>
+        /// 数字页码链接（同 HyperLink）
+        /// </summary>
+        NumericButton = HyperLink
     }
 
     /// <summary>

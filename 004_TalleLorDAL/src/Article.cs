@@ -21,7 +21,7 @@ namespace TalleLor.DAL
                                        new SQLiteParameter("@Aid",DbType.Int32,4)
                                    };
             arrNum[0].Value = Aid;
-            return (bool)DBUtility.SqliteHelper.ExecuteScalar(sql, arrNum);
+            return Convert.ToInt32(DBUtility.SqliteHelper.ExecuteScalar(sql, arrNum)) > 0;
         }
 
         /// <summary>

@@ -24,9 +24,7 @@ namespace TalleLor.DAL
                     new SQLiteParameter("@Cid",DbType.Int32,4)			};
             parameters[0].Value = Cid;
 
-            // The cast requires the helper to return a bool; a raw COUNT result is a long and
-            // would fail this cast.
-            return (bool)SqliteHelper.ExecuteScalar(strSql, parameters);
+            return Convert.ToInt32(SqliteHelper.ExecuteScalar(strSql, parameters)) > 0;
         }
 
 

@@ -24,7 +24,7 @@ namespace TalleLor.DAL
 					new SQLiteParameter("@BrandId", DbType.Int32,4)			};
             parameters[0].Value = BrandId;
 
-            return (bool)DBUtility.SqliteHelper.ExecuteScalar(strSql.ToString(), parameters);
+            return Convert.ToInt32(DBUtility.SqliteHelper.ExecuteScalar(strSql.ToString(), parameters)) > 0;
         }
 
 

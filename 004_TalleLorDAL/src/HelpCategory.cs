@@ -30,7 +30,7 @@ namespace TalleLor.DAL
 					new SQLiteParameter("@Cid", DbType.Int32,4)			};
 			parameters[0].Value = Cid;
 
-			return (bool)SqliteHelper.ExecuteScalar(strSql,parameters);
+			return Convert.ToInt32(SqliteHelper.ExecuteScalar(strSql,parameters)) > 0;
 		}
 
 

@@ -26,7 +26,7 @@ namespace TalleLor.DAL
 									new SQLiteParameter("@Mid",DbType.Int32,4)			};
 			para[0].Value = Mid;
 
-			return (bool)SqliteHelper.ExecuteScalar(sqlstr, para);
+			return Convert.ToInt32(SqliteHelper.ExecuteScalar(sqlstr, para)) > 0;
 		}
 
 

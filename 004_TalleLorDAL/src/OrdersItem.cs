@@ -34,7 +34,7 @@ namespace TalleLor.DAL
 					new SQLiteParameter("@OrderItemId", DbType.Int32,4)			};
 			parameters[0].Value = OrderItemId;
 
-			return (bool)SqliteHelper.ExecuteScalar(strSql.ToString(),parameters);
+			return Convert.ToInt32(SqliteHelper.ExecuteScalar(strSql.ToString(),parameters)) > 0;
 		}
 
 

@@ -112,9 +112,9 @@ namespace TalleLor.Pay
 		{
 			PayInfo p = GetModel(ordersInfo.PaymentGateway);
 			PayMentInfo p1 = new PayMent().GetModel(ordersInfo.PaymentGateway);
-			Type type = Type.GetType(p.PayType, true);
-			IPay iPay = (IPay)Activator.CreateInstance(type);
-			iPay.Pay(ordersInfo, p1, p.Receiveurl);
+			Type type = Type.GetType(p.RequestType, true);
+			IPayRequest iPayRequest = (IPayRequest)Activator.CreateInstance(type);
+			iPayRequest.Receive(ordersInfo, p1, p.Receiveurl);
 
 		}
 	}

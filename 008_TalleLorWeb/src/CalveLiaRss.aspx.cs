@@ -5,6 +5,7 @@ using TalleLor.Components.WebBase;
 
 namespace TalleLor.Web
 {
+	using Config = TalleLor.Components.Business.Config;
 	/// <summary>
 	/// Rss description.
 	/// </summary>

@@ -10,6 +10,7 @@ using TalleLor.Components.WebBase;
 using TalleLor.Components.Business;
 using TalleLor.Components.Utility;
 using TalleLor.Controls;
+using Pagination = TalleLor.Components.Utility.Pagination;
 using TalleLor.Web.Skin;
 
 namespace TalleLor.Web

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Web.SessionState;
-using TalleLor.Components.Timer;
 using TalleLor.Components;
 namespace TalleLor.Web
 {

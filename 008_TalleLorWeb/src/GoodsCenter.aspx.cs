@@ -6,7 +6,6 @@ namespace TalleLor.Web
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
     using TalleLor.Components;
-    using TalleLor.Components.Common;
     using TalleLor.Components.Business;
     using TalleLor.Components.Utility;
     using TalleLor.Components.WebBase;

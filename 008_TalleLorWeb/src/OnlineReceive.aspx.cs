@@ -6,11 +6,8 @@ namespace TalleLor.Web
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
     using TalleLor.Components;
-    using TalleLor.Components.DbHelper;
     using TalleLor.Components.Utility;
-    using TalleLor.Components.Common;
     using TalleLor.Components.Business;
-    using TalleLor.Components.Payment;
     using TalleLor.Components.WebBase;
 
     public class OnlineReceive : CalveLiaWebPage

@@ -6,14 +6,10 @@ namespace TalleLor.Web
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using TalleLor.Components;
-	using TalleLor.Components.Utils;
 	using TalleLor.Components.Configs;
     using TalleLor.Components.Business;
-	using TalleLor.Components.UrlReWriter;
 	using TalleLor.Components.WebBase;
 	using TalleLor.Components.Utility;
-	using TalleLor.Controls.MyControls;
-	using TalleLor.Controls.FrontControls;
 
 	/// <summary>
 	///		商品分类字母排序后的列表

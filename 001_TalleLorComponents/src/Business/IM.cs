@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Web;
-using Utils = TalleLor.Components.Utility.Utils;
+using Utils = TalleLor.Components.Utils;
 
 namespace TalleLor.Components.Business
 {

@@ -3,7 +3,6 @@ using System.Web;
 using System.Security.Cryptography;
 
 using TalleLor.Components.Configs;
-using TalleLor.Components.BaseClass;
 
 namespace TalleLor.Components.Business
 {

@@ -22,7 +22,7 @@ namespace TalleLor.Components.Business
         /// <summary>
         /// 缓存中链接数据的键名
         /// </summary>
-        private string dataLink = Utility.Utils.GetHostName() + "_dataLink";
+        private string dataLink = Utils.GetHostName() + "_dataLink";
 
         /// <summary>
         /// 类的构造方法
@@ -290,7 +290,7 @@ namespace TalleLor.Components.Business
 			}
 			set
 			{
-                linkTitle = Utility.Utils.GetReplacedSqlString(value);
+                linkTitle = Utils.GetReplacedSqlString(value);
 			}
 		}
 
@@ -320,7 +320,7 @@ namespace TalleLor.Components.Business
 			}
 			set
 			{
-                linkURL = Utility.Utils.GetReplacedSqlString(value);
+                linkURL = Utils.GetReplacedSqlString(value);
 			}
 		}
 

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Utils = TalleLor.Components.Utility.Utils;
+using Utils = TalleLor.Components.Utils;
 using Cache = TalleLor.Components.Utility.Cache;
 using System.Collections;
 namespace TalleLor.Components.Business

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Net;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -276,7 +275,7 @@ namespace TalleLor.Components.Business
 		/// </summary>
 		/// <param name="main"></param>
 		/// <returns></returns>
-		public bool UpdateExtend(Control main) {
+		public bool UpdateExtend(System.Web.UI.Control main) {
 			for(int i=0;i<this.Extends.Length;i++) {
 				this.Extends[i].GetValue( main);
 			}

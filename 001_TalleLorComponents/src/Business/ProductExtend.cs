@@ -330,7 +330,7 @@ namespace TalleLor.Components.Business
 		public string GetValue(System.Web.UI.Control main)
 		{
 			string val = "";
-			Control c = Utils.FindControl(main, FieldName);
+			System.Web.UI.Control c = Utils.FindControl(main, FieldName);
 			if (c != null)
 			{
 				val = GetValue(c, ValueMode);
@@ -392,7 +392,7 @@ namespace TalleLor.Components.Business
 		/// <returns></returns>
 		public System.Web.UI.Control GetControl(System.Web.UI.Control parent, bool mustBeSingle, bool haveSelect)
 		{
-			Control c = null;
+			System.Web.UI.Control c = null;
 			ListItem li;
 			string[] vs = CollValues;
 			switch (ValueMode)
@@ -449,7 +449,7 @@ namespace TalleLor.Components.Business
 
 		public System.Web.UI.Control GetControl(System.Web.UI.Control parent, bool mustBeSingle, string inputCssClass, string ddlCssClass, bool haveSelect)
 		{
-			Control c = null;
+			System.Web.UI.Control c = null;
 			ListItem li;
 			string[] vs = CollValues;
 			switch (ValueMode)

@@ -22,7 +22,7 @@ namespace TalleLor.Components.Business
             // The path is appended to the site root as given, so an empty path starts the walk at
             // the site root itself.
             path = _path;
-            physicalPath = Utility.Utils.SiteRootAndPath + path;
+            physicalPath = Utils.SiteRootAndPath + path;
         }
 
         //要排除的目录
@@ -45,11 +45,11 @@ namespace TalleLor.Components.Business
                     System.Threading.Thread.Sleep(30); 
                     try
                     {
-                        if (Utility.SFile.CheckImageType(files[i]))
+                        if (SFile.CheckImageType(files[i]))
                         {
-                            Utility.SFile sFile = new TalleLor.Components.Utility.SFile();
+                            SFile sFile = new SFile();
                             sFile.GetThumbnailImage(files[i]);
-                            Utility.SFile.AppendLog(files[i] +"已生成！ ");
+                            SFile.AppendLog(files[i] +"已生成！ ");
                         }
                         else
                         {
@@ -69,7 +69,7 @@ namespace TalleLor.Components.Business
                     {
                         // A failure on one entry is logged and the loop goes on with the next
                         // entry.
-                        Utility.SFile.AppendLog(e.GetBaseException().ToString());
+                        SFile.AppendLog(e.GetBaseException().ToString());
                     }
                 }
             }
@@ -98,7 +98,7 @@ namespace TalleLor.Components.Business
             {
                 dirs = null;
             }
-            string[] files = Utility.SFile.GetFilesForDirectory(_path);
+            string[] files = SFile.GetFilesForDirectory(_path);
             if (dirs != null)
             {
                 if (files != null)

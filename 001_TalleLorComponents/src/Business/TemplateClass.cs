@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Data;
-using TalleLor.Components.Validator;
 using TalleLor.Components.Configs;
 using System.Web.UI.WebControls;
 

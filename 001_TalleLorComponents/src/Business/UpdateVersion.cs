@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using TalleLor.Components.UserDB.Manager;
 
 namespace TalleLor.Components.Business
 {

@@ -195,7 +195,7 @@ namespace TalleLor.Components.Business
             id = Convert.ToInt32(Utils.IsNumericForTry(TalleLor.Components.Utility.Cookie.GetCookie(cookieName, "groupID", true), 1));
             name = TalleLor.Components.Utility.Cookie.GetCookie(cookieName, "groupName", true);
             setting = new GroupSetting(TalleLor.Components.Utility.Cookie.GetCookie(cookieName, "groupSetting", true));
-            jifenLimit = Convert.ToInt32(TalleLor.Components.Utility.Utils.IsNumericForTry(TalleLor.Components.Utility.Cookie.GetCookie(cookieName, "jifen", true), -1));
+            jifenLimit = Convert.ToInt32(Utils.IsNumericForTry(TalleLor.Components.Utility.Cookie.GetCookie(cookieName, "jifen", true), -1));
         }
 
         /// <summary>

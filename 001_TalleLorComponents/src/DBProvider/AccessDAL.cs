@@ -6,7 +6,6 @@ using TalleLor.Components.Business;
 
 using TalleLor.Components.Business.Configs;
 using System.Data.OleDb;
-using TalleLor.Components.Business.Permissions;
 
 
 namespace TalleLor.Components.DBProvider

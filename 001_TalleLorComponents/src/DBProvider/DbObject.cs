@@ -77,10 +77,10 @@ namespace TalleLor.Components.DBProvider
 		/// <param name="_storedProcName"> 存储过程名称</param>
 		/// <param name="parameters">存储过程SQL参数</param>
 		/// <returns>返回指定结果集</returns>
-		public virtual DataSet ExecuteDataSet(string _storedProcName,
-			params IDataParameter[] parameters)
+		public virtual DataSet ExecuteDataSet(string commandText,
+			params IDataParameter[] commandParameters)
 		{
-			InitCommand(_storedProcName, CommandType.StoredProcedure,parameters);
+			InitCommand(commandText, CommandType.StoredProcedure,commandParameters);
 			return ExecuteDataSet();
 		}
 
@@ -117,9 +117,9 @@ namespace TalleLor.Components.DBProvider
 		/// </summary>
 		/// <param name="_sql">Sql语句</param>
 		/// <returns>返回指定结果集</returns>
-		public virtual DataTable ExecuteDataTable(string _sql)
+		public virtual DataTable ExecuteDataTable(string commandText)
 		{
-			InitCommand(_sql);
+			InitCommand(commandText);
 			return ExecuteDataTable();
 		}
 
@@ -129,10 +129,10 @@ namespace TalleLor.Components.DBProvider
 		/// <param name="_storedProcName">存储过程名称</param>
 		/// <param name="parameters">存储过程SQL参数</param>
 		/// <returns>返回指定结果集</returns>
-		public virtual DataTable ExecuteDataTable(string _storedProcName,
-			params IDataParameter[] parameters)
+		public virtual DataTable ExecuteDataTable(string commandText,
+			params IDataParameter[] commandParameters)
 		{
-			InitCommand(_storedProcName, CommandType.StoredProcedure,parameters);
+			InitCommand(commandText, CommandType.StoredProcedure,commandParameters);
 			return ExecuteDataTable();
 		}
 		
@@ -222,9 +222,9 @@ namespace TalleLor.Components.DBProvider
 		/// </summary>
 		/// <param name="_sql">Sql语句</param>
 		/// <returns>返回指定结果集</returns>
-		public virtual DataRow ExecuteDataRow(string _sql)
+		public virtual DataRow ExecuteDataRow(string commandText)
 		{
-			InitCommand(_sql);
+			InitCommand(commandText);
 			return ExecuteDataRow();
 		}
 
@@ -234,10 +234,10 @@ namespace TalleLor.Components.DBProvider
 		/// <param name="_storedProcName">存储过程名称</param>
 		/// <param name="parameters">存储过程SQL参数</param>
 		/// <returns>返回指定结果集</returns>
-		public virtual DataRow ExecuteDataRow(string _storedProcName,
-			params IDataParameter[] parameters)
+		public virtual DataRow ExecuteDataRow(string commandText,
+			params IDataParameter[] commandParameters)
 		{
-			InitCommand(_storedProcName, CommandType.StoredProcedure,parameters);
+			InitCommand(commandText, CommandType.StoredProcedure,commandParameters);
 			return ExecuteDataRow();
 		}
 
@@ -273,9 +273,9 @@ namespace TalleLor.Components.DBProvider
 		/// </summary>
 		/// <param name="_sql">Sql语句</param>
 		/// <returns>返回影响行数</returns>
-		public virtual int ExecuteNonQuery(string _sql)
+		public virtual int ExecuteNonQuery(string commandText)
 		{
-			InitCommand(_sql);
+			InitCommand(commandText);
 			return ExecuteNonQuery();
 		}
 
@@ -285,10 +285,10 @@ namespace TalleLor.Components.DBProvider
 		/// <param name="_storedProcName">存储过程名称</param>
 		/// <param name="parameters">存储过程SQL参数</param>
 		/// <returns>返回影响行数</returns>
-		public virtual int ExecuteNonQuery(string _storedProcName,
-			params IDataParameter[] parameters)
+		public virtual int ExecuteNonQuery(string commandText,
+			params IDataParameter[] commandParameters)
 		{
-			InitCommand(_storedProcName, CommandType.StoredProcedure,parameters);
+			InitCommand(commandText, CommandType.StoredProcedure,commandParameters);
 			return ExecuteNonQuery();
 		}
 
@@ -313,10 +313,10 @@ namespace TalleLor.Components.DBProvider
 		/// <param name="commandType">命令类型</param>
 		/// <param name="parameters">存储过程SQL参数</param>
 		/// <returns>返回影响行数</returns>
-		public virtual int ExecuteNonQuery(string _storedProcName,CommandType commandType,
-			params IDataParameter[] parameters)
+		public virtual int ExecuteNonQuery(string commandText,CommandType commandType,
+			params IDataParameter[] commandParameters)
 		{
-			InitCommand(_storedProcName, commandType,parameters);
+			InitCommand(commandText, commandType,commandParameters);
 			return ExecuteNonQuery();
 		}
 
@@ -347,10 +347,10 @@ namespace TalleLor.Components.DBProvider
 		/// <param name="_storedProcName">存储过程名称</param>
 		/// <param name="parameters">存储过程SQL参数</param>
 		/// <returns>返回查询结果集中的第一行第一列</returns>
-		public virtual object ExecuteScalar(string _storedProcName,
-			params IDataParameter[] parameters)
+		public virtual object ExecuteScalar(string commandText,
+			params IDataParameter[] commandParameters)
 		{
-			InitCommand(_storedProcName, CommandType.StoredProcedure,parameters);
+			InitCommand(commandText, CommandType.StoredProcedure,commandParameters);
 			return ExecuteScalar();
 		}
 

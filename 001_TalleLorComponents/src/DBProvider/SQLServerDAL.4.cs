@@ -2,13 +2,12 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using TalleLor.Components;
-using TalleLor.Components.DataProvider;
 using TalleLor.Components.Business;
 using TalleLor.Components.Utility;
 
 namespace TalleLor.Components.DBProvider
 {
-    public partial class SQLServerDAL : TalleLor.Components.DataProvider.IDataProvider
+    public partial class SQLServerDAL : IDataProvider
     {
         /// <summary>
         /// 切换帮助栏目的状态

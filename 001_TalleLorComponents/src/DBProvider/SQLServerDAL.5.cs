@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using TalleLor.Components.Business;
-using TalleLor.Components.Core;
 using TalleLor.Components.Utility;
 
 namespace TalleLor.Components.DBProvider

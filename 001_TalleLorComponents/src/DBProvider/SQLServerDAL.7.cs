@@ -5,10 +5,7 @@ using System.Data.SqlClient;
 using System.IO;
 
 using TalleLor.Components.Business;
-using TalleLor.Components.Encrypt;
 
-using TalleLor.Components.Business.Message;
-using TalleLor.Components.Business.Document;
 using TalleLor.Components.Business.Control;
 
 using Attribute = TalleLor.Components.Business.Control.Attribute;

@@ -318,7 +318,7 @@ namespace TalleLor.Components.DBProvider
             Config cs = new Config();
             // Convert.ToInt32 throws FormatException on non-numeric config text and gives 0 for
             // null; the result is sent as @TopNumber.
-            listCount = Convert.ToInt32(cs.BasicInfo[Configs.BasicConfigNames.IndexBulletinCount]);
+            listCount = Convert.ToInt32(cs.BasicInfo[Business.Configs.BasicConfigNames.IndexBulletinCount]);
             string storedProcName = "CYVORIA_Bulletin_Select";
             SqlParameter[] parms =
             {

@@ -86,42 +86,42 @@ namespace TalleLor.Components.Utility
 			get {return sendName;}
 			// Every setter stores the value after Utils.GetReplacedSqlString, so a getter may
 			// return text that differs from what was assigned.
-			set {sendName = Utility.Utils.GetReplacedSqlString(value);}
+			set {sendName = Utils.GetReplacedSqlString(value);}
 		}
 		
 
 		public string SendAddress
 		{
 			get {return sendAddress;}
-			set {sendAddress = Utility.Utils.GetReplacedSqlString(value);}
+			set {sendAddress = Utils.GetReplacedSqlString(value);}
 		}
 		
 
 		public string ReceiveName
 		{
 			get {return receiveName;}
-			set {receiveName =Utility.Utils.GetReplacedSqlString(value);}
+			set {receiveName =Utils.GetReplacedSqlString(value);}
 		}
 		
 
 		public string ReceiveAddress
 		{
 			get {return receiveAddress;}
-			set {receiveAddress =Utility.Utils.GetReplacedSqlString(value);}
+			set {receiveAddress =Utils.GetReplacedSqlString(value);}
 		}
 		
 
 		public string Subject
 		{
 			get {return subject;}
-			set {subject = Utility.Utils.GetReplacedSqlString(value);}
+			set {subject = Utils.GetReplacedSqlString(value);}
 		}
 		
 	
 		public string Body
 		{
 			get {return body;}
-			set {body = Utility.Utils.GetReplacedSqlString(value);}
+			set {body = Utils.GetReplacedSqlString(value);}
 		}
 		
 

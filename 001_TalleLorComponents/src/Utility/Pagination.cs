@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Web;
-using TalleLor.Components.DataAccess;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;

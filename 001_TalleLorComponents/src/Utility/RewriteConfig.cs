@@ -79,7 +79,7 @@ namespace TalleLor.Components.Utility
 				XmlElement x;
 				// EnableRewrite "1" selects the staticUrl section, any other value selects
 				// realUrl.
-				if (Config.Current.BasicInfo[Configs.BasicConfigNames.EnableRewrite].ToString()=="1")
+				if (Business.Config.Current.BasicInfo[Business.Configs.BasicConfigNames.EnableRewrite].ToString()=="1")
 				{
 					x = xd["urlwriteConfig"]["staticUrl"];
 				}

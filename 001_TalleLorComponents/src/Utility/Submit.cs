@@ -10,6 +10,7 @@ using TalleLor.Components.Business;
 
 namespace TalleLor.Components.Utility
 {
+	using Configs = TalleLor.Components.Business.Configs;
 	/// <summary>
 	/// Summary description for Submit.
 	/// </summary>

@@ -6,6 +6,7 @@ using TalleLor.Components.Business;
 
 namespace TalleLor.Components.Utility
 {
+	using Configs = TalleLor.Components.Business.Configs;
 	/// <summary>
 	/// 水印设置
 	/// </summary>

@@ -43,7 +43,27 @@ namespace TalleLor.Components.Utility
         /// <summary>
         /// 显示服务条款
         /// </summary>
-        ServerClause
+        ServerClause,
+
+        /// <summary>
+        /// 只许输入数字
+        /// </summary>
+        CheckInputNumber,
+
+        /// <summary>
+        /// 自动显示上传的图片
+        /// </summary>
+        AutoShowUpImage,
+
+        /// <summary>
+        /// 对象转 JSON 文字
+        /// </summary>
+        JSON2a,
+
+        /// <summary>
+        /// 扩展属性的 JSON 处理
+        /// </summary>
+        JSONExtend
     }
 
     /// <summary>

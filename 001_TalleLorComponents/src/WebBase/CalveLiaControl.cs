@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 
 using TalleLor.Components.Utility;
 using TalleLor.Components.Utility.SkinLanguage;
-using TalleLor.Components.Manager;
 using Business = TalleLor.Components.Business;
 using Configs = TalleLor.Components.Configs;
 
@@ -51,6 +50,14 @@ namespace TalleLor.Components.WebBase
         protected Literal BulletinMoreLink;
         protected Literal ShopName;
 
+        /// <summary>
+        /// 网店的完整地址（http://域名/虚拟目录/），控件中的链接以它开头时不受页面所在目录影响
+        /// </summary>
+        protected string domainWeb
+        {
+            get { return Utils.SiteUrlAndPath; }
+        }
+
         private void Page_Load(object sender, System.EventArgs e)
         {
             // Page_Load is wired up by AutoEventWireup; InitializeComponent adds no handlers.
@@ -66,24 +73,24 @@ namespace TalleLor.Components.WebBase
             // than dereferenced.
             if (RecommendGoodsMoreLink != null)
             {
-                RecommendGoodsMoreLink.Text = TalleLor.Components.WebBase.UrlLink.GetGoodsCenterLink("1");
+                RecommendGoodsMoreLink.Text = UrlLink.GetGoodsCenterLink("1");
             }
 
             if (SaleGoodsMoreLink != null)
             {
-                SaleGoodsMoreLink.Text = TalleLor.Components.WebBase.UrlLink.GetGoodsCenterLink("0");
+                SaleGoodsMoreLink.Text = UrlLink.GetGoodsCenterLink("0");
             }
 
             if (NewGoodsMoreLink != null)
             {
                 // Null is passed where the other links pass "1" or "0", giving a goods-centre link
                 // with no filter value.
-                NewGoodsMoreLink.Text = TalleLor.Components.WebBase.UrlLink.GetGoodsCenterLink(null);
+                NewGoodsMoreLink.Text = UrlLink.GetGoodsCenterLink(null);
             }
 
             if (BulletinMoreLink != null)
             {
-                BulletinMoreLink.Text = TalleLor.Components.WebBase.UrlLink.GetBulletinListLink("1");
+                BulletinMoreLink.Text = UrlLink.GetBulletinListLink("1");
             }
 
             if (ShopName != null)

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using TalleLor.Components.Utility;
-using TalleLor.Components.Security;
 using TalleLor.Components.Business;
 
 namespace TalleLor.Components.WebBase

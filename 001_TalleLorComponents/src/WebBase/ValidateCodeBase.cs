@@ -77,11 +77,11 @@ namespace TalleLor.Components.WebBase
         {
             if (type == 1)
             {
-                Utility.Cookie.SetCookie(cookieName, Utility.Utils.GetMD5(code), isEncrypy);
+                Utility.Cookie.SetCookie(cookieName, Utils.GetMD5(code), isEncrypy);
             }
             else
             {
-                Session[cookieName] = Utility.Utils.GetMD5(code);
+                Session[cookieName] = Utils.GetMD5(code);
             }
         }
         //检查用户输入的验证码与Cookie中的验证码是否相同
@@ -89,12 +89,12 @@ namespace TalleLor.Components.WebBase
         {
             if (type == 1)
             {
-                return Utility.Cookie.GetCookie(cookieName,isEncrypy) == Utility.Utils.GetMD5(userInputCode);
+                return Utility.Cookie.GetCookie(cookieName,isEncrypy) == Utils.GetMD5(userInputCode);
             }
             else
             {
-                object o = Utility.Utils.Current.Session[cookieName];
-                return o != null && o.ToString() == Utility.Utils.GetMD5(userInputCode);
+                object o = Utils.Current.Session[cookieName];
+                return o != null && o.ToString() == Utils.GetMD5(userInputCode);
             }
 
         }

@@ -12,7 +12,7 @@ namespace TalleLor.Pay.AliPay
         public void Pay(OrdersInfo orders, PayMentInfo payMentInfo, string returnurl)
         {
             string url = SitePath.GetDomain();
-            String gateway = "https://www.alipay.com/cooperate/gateway.do?";//支付接口
+            String gateway = PayConfig.GetModel(payMentInfo.Gateway).Url;//支付接口 (pay.config 中该接口的 url)
             String service = "create_partner_trade_by_buyer";//服务
             String seller_email = payMentInfo.Email;//商户账户
             String sign_type = "MD5";//MD5加密方式
@@ -28,8 +28,8 @@ namespace TalleLor.Pay.AliPay
             String logistics_type = "EXPRESS";//物流配送方式
             String logistics_fee = orders.Freight.ToString();//物流费用
             String logistics_payment = "BUYER_PAY";//物流费用支付方式
-            String notify_url = url + returnurl;//通知URL
-            String return_url = url + returnurl;
+            String notify_url = url + "/" + returnurl;//通知URL
+            String return_url = url + "/" + returnurl;
             String sign = Md5Pay.CreatUrl(gateway, service, partner, sign_type, out_trade_no, subject, body, price, show_url, seller_email, key, return_url, input_charset, notify_url, logistics_type, logistics_fee, logistics_payment, quantity);//MD5根据订单参数算出SIGN
             SitePath.Current.Response.Write("<form name='alipaysubmit' method='post' action='" + gateway + "_input_charset=" + input_charset + "'>");
             SitePath.Current.Response.Write("<input type='hidden' name='service' value=" + service + ">");

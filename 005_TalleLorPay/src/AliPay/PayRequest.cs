@@ -41,7 +41,7 @@ namespace TalleLor.Pay.AliPay
 
         public void Receive(OrdersInfo orders, PayMentInfo payMentInfo, string returnurl)
         {
-            string aliurl = "https://www.alipay.com/cooperate/gateway.do?service=notify_verify";
+            string aliurl = PayConfig.GetModel(payMentInfo.Gateway).Url + "service=notify_verify";
             string key = payMentInfo.Keys;
             string partner = payMentInfo.Account;
             string input_charset = "utf-8";

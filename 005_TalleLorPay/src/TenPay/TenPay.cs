@@ -15,11 +15,11 @@ namespace TalleLor.Pay.TenPay
             md5Pay.Bargainor_id = payMentInfo.Account;
             md5Pay.Key = payMentInfo.Keys;
             md5Pay.Desc = orders.OrderId;
-            md5Pay.Total_fee = Convert.ToInt64(orders.Amount * 100);
+            md5Pay.Total_fee = Convert.ToInt64(orders.Total * 100);
             md5Pay.Sp_billno = orders.OrderId;
             md5Pay.Date = DateTime.Now.ToString("yyyyMMdd");
             md5Pay.Attach = orders.OrderId;
-            md5Pay.Return_url = url + returnurl;
+            md5Pay.Return_url = url + "/" + returnurl;
             md5Pay.Transaction_id = md5Pay.Bargainor_id + md5Pay.Date + md5Pay.UnixStamp();
             md5Pay.Spbill_create_ip = SitePath.UserHostAddress;
             string url2 = "";

@@ -172,13 +172,13 @@ namespace TalleLor.Web.Admin
 
         private void InitGoodsProviders()
         {
-            GoodsProvider provider = new GoodsProvider();
+            Components.Business.GoodsProvider provider = new Components.Business.GoodsProvider();
             DataTable goodsProviders = provider.GetGoodsProviders();
             if (goodsProviders != null)
             {
                 for (int i = 0; i < goodsProviders.Rows.Count; i++)
                 {
-                    provider = new GoodsProvider(goodsProviders.Rows[i]);
+                    provider = new Components.Business.GoodsProvider(goodsProviders.Rows[i]);
                     ListItem item = new ListItem(provider.RealName, provider.ID.ToString());
                     // Marks the product's current supplier as selected by comparing ID strings; on
                     // a new product no item matches unless a supplier ID equals FeederID's

@@ -92,7 +92,7 @@ namespace TalleLor.Web.Admin
 
         private void InitType()
         {
-            HelpCategory ac=new HelpCategory();
+            Components.Business.HelpCategory ac=new Components.Business.HelpCategory();
             Dt=ac.GetHelpClass();
             Type.DataSource=Dt;
             Type.DataTextField="ClassName";
@@ -164,7 +164,7 @@ namespace TalleLor.Web.Admin
         /// </summary>
         protected void AddClass_Click(object sender, System.EventArgs e)
         {
-            HelpCategory c = new HelpCategory();
+            Components.Business.HelpCategory c = new Components.Business.HelpCategory();
             c.Name = funcParam.Value;
             c.JoinDate = DateTime.Now;
             c.Insert();

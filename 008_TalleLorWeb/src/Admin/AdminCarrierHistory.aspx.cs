@@ -144,14 +144,14 @@ namespace TalleLor.Web.Admin
 		/// <returns></returns>
 		private string getFeederString()
 		{
-			GoodsProvider goodsProvider =new GoodsProvider();
+			Components.Business.GoodsProvider goodsProvider =new Components.Business.GoodsProvider();
 			DataTable Dt = goodsProvider.GetGoodsProviders();
 			System.Text.StringBuilder feeders = new System.Text.StringBuilder();
 			if(Dt!=null) 
 			{
 				foreach(DataRow row in Dt.Rows)
 				{
-					goodsProvider = new GoodsProvider(row);
+					goodsProvider = new Components.Business.GoodsProvider(row);
 					// Each provider becomes "id|name,", for example "3|A,5|B,", and the trailing
 					// comma is cut below.
 					feeders.Append(goodsProvider.ID.ToString()+"|"+goodsProvider.RealName+",");

@@ -95,14 +95,14 @@ namespace TalleLor.Web.Admin
 		#region 获得配货人ID串
 		private string getFeederString()
 		{
-			GoodsProvider gp=new GoodsProvider();
+			Components.Business.GoodsProvider gp=new Components.Business.GoodsProvider();
 			DataTable tb=gp.GetGoodsProviders();
 			StringBuilder sb=new StringBuilder();
 			if(tb!=null)
 			{
 				foreach(DataRow row in tb.Rows)
 				{
-					gp=new GoodsProvider(row);
+					gp=new Components.Business.GoodsProvider(row);
 					sb.Append(gp.ID.ToString()+"|"+gp.RealName+",");
 				}
 			}

@@ -87,7 +87,7 @@ namespace TalleLor.Web.Admin
 		/// </summary>
 		private void LoadData()
 		{
-			Navigation nav=new Navigation();
+			Components.Business.Navigation nav=new Components.Business.Navigation();
 			ListData.DataSource=nav.GetNavigations();
 			ListData.DataKeyField="NID";
 			ListData.DataBind();
@@ -157,7 +157,7 @@ namespace TalleLor.Web.Admin
 		/// </summary>
 		private void Save_Click(object sender, System.EventArgs e)
 		{
-			Navigation nav=new Navigation();
+			Components.Business.Navigation nav=new Components.Business.Navigation();
 			nav.Name=NName.Text;
 			nav.Url=Nurl.Text;
 			nav.Hidden=Convert.ToBoolean(Convert.ToInt32(Hidden.SelectedValue));
@@ -175,7 +175,7 @@ namespace TalleLor.Web.Admin
 				return;
 			}
 
-			Navigation nav =new Navigation(Convert.ToInt32(e.Item.Cells[0].Text));
+			Components.Business.Navigation nav =new Components.Business.Navigation(Convert.ToInt32(e.Item.Cells[0].Text));
 
 			switch(e.CommandName)
 			{
@@ -219,7 +219,7 @@ namespace TalleLor.Web.Admin
 		private void ListData_UpdateCommand(object source, DataGridCommandEventArgs e)
 		{
 			ListData.EditItemIndex = -1;
-			Navigation nav =new Navigation(Convert.ToInt32(ListData.DataKeys[e.Item.ItemIndex]));
+			Components.Business.Navigation nav =new Components.Business.Navigation(Convert.ToInt32(ListData.DataKeys[e.Item.ItemIndex]));
 			nav.Name=((TextBox)e.Item.Cells[1].Controls[0]).Text ;
 			nav.Url=((TextBox)e.Item.Cells[2].Controls[0]).Text;
 			nav.Update();

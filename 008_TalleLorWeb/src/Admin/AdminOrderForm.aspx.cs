@@ -10,6 +10,7 @@ namespace TalleLor.Web.Admin
 	using TalleLor.Controls;
 	using TalleLor.Components;
 	using TalleLor.Components.WebBase;
+	using Business = TalleLor.Components.Business;
 
 	/// <summary>
 	///		AdminOrderForm 的摘要说明。

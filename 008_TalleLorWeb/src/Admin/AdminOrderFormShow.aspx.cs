@@ -126,7 +126,7 @@ namespace TalleLor.Web.Admin
 
 				Drv = (DataRowView)e.Item.DataItem;
 
-                GoodsProvider gp = new GoodsProvider(Drv.Row);
+                Components.Business.GoodsProvider gp = new Components.Business.GoodsProvider(Drv.Row);
 				
 				string number = Drv["GoodsNumber"].ToString();
 				if(number.Trim() == "")  number = " - ";

@@ -9,6 +9,7 @@ namespace TalleLor.Web.Admin
 	using System.Web.UI.HtmlControls;
 	using TalleLor.Components;
 	using TalleLor.Components.WebBase;
+	using Business = TalleLor.Components.Business;
 
 	/// <summary>
 	///		AdminShopInfo 的摘要说明。

@@ -19,7 +19,7 @@ namespace TalleLor.Web.Admin
 
         private void InitData()
         {
-            IList<ArticleCategoryInfo> hList = new ArticleCategory().GetList();
+            IList<ArticleCategoryInfo> hList = new BLL.ArticleCategory().GetList();
 
             // With no categories an article could not be filed, so the user is sent to create a
             // category first.

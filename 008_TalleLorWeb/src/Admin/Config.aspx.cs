@@ -11,6 +11,7 @@ using TalleLor.Components.Utility;
 using TalleLor.Components.Configs;
 using TalleLor.Components.Business;
 using TalleLor.Components.Business.Configs;
+using Submit = TalleLor.Components.Utility.Submit;
 
 namespace TalleLor.Web.Admin
 {

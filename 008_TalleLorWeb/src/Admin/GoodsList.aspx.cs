@@ -11,6 +11,7 @@ using TalleLor.Components.WebBase;
 using TalleLor.Components.Business;
 using TalleLor.Components.Utility;
 using TalleLor.Controls;
+using Pagination = TalleLor.Controls.Pagination;
 
 namespace TalleLor.Web.Admin
 {

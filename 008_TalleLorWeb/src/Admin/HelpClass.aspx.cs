@@ -34,7 +34,7 @@ namespace TalleLor.Web.Admin
 
 		private void BindData()
 		{
-			HelpCategory category = new HelpCategory();
+			Components.Business.HelpCategory category = new Components.Business.HelpCategory();
 			li.DataSource = category.GetHelpClass();
 			li.DataBind();
 		}
@@ -106,7 +106,7 @@ namespace TalleLor.Web.Admin
 		{
 			li.EditItemIndex = -1;
 			int id = Convert.ToInt32(li.DataKeys[e.Item.ItemIndex]);
-			HelpCategory category = new HelpCategory(id);
+			Components.Business.HelpCategory category = new Components.Business.HelpCategory(id);
 			category.Name = ((TextBox)e.Item.FindControl("classnametext")).Text;
 			category.Update();
 			BindData();
@@ -116,7 +116,7 @@ namespace TalleLor.Web.Admin
 		{
 			if(e.Item.Cells[0].Text != null && e.Item.Cells[0].Text != "")
 			{
-				HelpCategory category = new HelpCategory(Convert.ToInt32(e.Item.Cells[0].Text));
+				Components.Business.HelpCategory category = new Components.Business.HelpCategory(Convert.ToInt32(e.Item.Cells[0].Text));
 				switch(e.CommandName)
 				{
 					case "Del":

@@ -11,6 +11,7 @@ using Cookie = TalleLor.Components.Utility.Cookie;
 
 namespace TalleLor.Web.Admin
 {
+	using Config = TalleLor.Components.Business.Config;
 	/// <summary>
 	/// TopMenu 的摘要说明。
 	/// </summary>
@@ -57,7 +58,7 @@ namespace TalleLor.Web.Admin
 			
 			Category ca = new Category();
 			Config TalleLorConfig = new Config();
-			ShopIndex.NavigateUrl = TalleLorConfig.BasicInfo[Configs.BasicConfigNames.HomeAddress].ToString();
+			ShopIndex.NavigateUrl = TalleLorConfig.BasicInfo[Components.Business.Configs.BasicConfigNames.HomeAddress].ToString();
 			ShopIndex.Target = "_blank";
 			
             this.Page.RegisterStartupScript("menus",ca.GetListForScript());

@@ -10,6 +10,7 @@ using TalleLor.Components.Business;
 
 namespace TalleLor.Web.Admin
 {
+	using Config = TalleLor.Components.Business.Config;
 	/// <summary>
 	/// 上传证书
 	/// </summary>
@@ -47,7 +48,7 @@ namespace TalleLor.Web.Admin
 		private void InitData()
 		{
 			Config config = Config.Current;
-			TextBox1.Text = config.BasicInfo[Configs.BasicConfigNames.CertNumber].ToString();
+			TextBox1.Text = config.BasicInfo[Components.Business.Configs.BasicConfigNames.CertNumber].ToString();
 		}
 
 		/// <summary>
@@ -57,7 +58,7 @@ namespace TalleLor.Web.Admin
 		{
 			string text = TextBox1.Text;
 			Config config = Config.Current;
-			config.BasicInfo[Configs.BasicConfigNames.CertNumber] = Utils.GetFilterSql(text);
+			config.BasicInfo[Components.Business.Configs.BasicConfigNames.CertNumber] = Utils.GetFilterSql(text);
 			config.Update();
 		}
 

@@ -14,7 +14,6 @@ using TalleLor.Components;
 using TalleLor.Components.WebBase;
 using TalleLor.Components.Utility;
 using TalleLor.Components.Configs;
-using TalleLor.Components.Data;
 using TalleLor.Components.Business.UserHabits;
 
 namespace TalleLor.Web.Editor

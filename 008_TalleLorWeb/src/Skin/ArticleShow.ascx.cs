@@ -17,6 +17,9 @@ namespace TalleLor.Web.Skin
 		protected MainHeader MainHeader1;
 		protected ArticleClassList ArticleClassList1;
 		protected ArticleNavigation ArticleNavigation1;
+		protected System.Web.UI.WebControls.Literal HeaderTitle;
+		protected System.Web.UI.WebControls.Literal HeaderKeyWords;
+		protected System.Web.UI.WebControls.Literal HeaderDescription;
 		protected System.Web.UI.WebControls.Literal ArticleTitle;
 		protected System.Web.UI.WebControls.Literal BrowseTime;
 		protected System.Web.UI.WebControls.Literal ArticleContent;

@@ -10,6 +10,7 @@ using TalleLor.Controls;
 
 namespace TalleLor.Web.Skin
 {
+	using Consignee = TalleLor.Components.Business.Consignee;
 	public class EditConsignee : CalveLiaControlFullPage
 	{
 		protected System.Web.UI.WebControls.Literal HeaderTitle;

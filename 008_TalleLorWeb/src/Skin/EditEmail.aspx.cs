@@ -5,7 +5,6 @@ namespace TalleLor.Web.Skin
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using TalleLor.Components;
-	using TalleLor.Components.Database;
 	using TalleLor.Components.Utility;
 	using TalleLor.Components.WebBase;
 	using TalleLor.Components.Configs;

@@ -11,7 +11,6 @@ namespace TalleLor.Web.Skin
 	using TalleLor.Components.Business;
 	using TalleLor.Components.Configs;
 	using TalleLor.Components.WebBase;
-	using TalleLor.Components.Database;
 
 	public class MainFooter : MainFooterBase
 	{

@@ -9,10 +9,10 @@ using TalleLor.Components.WebBase;
 using TalleLor.Components;
 using TalleLor.Components.Business;
 using TalleLor.Components.Utility;
-using TalleLor.Controls.CalveLia;
 
 namespace TalleLor.Web.Skin
 {
+	using Config = TalleLor.Components.Business.Config;
 	public class GoodsCenter : CalveLiaControlFullPage
 	{
 		protected System.Web.UI.HtmlControls.HtmlForm form1;

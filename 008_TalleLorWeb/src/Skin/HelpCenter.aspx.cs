@@ -7,13 +7,11 @@ using System.Web.UI.HtmlControls;
 using TalleLor.Components;
 using TalleLor.Components.Business;
 using TalleLor.Components.Utility;
-using TalleLor.Components.Data;
-using TalleLor.Components.Model;
-using TalleLor.Web.UI.Controls;
-using TalleLor.Components.Pages.Pay;
 
 namespace TalleLor.Web.Skin
 {
+	using Config = TalleLor.Components.Business.Config;
+	using Configs = TalleLor.Components.Business.Configs;
 	public class HelpCenter : TalleLor.Components.WebBase.CalveLiaControlFullPage
 	{
         protected override int PageType

@@ -7,6 +7,7 @@ using System.Web.UI;
 
 namespace TalleLor.Web.Skin
 {
+	using Config = TalleLor.Components.Business.Config;
 	public class Index : TalleLor.Components.WebBase.CalveLiaControlFullPage
 	{
 		#region 页面控件

@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using TalleLor.Components;
 using TalleLor.Components.Utility;
 using TalleLor.Components.Business;
-using TalleLor.Components.Data;
 using TalleLor.Components.WebBase;
 
 namespace TalleLor.Web.Skin

@@ -7,6 +7,7 @@ using TalleLor.Components.WebBase;
 
 namespace TalleLor.Web.Skin
 {
+	using Config = TalleLor.Components.Business.Config;
 	/// <summary>
 	/// MainHeader 的摘要说明。
 	/// </summary>

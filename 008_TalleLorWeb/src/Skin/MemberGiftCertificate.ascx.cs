@@ -9,9 +9,7 @@ namespace TalleLor.Web.Skin
     using System.Web.UI.WebControls.WebParts;
     using TalleLor.Components;
     using TalleLor.Components.Business;
-    using TalleLor.Components.DbHelper;
     using TalleLor.Components.Utility;
-    using TalleLor.Components.Common;
     using TalleLor.Components.WebBase;
 
     /// <summary>

@@ -7,6 +7,7 @@ namespace TalleLor.Web.Skin
 	using TalleLor.Components;
 	using TalleLor.Components.Utility;
 	using TalleLor.Components.WebBase;
+	using Business = TalleLor.Components.Business;
 
 	/// <summary>
 	///		MemberSendSiteMessage 的摘要说明。

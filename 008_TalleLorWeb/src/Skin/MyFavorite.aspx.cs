@@ -11,6 +11,8 @@ using TalleLor.Components.Utility;
 
 namespace TalleLor.Web.Skin
 {
+	using Config = TalleLor.Components.Business.Config;
+	using Configs = TalleLor.Components.Business.Configs;
 	/// <summary>
 	/// MyFavorite 的摘要说明。
 	/// </summary>

@@ -6,7 +6,6 @@ namespace TalleLor.Web.Skin
     using System.Web.UI.WebControls;
 
     using TalleLor.Components;
-    using TalleLor.Components.Utils;
     using TalleLor.Components.Utility;
     using TalleLor.Components.WebBase;
     using TalleLor.Components.Business;

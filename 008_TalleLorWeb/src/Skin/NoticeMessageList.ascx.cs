@@ -7,7 +7,6 @@ namespace TalleLor.Web.Skin
 	using System.Web.UI.HtmlControls;
 
 	using TalleLor.Components;
-	using TalleLor.Components.Utils;
     using TalleLor.Components.Business;
 	using TalleLor.Components.WebBase;
 	using TalleLor.Components.Utility;

@@ -3,7 +3,7 @@ namespace TalleLor.Web.Skin
 	using System;
 	using System.Data.SqlClient;
 
-	using TalleLor.Components.Utils;
+	using TalleLor.Components;
 	using TalleLor.Components.Utility;
 	using TalleLor.Components.WebBase;
 	using TalleLor.Components.Business;

@@ -9,6 +9,7 @@ namespace TalleLor.Web.Skin
 	using TalleLor.Components.WebBase;
 	using TalleLor.Components.Business;
 	using TalleLor.Components.Utility;
+	using Configs = TalleLor.Components.Business.Configs;
 
 	/// <summary>
 	///		确认订单
@@ -193,7 +194,7 @@ namespace TalleLor.Web.Skin
 			string pDetail = "";
 			if (PayMentID > 0)
 			{
-				Payment p = new Payment(PayMentID);
+				Components.Business.Payment p = new Components.Business.Payment(PayMentID);
 				pName = p.Name;
 				pDetail = p.Detail;
 			}

@@ -9,8 +9,8 @@ namespace TalleLor.Web.Skin
 	using TalleLor.Components;
 	using TalleLor.Components.Business;
 	using TalleLor.Components.Utility;
-	using TalleLor.Components.Utils;
 	using TalleLor.Components.WebBase;
+	using OrderFormState = TalleLor.Components.Business.MyEnums.OrderState;
 
 	public class OrderAdmin : CalveLiaControl
 	{

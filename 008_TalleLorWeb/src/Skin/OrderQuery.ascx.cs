@@ -13,7 +13,7 @@ namespace TalleLor.Web.Skin
     /// </summary>
     public class OrderQuery : System.Web.UI.UserControl
     {
-        protected Header Header1;
+        protected MainHeader Header1;
         protected LeftMenu LeftMenu1;
         protected MainFooter MainFooter1;
 

@@ -9,6 +9,7 @@ using TalleLor.Components.Utility;
 
 namespace TalleLor.Web.Skin
 {
+	using Consignee = TalleLor.Components.Business.Consignee;
 	/// <summary>
 	///		Payment 的摘要说明。
 	/// </summary>

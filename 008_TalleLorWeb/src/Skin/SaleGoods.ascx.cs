@@ -7,7 +7,6 @@ namespace TalleLor.Web.Skin
 
 	using TalleLor.Components;
     using TalleLor.Components.Configs;
-	using TalleLor.Components.Utils;
 	using TalleLor.Components.WebBase;
 	using TalleLor.Components.Business;
 

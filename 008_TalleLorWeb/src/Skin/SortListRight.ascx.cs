@@ -14,7 +14,7 @@ namespace TalleLor.Web.Skin
 	/// <summary>
 	/// SortListRight 的摘要说明。
 	/// </summary>
-	[PartialCaching(300, "gcid;Page;styleID;pageSize")]
+	[PartialCaching(300, "gcid;Page;styleID;pageSize", null, null)]
 	public class SortListRight : CalveLiaControl, ILinkStyle, IPagerStyle, IGoodsListFullPage
 	{
 		protected System.Web.UI.WebControls.Literal ClassName;

@@ -1,6 +1,5 @@
 using System;
 
-using TalleLor.Components.Common;
 namespace TalleLor.Components.Business.Configs
 {
 

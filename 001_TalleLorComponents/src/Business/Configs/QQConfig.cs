@@ -2,8 +2,6 @@ using System;
 using System.Web;
 using System.Text;
 
-using TalleLor.Components.Common;
-using TalleLor.Components.IO;
 
 namespace TalleLor.Components.Business.Configs
 {

@@ -9,7 +9,7 @@ namespace TalleLor.Web.Admin.Ascx {
 	using TalleLor.Components;
 	using TalleLor.Components.Business;
 	using TalleLor.Components.Utility;
-	using TalleLor.Components.Common;
+	using Configs = TalleLor.Components.Business.Configs;
 	
 	public class ActiveCDKey : System.Web.UI.UserControl {
 		protected TextBox cdKey;

@@ -12,6 +12,7 @@ using TalleLor.Components.Utility;
 
 namespace TalleLor.Web.Admin.Ascx
 {
+	using UserGroup = TalleLor.Components.Business.UserGroup;
 	public class AddUserGroup : CalveLiaControl
 	{
         protected CheckBoxList cblAuth;

@@ -12,7 +12,6 @@ namespace TalleLor.Web.Admin.Ascx
 	using TalleLor.Components.Business;
 	using TalleLor.Components.Utility;
 	using TalleLor.Components;
-	using TalleLor.Controls.CalveLia;
 
 	/// <summary>
 	///		AdministratorList 的摘要说明。

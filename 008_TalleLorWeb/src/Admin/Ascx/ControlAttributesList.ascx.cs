@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using TalleLor.Components;
 using TalleLor.Components.Business;
 using TalleLor.Components.Business.Control;
-using TalleLor.Components.Business.Members;
 using TalleLor.Components.Business.Configs;
 using TalleLor.Components.WebBase;
 

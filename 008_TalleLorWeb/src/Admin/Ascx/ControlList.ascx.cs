@@ -12,6 +12,7 @@ namespace TalleLor.Web.Admin.Ascx
     using TalleLor.Components.Utility;
 	using TalleLor.Components.Business.Control;
 	using TalleLor.Controls;
+	using Pagination = TalleLor.Controls.Pagination;
   
 
 

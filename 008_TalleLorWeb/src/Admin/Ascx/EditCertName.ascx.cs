@@ -3,6 +3,7 @@ namespace TalleLor.Web.Admin.Ascx
     using TalleLor.Components;
     using TalleLor.Components.Business;
     using TalleLor.Components.Utility;
+    using Configs = TalleLor.Components.Business.Configs;
     using System;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;

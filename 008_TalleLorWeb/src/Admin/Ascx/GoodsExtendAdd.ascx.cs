@@ -8,7 +8,6 @@ namespace TalleLor.Web.Admin.Ascx {
 	using TalleLor.Components;
 	using TalleLor.Components.Business;
 	using TalleLor.Components.Utility;
-	using TalleLor.Components.Common;
 
 	public class GoodsExtendAdd : System.Web.UI.UserControl {
 		protected System.Web.UI.HtmlControls.HtmlForm form1;

@@ -10,6 +10,7 @@ using TalleLor.Components.Utility;
 
 namespace TalleLor.Web.Admin.Ascx
 {
+	using GoodsProvider = TalleLor.Components.Business.GoodsProvider;
 	/// <summary>
 	///		GoodsProviderEdit 的摘要说明。
 	/// </summary>

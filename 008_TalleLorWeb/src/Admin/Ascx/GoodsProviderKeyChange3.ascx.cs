@@ -8,6 +8,7 @@ using TalleLor.Components.Business;
 
 namespace TalleLor.Web.Admin.Ascx
 {
+	using GoodsProvider = TalleLor.Components.Business.GoodsProvider;
 	/// <summary>
 	///		GoodsProviderKeyChange3 的摘要说明。
 	/// </summary>

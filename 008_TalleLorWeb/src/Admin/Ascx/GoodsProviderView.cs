@@ -8,6 +8,7 @@ namespace TalleLor.Web.Admin.Ascx
 	using TalleLor.Components;
     using TalleLor.Components.WebBase;
     using TalleLor.Controls;
+    using Pagination = TalleLor.Controls.Pagination;
     using TalleLor.Components.Business;
 	using TalleLor.Components.Configs;
 	using TalleLor.Components.Utility;

@@ -9,10 +9,8 @@ namespace TalleLor.Web.Admin.Ascx
 	using System.Web.UI.HtmlControls;
 	using TalleLor.Components.WebBase;
 	using TalleLor.Components.Business;
-	using TalleLor.Components.Data;
 	using TalleLor.Components.Utility;
 	using TalleLor.Components;
-	using TalleLor.Controls.CalveLia;
 
 	/// <summary>
 	///		GoodsHeader 的摘要说明。

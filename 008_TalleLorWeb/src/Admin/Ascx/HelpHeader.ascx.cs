@@ -9,7 +9,6 @@ namespace TalleLor.Web.Admin.Ascx {
 	using TalleLor.Components;
 	using TalleLor.Components.Business;
 	using TalleLor.Components.Utility;
-	using TalleLor.Components.Common;
 	
 	public class HelpHeader : System.Web.UI.UserControl {
 	

@@ -11,7 +11,6 @@ namespace TalleLor.Web.Admin.Ascx {
 	using TalleLor.Components.WebBase;
 	using TalleLor.Components.Business;
 	using TalleLor.Components.Utility;
-	using TalleLor.Components.Common;
 	using TalleLor.Controls;
 	
 	public class ImageList : CalveLiaControl {

@@ -12,6 +12,7 @@ using TalleLor.Components.Configs;
 
 namespace TalleLor.Web.Admin.Ascx
 {
+	using Config = TalleLor.Components.Business.Config;
 	/// <summary>
 	///		ImageSetting 的摘要说明。
 	/// </summary>

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using TalleLor.Components.Business;
 using TalleLor.Components;
-using TalleLor.Components.Files;
 
 
 namespace TalleLor.Web.Admin.Ascx

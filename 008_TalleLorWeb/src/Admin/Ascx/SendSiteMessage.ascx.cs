@@ -11,6 +11,7 @@ using TalleLor.Components.Business ;
 
 namespace TalleLor.Web.Admin.Ascx
 {
+	using UserGroup = TalleLor.Components.Business.UserGroup;
 	public class SendSiteMessage : TalleLor.Components.WebBase.CalveLiaControl
 	{
 		#region UI Controls

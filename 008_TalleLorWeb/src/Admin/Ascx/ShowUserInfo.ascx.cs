@@ -9,6 +9,7 @@ using TalleLor.Components.Business;
 
 namespace TalleLor.Web.Admin.Ascx
 {
+	using UserGroup = TalleLor.Components.Business.UserGroup;
 	/// <summary>
 	///		ShowUserInfo 的摘要说明。
 	/// </summary>

@@ -12,6 +12,7 @@ using TalleLor.Controls;
 
 namespace TalleLor.Web.Admin.Ascx
 {
+	using UserGroup = TalleLor.Components.Business.UserGroup;
     /// <summary>
     ///		ViewGroupMembers 的摘要说明。
     /// </summary>

@@ -12,6 +12,8 @@ using TalleLor.Utility;
 using TalleLor.Web.Component;
 namespace TalleLor.Web.Admin.UserManager
 {
+    using UserGroup = TalleLor.BLL.UserGroup;
+    using UserInfo = TalleLor.Model.UserInfo;
     /// <summary>
     /// Admin_UserManager_UserAdd 的摘要说明
     /// </summary>

@@ -10,6 +10,7 @@ using TalleLor.Model;
 
 namespace TalleLor.Web.Admin.UserManager
 {
+    using UserGroup = TalleLor.BLL.UserGroup;
     public class UserGroupList : AdminPage
     {
         UserGroup ug = new UserGroup();

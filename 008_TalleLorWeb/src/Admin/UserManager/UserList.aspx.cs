@@ -11,6 +11,8 @@ using System.Collections;
 
 namespace TalleLor.Web.Admin.UserManager
 {
+    using UserGroup = TalleLor.BLL.UserGroup;
+    using UserInfo = TalleLor.Model.UserInfo;
     public partial class UserList : AdminPage
     {
         int page = 0;

@@ -44,7 +44,7 @@ namespace TalleLor.Web.Themes.Default.Ascx
                 hci = (HelpCategoryInfo)e.Item.DataItem;
                 SetLiteral(e, "CategoryHelp", hci.Name);
                 dl = (DataList)e.Item.FindControl("HelpList");
-                dl.DataSource = new Help().GetList(hci.Cid);
+                dl.DataSource = new BLL.Help().GetList(hci.Cid);
                 dl.ItemDataBound += new DataListItemEventHandler(dl_ItemDataBound);
                 dl.DataBind();
             }
@@ -55,7 +55,7 @@ namespace TalleLor.Web.Themes.Default.Ascx
             if (CheckItemType(e))
             {
                 hp = (HelpInfo)e.Item.DataItem;
-                SetHyperLink(e, "HelpListTitle", hp.Title, Help.GetLink(hp.Hid));
+                SetHyperLink(e, "HelpListTitle", hp.Title, BLL.Help.GetLink(hp.Hid));
             }
         }
     }

@@ -34,7 +34,7 @@ namespace TalleLor.Web.Themes.Default.Ascx
                 helpCategoryInfo = (HelpCategoryInfo)e.Item.DataItem;
                 SetLiteral(e, "CategoryName", helpCategoryInfo.Name);
                 dl = (DataList)e.Item.FindControl("DHelpList");
-                dl.DataSource = new Help().GetList(helpCategoryInfo.Cid);
+                dl.DataSource = new BLL.Help().GetList(helpCategoryInfo.Cid);
                 dl.ItemDataBound += new DataListItemEventHandler(dl_ItemDataBound);
                 dl.DataBind();
             }
@@ -45,7 +45,7 @@ namespace TalleLor.Web.Themes.Default.Ascx
             if (CheckItemType(e))
             {
                 helpInfo = (HelpInfo)e.Item.DataItem;
-                SetHyperLink(e, "HelpTitle", helpInfo.Title, Help.GetLink(helpInfo.Hid));
+                SetHyperLink(e, "HelpTitle", helpInfo.Title, BLL.Help.GetLink(helpInfo.Hid));
             }
         }
     }

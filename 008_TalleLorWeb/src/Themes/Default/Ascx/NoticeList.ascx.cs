@@ -17,7 +17,7 @@ namespace TalleLor.Web.Themes.Default.Ascx
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            noticeinfo = new Notice().GetList(pagesize);
+            noticeinfo = new BLL.Notice().GetList(pagesize);
         }
     }
 }

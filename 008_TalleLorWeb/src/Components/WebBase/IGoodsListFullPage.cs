@@ -1,0 +1,18 @@
+namespace TalleLor.Components.WebBase
+{
+	/// <summary>
+	/// 皮肤控件：整页商品列表（商品显示方式、分页、列表样式切换）
+	/// </summary>
+	public interface IGoodsListFullPage : IGoodsList
+	{
+		int PageSize { set; }
+		int ShowPageCount { get; set; }
+		int ShowCount { get; set; }
+		bool HaveDropDownList { get; set; }
+		bool HaveGo { get; set; }
+		string ShowBigImage { get; set; }
+		string ShowModes { get; set; }
+		string GoodsListStyles { get; set; }
+		string CurrentStyle { get; set; }
+	}
+}

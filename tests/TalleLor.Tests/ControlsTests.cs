@@ -1,0 +1,438 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using TalleLor.Controls;
+using Xunit;
+
+namespace TalleLor.Tests
+{
+    /// <summary>
+    /// Runs a Page through its whole lifecycle (Page.ProcessRequest) for a GET, or for a postback of
+    /// the previous response's hidden fields plus some fields and an optional file, as a browser would.
+    /// The application is "/" at the shared test site (ShopSite).
+    /// </summary>
+    static class PageRunner
+    {
+        sealed class Request : SimpleWorkerRequest
+        {
+            readonly byte[] body;
+            readonly string contentType;
+            readonly string dir;
+
+            public Request(string dir, string query, TextWriter output, byte[] body, string contentType)
+                : base("/", dir, "Admin/Test.aspx", query, output)
+            {
+                this.dir = dir;
+                this.body = body;
+                this.contentType = contentType;
+            }
+
+            public override string GetHttpVerbName() { return body == null ? "GET" : "POST"; }
+            public override string MapPath(string virtualPath) { return Path.Combine(dir, virtualPath.TrimStart('/')); }
+            public override byte[] GetPreloadedEntityBody() { return body; }
+            public override int GetPreloadedEntityBodyLength() { return body == null ? 0 : body.Length; }
+            public override bool IsEntireEntityBodyIsPreloaded() { return true; }
+
+            public override string GetKnownRequestHeader(int index)
+            {
+                if (body != null && index == HeaderContentType) return contentType;
+                if (body != null && index == HeaderContentLength) return body.Length.ToString();
+                return base.GetKnownRequestHeader(index);
+            }
+        }
+
+        public static string AppDir
+        {
+            get
+            {
+                string dir = ShopSite.Ensure() + "/";
+                if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
+                    AppDomain.CurrentDomain.SetData(".appVPath", "/");
+                return dir;
+            }
+        }
+
+        public static string Get(Page page, string query)
+        {
+            return Run(page, query, null, null);
+        }
+
+        /// <summary>Posts back the hidden fields of <paramref name="previous"/> with the given fields (name, value, ...).</summary>
+        public static string Post(Page page, string previous, string fileField, string fileName, byte[] file, params string[] fields)
+        {
+            const string boundary = "----TalleLorTest";
+            MemoryStream body = new MemoryStream();
+            List<string> all = new List<string>();
+            foreach (Match m in Regex.Matches(previous, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+            {
+                all.Add(m.Groups[1].Value);
+                all.Add(HttpUtility.HtmlDecode(m.Groups[2].Value));
+            }
+            all.AddRange(fields);
+            for (int i = 0; i < all.Count; i += 2)
+                Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + all[i] + "\"\r\n\r\n" + all[i + 1] + "\r\n");
+            if (fileField != null)
+            {
+                Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+                body.Write(file, 0, file.Length);
+                Write(body, "\r\n");
+            }
+            Write(body, "--" + boundary + "--\r\n");
+            return Run(page, "", body.ToArray(), "multipart/form-data; boundary=" + boundary);
+        }
+
+        static void Write(Stream s, string text)
+        {
+            byte[] b = Encoding.UTF8.GetBytes(text);
+            s.Write(b, 0, b.Length);
+        }
+
+        static string Run(Page page, string query, byte[] body, string contentType)
+        {
+            StringWriter output = new StringWriter();
+            HttpContext context = new HttpContext(new Request(AppDir, query, output, body, contentType));
+            // a page that takes HTML from the form, as the site's editor pages do with request validation off
+            if (page is TestPage && !((TestPage)page).ValidateRequest)
+                typeof(HttpRequest).GetField("checked_form", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(context.Request, true);
+            HttpContext.Current = context;
+            try
+            {
+                page.ProcessRequest(context);
+                context.Response.Flush();
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
+            return output.ToString();
+        }
+    }
+
+    /// <summary>A template built from a method, as the page parser builds one from markup.</summary>
+    sealed class Template : ITemplate
+    {
+        readonly Action<Control> build;
+        public Template(Action<Control> build) { this.build = build; }
+        public void InstantiateIn(Control container) { build(container); }
+    }
+
+    /// <summary>A page whose controls are made in OnInit, as markup would declare them.</summary>
+    class TestPage : Page
+    {
+        public readonly HtmlForm Form1 = new HtmlForm { ID = "form1" };
+        public bool ValidateRequest = true;
+
+        protected override void OnInit(EventArgs e)
+        {
+            Controls.Add(Form1);
+            base.OnInit(e);
+        }
+
+        public T Add<T>(T control) where T : Control
+        {
+            Form1.Controls.Add(control);
+            return control;
+        }
+    }
+
+    public class ControlsTests
+    {
+        static DataTable Items(int from, int to)
+        {
+            DataTable t = new DataTable();
+            t.Columns.Add("Id", typeof(int));
+            t.Columns.Add("Name", typeof(string));
+            for (int i = from; i <= to; i++)
+                t.Rows.Add(i, "item" + i);
+            return t;
+        }
+
+        /// <summary>As the admin lists do: the DAL gives one page of 10 out of 25, the grid shows it and links the pages.</summary>
+        class GridPage : TestPage
+        {
+            public PageGrid Grid;
+            public string Command;
+
+            protected override void OnInit(EventArgs e)
+            {
+                base.OnInit(e);
+                Grid = Add(new PageGrid { ID = "PageNav", AutoGenerateColumns = false, DataKeyNames = new[] { "Id" } });
+                Grid.Columns.Add(new BoundField { DataField = "Name" });
+                TemplateField state = new TemplateField();
+                state.ItemTemplate = new Template(c => c.Controls.Add(new StatePic { ID = "IsShow", CommandName = "IsShow" }));
+                Grid.Columns.Add(state);
+                Grid.RowDataBound += (s, a) =>
+                {
+                    if (a.Row.RowType != DataControlRowType.DataRow) return;
+                    DataRowView row = (DataRowView)a.Row.DataItem;
+                    StatePic pic = (StatePic)a.Row.FindControl("IsShow");
+                    pic.State = (int)row["Id"] % 2 == 0;
+                    pic.CommandArgument = row["Id"].ToString();
+                };
+                Grid.RowCommand += (s, a) => Command = a.CommandName + ":" + a.CommandArgument;
+            }
+
+            protected override void OnLoad(EventArgs e)
+            {
+                base.OnLoad(e);
+                if (IsPostBack) return;
+                int page = Request.QueryString["page"] == null ? 0 : Convert.ToInt32(Request.QueryString["page"]);
+                int first = (page < 1 ? 0 : page - 1) * Grid.PageSize + 1;
+                Grid.DataSource = Items(first, Math.Min(first + Grid.PageSize - 1, 25));
+                Grid.Pagination(25, page, string.Format("NavList.aspx?page={0}&key={1}", "{0}", "a"));
+                Grid.DataBind();
+            }
+        }
+
+        [Fact]
+        public void PageGridShowsItsPageAndItsPagerLeadsOn()
+        {
+            string html = PageRunner.Get(new GridPage(), "page=2");
+            Assert.Contains(">item11<", html);
+            Assert.Contains(">item20<", html);
+            Assert.DoesNotContain(">item10<", html);
+            Assert.DoesNotContain(">item21<", html);
+            Assert.Contains("共[25]条记录 第[2/3]页", html);
+            Assert.Contains("<span class='Page_Current'>[2]</span>", html);
+            Assert.Contains("<a href='NavList.aspx?page=3&key=a'>下一页</a>", html);
+            // the pager's drop-down script is registered before the pager calls it
+            Assert.True(html.IndexOf("function initPage") >= 0 && html.IndexOf("function initPage") < html.IndexOf("initPage(3,"));
+
+            html = PageRunner.Get(new GridPage(), "page=3");
+            Assert.Contains(">item25<", html);
+            Assert.DoesNotContain(">item20<", html);
+            Assert.Contains("<span class='Page_Current'>下一页</span>", html);
+
+            // no page in the query string: the first page
+            html = PageRunner.Get(new GridPage(), "");
+            Assert.Contains(">item1<", html);
+            Assert.Contains("第[1/3]页", html);
+        }
+
+        [Fact]
+        public void StatePicShowsTheStateAndRaisesTheRowCommandAndThePagerStaysOnPostBack()
+        {
+            string html = PageRunner.Get(new GridPage(), "page=2");
+            Match on = Regex.Match(html, "<input type=\"image\" name=\"([^\"]+)\"[^>]*src=\"([^\"]+)\"");
+            Assert.True(on.Success, html);
+            // first row is item11: odd, so off
+            Assert.Equal("/Admin/images/ico_no.gif", on.Groups[2].Value);
+            Assert.Contains("/Admin/images/icon_yes.gif", html);
+
+            GridPage page = new GridPage();
+            html = PageRunner.Post(page, html, null, null, null, on.Groups[1].Value + ".x", "3", on.Groups[1].Value + ".y", "4");
+            Assert.Equal("IsShow:11", page.Command);
+            Assert.Contains(">item11<", html);
+            Assert.Contains("<a href='NavList.aspx?page=3&key=a'>下一页</a>", html);
+        }
+
+        /// <summary>As the storefront article list (PageRepeater) and comment lists (PageDataList) bind their items.</summary>
+        class ListPage : TestPage
+        {
+            protected override void OnInit(EventArgs e)
+            {
+                base.OnInit(e);
+                PageRepeater articles = Add(new PageRepeater { ID = "PArticlesList" });
+                PageDataList comments = Add(new PageDataList { ID = "DCommentList" });
+                articles.ItemTemplate = new Template(c => c.Controls.Add(new Literal { Text = "[" + DataBinder.Eval(((RepeaterItem)c).DataItem, "Name") + "]" }));
+                comments.ItemTemplate = new Template(c => c.Controls.Add(new Literal { Text = "{" + DataBinder.Eval(((DataListItem)c).DataItem, "Name") + "}" }));
+                Add(new HelpTip { ID = "HelpTip1", Text = "tip text" });
+                articles.DataSource = Items(6, 10);
+                articles.Pagination(12, 5, 2, "articles-{0}.aspx");
+                comments.DataSource = Items(1, 2);
+            }
+
+            protected override void OnLoad(EventArgs e)
+            {
+                base.OnLoad(e);
+                DataBind();
+            }
+        }
+
+        [Fact]
+        public void PageRepeaterShowsItsItemsWithAPagerAndPageDataListItsItems()
+        {
+            string html = PageRunner.Get(new ListPage(), "");
+            Assert.Contains("[item6][item7][item8][item9][item10]", html);
+            Assert.Contains("共[12]条记录 第[2/3]页", html);
+            Assert.Contains("<a href='articles-3.aspx'>下一页</a>", html);
+            Assert.Contains("<a href='articles-1.aspx'>上一页</a>", html);
+            Assert.Contains("{item1}", html);
+            Assert.Contains("{item2}", html);
+            Assert.Contains("tip text", html);
+        }
+
+        /// <summary>As the admin edit forms: validated text boxes and a Submit that saves and keeps its EditId.</summary>
+        class FormPage : TestPage
+        {
+            public TextBox Email, QQ, PassWord, LUserName;
+            public Validate VEmail, VQQ, VPassWord, VLUserName;
+            public Submit Save;
+            public WebSubmit Login;
+            public string Saved, LoggedIn;
+
+            protected override void OnInit(EventArgs e)
+            {
+                base.OnInit(e);
+                Email = Add(new TextBox { ID = "Email" });
+                VEmail = Add(new Validate { ID = "VEmail", ControlToValidate = "Email", ValidationExpression = @"\w+@\w+(\.\w+)+", ErrorMessage = "bad email", ValidationGroup = "Save" });
+                QQ = Add(new TextBox { ID = "QQ" });
+                VQQ = Add(new Validate { ID = "VQQ", ControlToValidate = "QQ", ValidationExpression = @"\d+", AllowEmpty = true, ErrorMessage = "bad qq", ValidationGroup = "Save" });
+                PassWord = Add(new TextBox { ID = "PassWord" });
+                VPassWord = Add(new Validate { ID = "VPassWord", ControlToValidate = "PassWord", ErrorMessage = "need password", ValidationGroup = "Save" });
+                Save = Add(new Submit { ID = "Save", Text = "Save", ValidationGroup = "Save" });
+                Save.Click += (s, a) => Saved = Email.Text + "/" + Save.EditId;
+                LUserName = Add(new TextBox { ID = "LUserName" });
+                VLUserName = Add(new Validate { ID = "VLUserName", ControlToValidate = "LUserName", ErrorMessage = "need user", ValidationGroup = "Login" });
+                Login = Add(new WebSubmit { ID = "Login", Text = "Login", ValidationGroup = "Login" });
+                Login.Click += (s, a) => LoggedIn = LUserName.Text;
+            }
+
+            protected override void OnLoad(EventArgs e)
+            {
+                base.OnLoad(e);
+                // editing an existing record: the password may stay empty (as UserAdd hides VPassWord)
+                VPassWord.Visible = false;
+                if (!IsPostBack)
+                    Save.EditId = 7;
+            }
+        }
+
+        static string Shown(string html, string id)
+        {
+            Match m = Regex.Match(html, "<span id=\"" + id + "\"([^>]*)>");
+            Assert.True(m.Success, id);
+            return m.Groups[1].Value.Contains("display:none") ? "hidden" : "shown";
+        }
+
+        [Fact]
+        public void SubmitSavesOnlyWhenItsValidatorsPass()
+        {
+            string form = PageRunner.Get(new FormPage(), "");
+            Assert.Contains("function PageIsValid()", form);
+            Assert.Contains("'Email','VEmail'", form);
+            Assert.Equal("hidden", Shown(form, "VEmail"));
+
+            FormPage page = new FormPage();
+            string html = PageRunner.Post(page, form, null, null, null, "Email", "", "QQ", "", "LUserName", "", "Save", "Save");
+            Assert.Null(page.Saved);
+            Assert.Equal("shown", Shown(html, "VEmail"));
+            Assert.Contains("bad email", html);
+
+            page = new FormPage();
+            html = PageRunner.Post(page, form, null, null, null, "Email", "abc", "QQ", "", "LUserName", "", "Save", "Save");
+            Assert.Null(page.Saved);
+            Assert.Equal("shown", Shown(html, "VEmail"));
+
+            page = new FormPage();
+            html = PageRunner.Post(page, form, null, null, null, "Email", "a@b.cn", "QQ", "x1", "LUserName", "", "Save", "Save");
+            Assert.Null(page.Saved);
+            Assert.Equal("hidden", Shown(html, "VEmail"));
+            Assert.Equal("shown", Shown(html, "VQQ"));
+
+            page = new FormPage();
+            html = PageRunner.Post(page, form, null, null, null, "Email", "a@b.cn", "QQ", "", "LUserName", "", "Save", "Save");
+            Assert.Equal("a@b.cn/7", page.Saved);
+            Assert.Equal("hidden", Shown(html, "VEmail"));
+
+            // the other form's button checks only its own group
+            page = new FormPage();
+            PageRunner.Post(page, form, null, null, null, "Email", "", "QQ", "", "LUserName", "tom", "Login", "Login");
+            Assert.Equal("tom", page.LoggedIn);
+            Assert.Null(page.Saved);
+        }
+
+        class UploadPage : TestPage
+        {
+            public UpLoadImg Logo;
+            public string Saved;
+
+            protected override void OnInit(EventArgs e)
+            {
+                base.OnInit(e);
+                Logo = Add(new UpLoadImg { ID = "Logo" });
+                Submit save = Add(new Submit { ID = "Save", Text = "Save" });
+                save.Click += (s, a) => Saved = Logo.Text;
+            }
+        }
+
+        [Fact]
+        public void UpLoadImgSavesThePostedImageUnderItsRootPathAndGivesItsUrl()
+        {
+            string form = PageRunner.Get(new UploadPage(), "");
+            Assert.Contains("enctype=\"multipart/form-data\"", form);
+            Assert.Contains("<input type=\"file\" name=\"Logo$File\"", form);
+
+            byte[] image = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
+            UploadPage page = new UploadPage();
+            PageRunner.Post(page, form, "Logo$File", @"C:\pics\logo.PNG", image, "Logo", "/old.gif", "Save", "Save");
+            Assert.Matches("^/UploadFile/[0-9]{17}\\.png$", page.Saved);
+            string saved = Path.Combine(PageRunner.AppDir, page.Saved.TrimStart('/'));
+            Assert.Equal(image, File.ReadAllBytes(saved));
+            File.Delete(saved);
+
+            // no image chosen, or a file that is not an image: the typed address stays
+            page = new UploadPage();
+            PageRunner.Post(page, form, "Logo$File", "shell.aspx", image, "Logo", "/old.gif", "Save", "Save");
+            Assert.Equal("/old.gif", page.Saved);
+            Assert.False(File.Exists(Path.Combine(PageRunner.AppDir, "UploadFile/shell.aspx")));
+        }
+
+        class EditorPage : TestPage
+        {
+            public HtmlEditor Body;
+            public FredCK.FCKeditorV2.FCKeditor Footer;
+            public string Saved;
+
+            public EditorPage()
+            {
+                ValidateRequest = false;
+            }
+
+            protected override void OnInit(EventArgs e)
+            {
+                base.OnInit(e);
+                Body = Add(new HtmlEditor { ID = "Body" });
+                Footer = Add(new FredCK.FCKeditorV2.FCKeditor { ID = "Footer" });
+                Submit save = Add(new Submit { ID = "Save", Text = "Save" });
+                save.Click += (s, a) => Saved = Body.Text + "|" + Footer.Value;
+            }
+
+            protected override void OnLoad(EventArgs e)
+            {
+                base.OnLoad(e);
+                if (IsPostBack) return;
+                Body.Text = "<p>old body</p>";
+                Footer.Value = "<b>old footer</b>";
+            }
+        }
+
+        [Fact]
+        public void EditorsShowTheirTextAndReturnThePostedText()
+        {
+            string form = PageRunner.Get(new EditorPage(), "");
+            Assert.Contains("name=\"Body\"", form);
+            Assert.Contains("&lt;p&gt;old body&lt;/p&gt;</textarea>", form);
+            Assert.Contains("name=\"Footer\"", form);
+            Assert.Contains("&lt;b&gt;old footer&lt;/b&gt;</textarea>", form);
+            // the editor's scripts, from an admin page with the default Location "..", are in the web root
+            MatchCollection scripts = Regex.Matches(form, "src=\"\\.\\./(Editor/Images/FTB-[A-Za-z]+\\.js)\"");
+            Assert.Equal(4, scripts.Count);
+            foreach (Match m in scripts)
+                Assert.True(File.Exists(Path.Combine(ShopSite.WebRoot, m.Groups[1].Value)), m.Groups[1].Value);
+
+            EditorPage page = new EditorPage();
+            PageRunner.Post(page, form, null, null, null, "Body", "<p>new body</p>", "Footer", "<i>new footer</i>", "Save", "Save");
+            Assert.Equal("<p>new body</p>|<i>new footer</i>", page.Saved);
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+
+namespace TalleLor.Tests
+{
+    /// <summary>
+    /// A temporary copy of the web root's settings (config/*, Themes/Default/Theme.*) with a fresh
+    /// SQLite database made from the shipped schema (App_Data/TalleLor.sql), as run/start.sh makes
+    /// it. The process's application path points at it, so SitePath/SiteConfig/SqliteHelper find it.
+    /// One per test run; call ShopSite.Ensure() before using the newer generation's data stack.
+    /// </summary>
+    public static class ShopSite
+    {
+        static readonly object gate = new object();
+        static string root;
+
+        public static string WebRoot
+        {
+            get { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ShopSite).Assembly.Location), "../../../008_TalleLorWeb/src")); }
+        }
+
+        public static string Ensure()
+        {
+            lock (gate)
+            {
+                if (root != null)
+                    return root;
+                string dir = Path.Combine(Path.GetTempPath(), "tallelor-site-" + Guid.NewGuid().ToString("N"));
+                Copy("config/TalleLor.Config", dir);
+                Copy("config/Email.Config", dir);
+                Copy("config/Image.Config", dir);
+                Copy("config/Service.Config", dir);
+                Copy("Themes/Default/Theme.Config", dir);
+                Copy("Themes/Default/Theme.xml", dir);
+                AppDomain.CurrentDomain.SetData(".appPath", dir + "/");
+                string db = Path.Combine(dir, TalleLor.Config.SiteConfig.GetDataPath);
+                Directory.CreateDirectory(Path.GetDirectoryName(db));
+                using (var conn = new SQLiteConnection("Data Source=" + db))
+                {
+                    conn.Open();
+                    using (var cmd = new SQLiteCommand(File.ReadAllText(Path.Combine(WebRoot, "App_Data/TalleLor.sql")), conn))
+                        cmd.ExecuteNonQuery();
+                }
+                AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(dir, true); } catch { } };
+                return root = dir;
+            }
+        }
+
+        static void Copy(string file, string dir)
+        {
+            string target = Path.Combine(dir, file);
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(Path.Combine(WebRoot, file), target);
+        }
+    }
+}

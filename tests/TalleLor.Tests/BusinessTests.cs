@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
 using System.IO;
 using System.Web;
 using TalleLor.Components;
@@ -11,6 +10,8 @@ using Xunit;
 
 namespace TalleLor.Tests
 {
+    using Config = TalleLor.Components.Business.Config;
+
     /// <summary>
     /// Rules of the older generation's business objects that its screens rest on: the admin login
     /// cookie and rights (every admin page), the member login, and the shop settings row.

@@ -16,4 +16,7 @@ nohup fastcgi-mono-server4 /applications=/:"$WEBROOT"/ /socket=tcp:127.0.0.1:$FC
     > "$TMP/mono.log" 2>&1 &
 echo $! > "$TMP/mono.pid"
 nginx -c "$TMP/nginx.conf" -p "$TMP"
+# The licence-server stand-in (always refuses) on the port that TalleLor.Config's CheckUpdateServer names.
+nohup python3 stubs/LicenceServer/licence_server.py ${LICENCEPORT:-8081} > "$TMP/licence.log" 2>&1 &
+echo $! > "$TMP/licence.pid"
 echo "shop at http://127.0.0.1:$PORT/"

@@ -6,7 +6,7 @@ export MONO_IOMAP=all
 dotnet build TalleLor.sln -nologo -v q -clp:ErrorsOnly || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 out=tests/TalleLor.Tests/bin
-mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" "$out/TalleLor.Tests.dll" -noappdomain -xml "$out/results.xml" "$@"
+mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" "$out/TalleLor.Tests.dll" -noappdomain -parallel none -xml "$out/results.xml" "$@"
 rc=$?
 python3 - "$out/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET

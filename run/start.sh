@@ -19,4 +19,7 @@ nginx -c "$TMP/nginx.conf" -p "$TMP"
 # The licence-server stand-in (always refuses) on the port that TalleLor.Config's CheckUpdateServer names.
 nohup python3 stubs/LicenceServer/licence_server.py ${LICENCEPORT:-8081} > "$TMP/licence.log" 2>&1 &
 echo $! > "$TMP/licence.pid"
+# The payment-gateway stand-in (always answers "unpaid") on the port that config/pay.config names.
+nohup python3 stubs/PayGateway/pay_gateway.py ${PAYPORT:-8082} > "$TMP/pay.log" 2>&1 &
+echo $! > "$TMP/pay.pid"
 echo "shop at http://127.0.0.1:$PORT/"

@@ -20,7 +20,7 @@ namespace TalleLor.Tests
     /// the previous response's hidden fields plus some fields and an optional file, as a browser would.
     /// The application is "/" at the shared test site (ShopSite).
     /// </summary>
-    static class PageRunner
+    static class WebFormsRunner
     {
         sealed class Request : SimpleWorkerRequest
         {
@@ -100,8 +100,8 @@ namespace TalleLor.Tests
         {
             StringWriter output = new StringWriter();
             HttpContext context = new HttpContext(new Request(AppDir, query, output, body, contentType));
-            // a page that takes HTML from the form, as the site's editor pages do with request validation off
-            if (page is TestPage && !((TestPage)page).ValidateRequest)
+            // Mono's HttpRequest then takes its form as already checked
+            if (page is IUnvalidatedForm)
                 typeof(HttpRequest).GetField("checked_form", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(context.Request, true);
             HttpContext.Current = context;
             try
@@ -117,35 +117,39 @@ namespace TalleLor.Tests
         }
     }
 
-    /// <summary>A template built from a method, as the page parser builds one from markup.</summary>
-    sealed class Template : ITemplate
+    /// <summary>A page that takes HTML from its form, as the site's editor pages do with request validation off.</summary>
+    interface IUnvalidatedForm
     {
-        readonly Action<Control> build;
-        public Template(Action<Control> build) { this.build = build; }
-        public void InstantiateIn(Control container) { build(container); }
-    }
-
-    /// <summary>A page whose controls are made in OnInit, as markup would declare them.</summary>
-    class TestPage : Page
-    {
-        public readonly HtmlForm Form1 = new HtmlForm { ID = "form1" };
-        public bool ValidateRequest = true;
-
-        protected override void OnInit(EventArgs e)
-        {
-            Controls.Add(Form1);
-            base.OnInit(e);
-        }
-
-        public T Add<T>(T control) where T : Control
-        {
-            Form1.Controls.Add(control);
-            return control;
-        }
     }
 
     public class ControlsTests
     {
+        /// <summary>A template built from a method, as the page parser builds one from markup.</summary>
+        internal sealed class Template : ITemplate
+        {
+            readonly Action<Control> build;
+            public Template(Action<Control> build) { this.build = build; }
+            public void InstantiateIn(Control container) { build(container); }
+        }
+
+        /// <summary>A page whose controls are made in OnInit, as markup would declare them.</summary>
+        internal class TestPage : Page
+        {
+            public readonly HtmlForm Form1 = new HtmlForm { ID = "form1" };
+
+            protected override void OnInit(EventArgs e)
+            {
+                Controls.Add(Form1);
+                base.OnInit(e);
+            }
+
+            public T Add<T>(T control) where T : Control
+            {
+                Form1.Controls.Add(control);
+                return control;
+            }
+        }
+
         static DataTable Items(int from, int to)
         {
             DataTable t = new DataTable();
@@ -196,7 +200,7 @@ namespace TalleLor.Tests
         [Fact]
         public void PageGridShowsItsPageAndItsPagerLeadsOn()
         {
-            string html = PageRunner.Get(new GridPage(), "page=2");
+            string html = WebFormsRunner.Get(new GridPage(), "page=2");
             Assert.Contains(">item11<", html);
             Assert.Contains(">item20<", html);
             Assert.DoesNotContain(">item10<", html);
@@ -207,13 +211,13 @@ namespace TalleLor.Tests
             // the pager's drop-down script is registered before the pager calls it
             Assert.True(html.IndexOf("function initPage") >= 0 && html.IndexOf("function initPage") < html.IndexOf("initPage(3,"));
 
-            html = PageRunner.Get(new GridPage(), "page=3");
+            html = WebFormsRunner.Get(new GridPage(), "page=3");
             Assert.Contains(">item25<", html);
             Assert.DoesNotContain(">item20<", html);
             Assert.Contains("<span class='Page_Current'>下一页</span>", html);
 
             // no page in the query string: the first page
-            html = PageRunner.Get(new GridPage(), "");
+            html = WebFormsRunner.Get(new GridPage(), "");
             Assert.Contains(">item1<", html);
             Assert.Contains("第[1/3]页", html);
         }
@@ -221,7 +225,7 @@ namespace TalleLor.Tests
         [Fact]
         public void StatePicShowsTheStateAndRaisesTheRowCommandAndThePagerStaysOnPostBack()
         {
-            string html = PageRunner.Get(new GridPage(), "page=2");
+            string html = WebFormsRunner.Get(new GridPage(), "page=2");
             Match on = Regex.Match(html, "<input type=\"image\" name=\"([^\"]+)\"[^>]*src=\"([^\"]+)\"");
             Assert.True(on.Success, html);
             // first row is item11: odd, so off
@@ -229,7 +233,7 @@ namespace TalleLor.Tests
             Assert.Contains("/Admin/images/icon_yes.gif", html);
 
             GridPage page = new GridPage();
-            html = PageRunner.Post(page, html, null, null, null, on.Groups[1].Value + ".x", "3", on.Groups[1].Value + ".y", "4");
+            html = WebFormsRunner.Post(page, html, null, null, null, on.Groups[1].Value + ".x", "3", on.Groups[1].Value + ".y", "4");
             Assert.Equal("IsShow:11", page.Command);
             Assert.Contains(">item11<", html);
             Assert.Contains("<a href='NavList.aspx?page=3&key=a'>下一页</a>", html);
@@ -261,7 +265,7 @@ namespace TalleLor.Tests
         [Fact]
         public void PageRepeaterShowsItsItemsWithAPagerAndPageDataListItsItems()
         {
-            string html = PageRunner.Get(new ListPage(), "");
+            string html = WebFormsRunner.Get(new ListPage(), "");
             Assert.Contains("[item6][item7][item8][item9][item10]", html);
             Assert.Contains("共[12]条记录 第[2/3]页", html);
             Assert.Contains("<a href='articles-3.aspx'>下一页</a>", html);
@@ -317,36 +321,36 @@ namespace TalleLor.Tests
         [Fact]
         public void SubmitSavesOnlyWhenItsValidatorsPass()
         {
-            string form = PageRunner.Get(new FormPage(), "");
+            string form = WebFormsRunner.Get(new FormPage(), "");
             Assert.Contains("function PageIsValid()", form);
             Assert.Contains("'Email','VEmail'", form);
             Assert.Equal("hidden", Shown(form, "VEmail"));
 
             FormPage page = new FormPage();
-            string html = PageRunner.Post(page, form, null, null, null, "Email", "", "QQ", "", "LUserName", "", "Save", "Save");
+            string html = WebFormsRunner.Post(page, form, null, null, null, "Email", "", "QQ", "", "LUserName", "", "Save", "Save");
             Assert.Null(page.Saved);
             Assert.Equal("shown", Shown(html, "VEmail"));
             Assert.Contains("bad email", html);
 
             page = new FormPage();
-            html = PageRunner.Post(page, form, null, null, null, "Email", "abc", "QQ", "", "LUserName", "", "Save", "Save");
+            html = WebFormsRunner.Post(page, form, null, null, null, "Email", "abc", "QQ", "", "LUserName", "", "Save", "Save");
             Assert.Null(page.Saved);
             Assert.Equal("shown", Shown(html, "VEmail"));
 
             page = new FormPage();
-            html = PageRunner.Post(page, form, null, null, null, "Email", "a@b.cn", "QQ", "x1", "LUserName", "", "Save", "Save");
+            html = WebFormsRunner.Post(page, form, null, null, null, "Email", "a@b.cn", "QQ", "x1", "LUserName", "", "Save", "Save");
             Assert.Null(page.Saved);
             Assert.Equal("hidden", Shown(html, "VEmail"));
             Assert.Equal("shown", Shown(html, "VQQ"));
 
             page = new FormPage();
-            html = PageRunner.Post(page, form, null, null, null, "Email", "a@b.cn", "QQ", "", "LUserName", "", "Save", "Save");
+            html = WebFormsRunner.Post(page, form, null, null, null, "Email", "a@b.cn", "QQ", "", "LUserName", "", "Save", "Save");
             Assert.Equal("a@b.cn/7", page.Saved);
             Assert.Equal("hidden", Shown(html, "VEmail"));
 
             // the other form's button checks only its own group
             page = new FormPage();
-            PageRunner.Post(page, form, null, null, null, "Email", "", "QQ", "", "LUserName", "tom", "Login", "Login");
+            WebFormsRunner.Post(page, form, null, null, null, "Email", "", "QQ", "", "LUserName", "tom", "Login", "Login");
             Assert.Equal("tom", page.LoggedIn);
             Assert.Null(page.Saved);
         }
@@ -368,35 +372,30 @@ namespace TalleLor.Tests
         [Fact]
         public void UpLoadImgSavesThePostedImageUnderItsRootPathAndGivesItsUrl()
         {
-            string form = PageRunner.Get(new UploadPage(), "");
+            string form = WebFormsRunner.Get(new UploadPage(), "");
             Assert.Contains("enctype=\"multipart/form-data\"", form);
             Assert.Contains("<input type=\"file\" name=\"Logo$File\"", form);
 
             byte[] image = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
             UploadPage page = new UploadPage();
-            PageRunner.Post(page, form, "Logo$File", @"C:\pics\logo.PNG", image, "Logo", "/old.gif", "Save", "Save");
+            WebFormsRunner.Post(page, form, "Logo$File", @"C:\pics\logo.PNG", image, "Logo", "/old.gif", "Save", "Save");
             Assert.Matches("^/UploadFile/[0-9]{17}\\.png$", page.Saved);
-            string saved = Path.Combine(PageRunner.AppDir, page.Saved.TrimStart('/'));
+            string saved = Path.Combine(WebFormsRunner.AppDir, page.Saved.TrimStart('/'));
             Assert.Equal(image, File.ReadAllBytes(saved));
             File.Delete(saved);
 
             // no image chosen, or a file that is not an image: the typed address stays
             page = new UploadPage();
-            PageRunner.Post(page, form, "Logo$File", "shell.aspx", image, "Logo", "/old.gif", "Save", "Save");
+            WebFormsRunner.Post(page, form, "Logo$File", "shell.aspx", image, "Logo", "/old.gif", "Save", "Save");
             Assert.Equal("/old.gif", page.Saved);
-            Assert.False(File.Exists(Path.Combine(PageRunner.AppDir, "UploadFile/shell.aspx")));
+            Assert.False(File.Exists(Path.Combine(WebFormsRunner.AppDir, "UploadFile/shell.aspx")));
         }
 
-        class EditorPage : TestPage
+        class EditorPage : TestPage, IUnvalidatedForm
         {
             public HtmlEditor Body;
             public FredCK.FCKeditorV2.FCKeditor Footer;
             public string Saved;
-
-            public EditorPage()
-            {
-                ValidateRequest = false;
-            }
 
             protected override void OnInit(EventArgs e)
             {
@@ -419,7 +418,7 @@ namespace TalleLor.Tests
         [Fact]
         public void EditorsShowTheirTextAndReturnThePostedText()
         {
-            string form = PageRunner.Get(new EditorPage(), "");
+            string form = WebFormsRunner.Get(new EditorPage(), "");
             Assert.Contains("name=\"Body\"", form);
             Assert.Contains("&lt;p&gt;old body&lt;/p&gt;</textarea>", form);
             Assert.Contains("name=\"Footer\"", form);
@@ -431,7 +430,7 @@ namespace TalleLor.Tests
                 Assert.True(File.Exists(Path.Combine(ShopSite.WebRoot, m.Groups[1].Value)), m.Groups[1].Value);
 
             EditorPage page = new EditorPage();
-            PageRunner.Post(page, form, null, null, null, "Body", "<p>new body</p>", "Footer", "<i>new footer</i>", "Save", "Save");
+            WebFormsRunner.Post(page, form, null, null, null, "Body", "<p>new body</p>", "Footer", "<i>new footer</i>", "Save", "Save");
             Assert.Equal("<p>new body</p>|<i>new footer</i>", page.Saved);
         }
     }

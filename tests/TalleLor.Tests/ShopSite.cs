@@ -1,5 +1,6 @@
 using System;
 using System.Data.SQLite;
+using System.Diagnostics;
 using System.IO;
 
 namespace TalleLor.Tests
@@ -26,7 +27,8 @@ namespace TalleLor.Tests
             {
                 if (root != null)
                     return root;
-                string dir = Path.Combine(Path.GetTempPath(), "tallelor-site-" + Guid.NewGuid().ToString("N"));
+                RemoveLeftOvers();
+                string dir = Path.Combine(Path.GetTempPath(), "tallelor-site-" + Process.GetCurrentProcess().Id + "-" + Guid.NewGuid().ToString("N"));
                 Copy("config/TalleLor.Config", dir);
                 Copy("config/Email.Config", dir);
                 Copy("config/Image.Config", dir);
@@ -42,8 +44,23 @@ namespace TalleLor.Tests
                     using (var cmd = new SQLiteCommand(File.ReadAllText(Path.Combine(WebRoot, "App_Data/TalleLor.sql")), conn))
                         cmd.ExecuteNonQuery();
                 }
-                AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(dir, true); } catch { } };
                 return root = dir;
+            }
+        }
+
+        /// <summary>
+        /// The sites of earlier runs whose process has ended (the runner ends without ProcessExit).
+        /// </summary>
+        static void RemoveLeftOvers()
+        {
+            foreach (string old in Directory.GetDirectories(Path.GetTempPath(), "tallelor-site-*"))
+            {
+                string[] parts = Path.GetFileName(old).Split('-');
+                int pid;
+                if (parts.Length == 4 && int.TryParse(parts[2], out pid) && !Directory.Exists("/proc/" + pid))
+                {
+                    try { Directory.Delete(old, true); } catch (IOException) { }
+                }
             }
         }
 

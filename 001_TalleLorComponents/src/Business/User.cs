@@ -271,12 +271,11 @@ namespace TalleLor.Components.Business
 		}
 
 		/// <summary>
-		/// 按积分升级：按会员组的积分比例增加积分，并转入积分已达到的最高会员组
+		/// 按积分升级：按会员组的积分比例增加积分（与下单页显示的积分算法相同），并转入积分已达到的最高会员组
 		/// </summary>
 		public void Upgrade(decimal money)
 		{
-			GroupSetting setting = specialPermission ? authSetting : Group.Setting;
-			jifen += (int)(money * (decimal)setting.JifenNumber);
+			jifen += (int)(Convert.ToInt32(money) * Group.Setting.JifenNumber);
 			DataTable groups = Provider.GetAllUserGroups();
 			if (groups != null)
 			{

@@ -1,55 +1,50 @@
+using System.Web;
 using System.Web.UI;
 
 namespace TalleLor.Components.Utility
 {
 	/// <summary>
-	/// 页面提示框：在页面载入后弹出提示（并跳转）
+	/// 页面提示框（旧页面用）。提示与提示后转向同新页面一样由 TalleLor.Utility.MessageBox 完成。
 	/// </summary>
 	public class MessageBox
 	{
 		/// <summary>
-		/// 弹出提示
+		/// 显示提示
 		/// </summary>
 		public static void Show(Page page, string msg)
 		{
-			Register(page, "alert('" + Js(msg) + "');");
+			global::TalleLor.Utility.MessageBox.Show(page, msg);
 		}
 
 		/// <summary>
-		/// 弹出提示后跳转到 url
+		/// 显示提示后转向
 		/// </summary>
 		public static void ShowAndRedirect(Page page, string msg, string url)
 		{
-			Register(page, "alert('" + Js(msg) + "');window.location.href='" + url + "';");
+			global::TalleLor.Utility.MessageBox.ShowAndRedirect(page, msg, url);
 		}
 
 		/// <summary>
-		/// 确认框：确定跳转到 urlYes，取消跳转到 urlNo
+		/// 确认框：确定转向 urlYes，取消转向 urlNo
 		/// </summary>
 		public static void ShowConfirmAndRedirect(Page page, string msg, string urlYes, string urlNo)
 		{
-			Register(page, "if(confirm('" + Js(msg) + "')){window.location.href='" + urlYes + "';}else{window.location.href='" + urlNo + "';}");
+			Register(page, "if(confirm('" + HttpUtility.JavaScriptStringEncode(msg) + "')){window.location.href='" + HttpUtility.JavaScriptStringEncode(urlYes)
+				+ "';}else{window.location.href='" + HttpUtility.JavaScriptStringEncode(urlNo) + "';}");
 		}
 
 		/// <summary>
-		/// 确认框：确定留在本页（重新打开），取消跳转到 url
+		/// 确认框：确定留在本页（重新打开），取消转向 url
 		/// </summary>
 		public static void ShowConfirmRedirect(Page page, string msg, string url)
 		{
-			Register(page, "if(confirm('" + Js(msg) + "')){window.location.href=window.location.href;}else{window.location.href='" + url + "';}");
+			Register(page, "if(confirm('" + HttpUtility.JavaScriptStringEncode(msg) + "')){window.location.href=window.location.href;}else{window.location.href='"
+				+ HttpUtility.JavaScriptStringEncode(url) + "';}");
 		}
 
 		private static void Register(Page page, string script)
 		{
-			page.ClientScript.RegisterStartupScript(typeof(MessageBox), "MessageBox", "<script type=\"text/javascript\">" + script + "</script>");
-		}
-
-		/// <summary>
-		/// 提示文字放进 JavaScript 单引号字符串
-		/// </summary>
-		private static string Js(string msg)
-		{
-			return (msg + "").Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "").Replace("\n", "\\n");
+			page.ClientScript.RegisterStartupScript(page.GetType(), "message", "<script type=\"text/javascript\">" + script + "</script>");
 		}
 	}
 }

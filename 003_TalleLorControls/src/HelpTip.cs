@@ -9,9 +9,5 @@ namespace TalleLor.Controls
     [ToolboxData("<{0}:HelpTip runat=server></{0}:HelpTip>")]
     public class HelpTip : Label
     {
-        public HelpTip()
-        {
-            CssClass = "HelpTip";
-        }
     }
 }

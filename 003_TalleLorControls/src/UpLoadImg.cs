@@ -14,16 +14,10 @@ namespace TalleLor.Controls
     [ToolboxData("<{0}:UpLoadImg runat=server></{0}:UpLoadImg>")]
     public class UpLoadImg : TextBox
     {
-        private string rootPath = "UploadFile/";
-
         /// <summary>
         /// 图片保存目录（相对站点根目录，以 / 结尾）
         /// </summary>
-        public string RootPath
-        {
-            get { return rootPath; }
-            set { rootPath = value; }
-        }
+        private const string RootPath = "UploadFile/";
 
         private string FileKey
         {

@@ -121,13 +121,11 @@ namespace TalleLor.DAL
 		/// </summary>
 		public IList<TalleLor.Model.AttributeItemsInfo> GetList(string strWhere)
 		{
-			// Each row is mapped through InitData, so the select must keep the ItemId, AttributeId
-			// and ItemName columns.
+			// Every row of Js_AttributeItems is read. Each row is mapped through InitData, so the
+			// select must keep the ItemId, AttributeId and ItemName columns.
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select ItemId,AttributeId,ItemName ");
 			strSql.Append(" FROM Js_AttributeItems ");
-			if (strWhere.Trim() != "")
-				strSql.Append(" where " + strWhere);
 	
 			IList<TalleLor.Model.AttributeItemsInfo> AttributeItemss = new List<TalleLor.Model.AttributeItemsInfo>();
 			using (SQLiteDataReader sdr = SqliteHelper.ExecuteReader(strSql.ToString()))

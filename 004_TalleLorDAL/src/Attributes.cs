@@ -180,12 +180,11 @@ namespace TalleLor.DAL
 		/// </summary>
 		public IList<TalleLor.Model.AttributesInfo> GetList(string strWhere)
 		{
-			// Attributes are returned in no specified order.
+			// strWhere is not used. All attributes for every category are returned in no specified
+			// order.
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select AttributeId,CategoryId,Name,Help,AllowSearch,AllowUser,AllowMulti ");
 			strSql.Append(" FROM Js_Attributes ");
-			if (strWhere.Trim() != "")
-				strSql.Append(" where " + strWhere);
 			IList<TalleLor.Model.AttributesInfo> list = new List<TalleLor.Model.AttributesInfo>();
 			using ( SQLiteDataReader sdr = SqliteHelper.ExecuteReader(strSql.ToString())){
 				while(sdr.Read())

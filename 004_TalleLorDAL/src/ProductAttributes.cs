@@ -156,11 +156,9 @@ namespace TalleLor.DAL
 		public IList<TalleLor.Model.ProductAttributesInfo> GetList(string strWhere)
 		{
 			StringBuilder strSql=new StringBuilder();
-			// Rows come with no ordering.
+			// Returns every row with no ordering, so callers must filter by ProductId themselves.
 			strSql.Append("select PAId,ProductId,AttributeId,ValueStr ");
 			strSql.Append(" FROM Js_ProductAttributes ");
-			if (strWhere.Trim() != "")
-				strSql.Append(" where " + strWhere);
 			IList<TalleLor.Model.ProductAttributesInfo> list=new List<TalleLor.Model.ProductAttributesInfo>();
 			using (SQLiteDataReader sdr=SqliteHelper.ExecuteReader(strSql.ToString()))
 			{

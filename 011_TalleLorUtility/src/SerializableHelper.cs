@@ -9,10 +9,6 @@ namespace TalleLor.Utility
     /// </summary>
     public class SerializableHelper
     {
-        private SerializableHelper()
-        {
-        }
-
         /// <summary>
         /// 从物理文件中还原对象
         /// </summary>

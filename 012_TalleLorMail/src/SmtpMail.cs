@@ -31,10 +31,7 @@ namespace TalleLor.Mail
         public void AddRecipient(string[] str)
         {
             foreach (string s in str)
-            {
-                if (!string.IsNullOrEmpty(s) && s.Trim() != "")
-                    recipients.Add(s.Trim());
-            }
+                recipients.Add(s.Trim());
         }
 
         /// <summary>
@@ -62,7 +59,7 @@ namespace TalleLor.Mail
                     message.BodyEncoding = Encoding.UTF8;
                     message.IsBodyHtml = Html;
 
-                    SmtpClient client = new SmtpClient(MailDomain, MailDomainPort > 0 ? MailDomainPort : 25);
+                    SmtpClient client = new SmtpClient(MailDomain, MailDomainPort);
                     if (!string.IsNullOrEmpty(MailServerUserName))
                         client.Credentials = new NetworkCredential(MailServerUserName, MailServerPassWord);
                     client.Send(message);

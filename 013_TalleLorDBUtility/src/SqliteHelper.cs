@@ -28,15 +28,7 @@ namespace TalleLor.DBUtility
         private static SQLiteCommand PrepareCommand(SQLiteConnection conn, string sql, SQLiteParameter[] parameters)
         {
             SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-            if (parameters != null)
-            {
-                foreach (SQLiteParameter p in parameters)
-                {
-                    if (p.Value == null)
-                        p.Value = DBNull.Value;
-                    cmd.Parameters.Add(p);
-                }
-            }
+            cmd.Parameters.AddRange(parameters);
             return cmd;
         }
 

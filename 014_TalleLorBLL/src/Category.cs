@@ -89,7 +89,7 @@ namespace TalleLor.BLL
             CategoryInfo info = bll.GetModel(cid);
             if (info.CategoryId > 0)
             {
-                foreach (string id in (info.Path ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string id in info.Path.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     CategoryInfo parent = bll.GetModel(Convert.ToInt32(id));
                     if (parent.CategoryId > 0)
@@ -107,7 +107,7 @@ namespace TalleLor.BLL
         {
             foreach (CategoryInfo info in new Category().GetListByOrder())
             {
-                string indent = new string('\u3000', Math.Max(info.Depth - 1, 0));
+                string indent = new string('\u3000', info.Depth - 1);
                 list.Items.Add(new ListItem(indent + info.Name, "~/" + GetLink(info.CategoryId)));
             }
         }

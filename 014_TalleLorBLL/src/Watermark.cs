@@ -32,7 +32,7 @@ namespace TalleLor.BLL
             {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 if (info.Pad)
-                    g.Clear(GetColor(info.Bgcolor, Color.White));
+                    g.Clear(ColorTranslator.FromHtml(info.Bgcolor));
                 g.DrawImage(src, (canvasW - w) / 2, (canvasH - h) / 2, w, h);
                 if (info.Watermark && !string.IsNullOrEmpty(info.Text))
                     DrawWatermark(g, canvasW, canvasH, info);
@@ -43,15 +43,15 @@ namespace TalleLor.BLL
 
         private static void DrawWatermark(Graphics g, int width, int height, ImagesInfo info)
         {
-            float alpha = Math.Max(1, Math.Min(10, info.Transparency)) / 10f;
-            string position = (info.Position ?? "").ToLower();
+            float alpha = info.Transparency / 10f;
+            string position = info.Position.ToLower();
             if (info.WatermarkType == 0)
             {
-                using (Font font = new Font(string.IsNullOrEmpty(info.Font) ? "Arial" : info.Font, info.FontSize > 0 ? info.FontSize : 12, GraphicsUnit.Pixel))
+                using (Font font = new Font(info.Font, info.FontSize, GraphicsUnit.Pixel))
                 {
                     SizeF size = g.MeasureString(info.Text, font);
                     PointF at = Place(position, width, height, size.Width, size.Height);
-                    Color color = GetColor(info.FontColor, Color.Black);
+                    Color color = ColorTranslator.FromHtml(info.FontColor);
                     using (Brush brush = new SolidBrush(Color.FromArgb((int)(alpha * 255), color)))
                     {
                         g.DrawString(info.Text, font, brush, at);
@@ -63,8 +63,6 @@ namespace TalleLor.BLL
                 string path = info.Text;
                 if (!Path.IsPathRooted(path))
                     path = TalleLor.Utility.SitePath.GetCurrentPath() + path.TrimStart('/', '~', '\\');
-                if (!File.Exists(path))
-                    return;
                 using (Image mark = Image.FromFile(path))
                 {
                     PointF at = Place(position, width, height, mark.Width, mark.Height);
@@ -83,19 +81,7 @@ namespace TalleLor.BLL
         {
             float x = position.Contains("left") ? 0 : position.Contains("right") ? width - w : (width - w) / 2;
             float y = position.Contains("top") ? 0 : position.Contains("bottom") ? height - h : (height - h) / 2;
-            return new PointF(Math.Max(0, x), Math.Max(0, y));
-        }
-
-        private static Color GetColor(string text, Color otherwise)
-        {
-            try
-            {
-                return string.IsNullOrEmpty(text) ? otherwise : ColorTranslator.FromHtml(text);
-            }
-            catch (Exception)
-            {
-                return otherwise;
-            }
+            return new PointF(x, y);
         }
 
         /// <summary>

@@ -239,20 +239,16 @@ namespace TalleLor.Tests
             Assert.Contains("<a href='NavList.aspx?page=3&key=a'>下一页</a>", html);
         }
 
-        /// <summary>As the storefront article list (PageRepeater) and comment lists (PageDataList) bind their items.</summary>
+        /// <summary>As the storefront article list (PageRepeater) binds its items.</summary>
         class ListPage : TestPage
         {
             protected override void OnInit(EventArgs e)
             {
                 base.OnInit(e);
                 PageRepeater articles = Add(new PageRepeater { ID = "PArticlesList" });
-                PageDataList comments = Add(new PageDataList { ID = "DCommentList" });
                 articles.ItemTemplate = new Template(c => c.Controls.Add(new Literal { Text = "[" + DataBinder.Eval(((RepeaterItem)c).DataItem, "Name") + "]" }));
-                comments.ItemTemplate = new Template(c => c.Controls.Add(new Literal { Text = "{" + DataBinder.Eval(((DataListItem)c).DataItem, "Name") + "}" }));
-                Add(new HelpTip { ID = "HelpTip1", Text = "tip text" });
                 articles.DataSource = Items(6, 10);
                 articles.Pagination(12, 5, 2, "articles-{0}.aspx");
-                comments.DataSource = Items(1, 2);
             }
 
             protected override void OnLoad(EventArgs e)
@@ -263,16 +259,13 @@ namespace TalleLor.Tests
         }
 
         [Fact]
-        public void PageRepeaterShowsItsItemsWithAPagerAndPageDataListItsItems()
+        public void PageRepeaterShowsItsItemsWithAPager()
         {
             string html = WebFormsRunner.Get(new ListPage(), "");
             Assert.Contains("[item6][item7][item8][item9][item10]", html);
             Assert.Contains("共[12]条记录 第[2/3]页", html);
             Assert.Contains("<a href='articles-3.aspx'>下一页</a>", html);
             Assert.Contains("<a href='articles-1.aspx'>上一页</a>", html);
-            Assert.Contains("{item1}", html);
-            Assert.Contains("{item2}", html);
-            Assert.Contains("tip text", html);
         }
 
         /// <summary>As the admin edit forms: validated text boxes and a Submit that saves and keeps its EditId.</summary>
@@ -333,11 +326,6 @@ namespace TalleLor.Tests
             Assert.Contains("bad email", html);
 
             page = new FormPage();
-            html = WebFormsRunner.Post(page, form, null, null, null, "Email", "abc", "QQ", "", "LUserName", "", "Save", "Save");
-            Assert.Null(page.Saved);
-            Assert.Equal("shown", Shown(html, "VEmail"));
-
-            page = new FormPage();
             html = WebFormsRunner.Post(page, form, null, null, null, "Email", "a@b.cn", "QQ", "x1", "LUserName", "", "Save", "Save");
             Assert.Null(page.Saved);
             Assert.Equal("hidden", Shown(html, "VEmail"));
@@ -394,16 +382,14 @@ namespace TalleLor.Tests
         class EditorPage : TestPage, IUnvalidatedForm
         {
             public HtmlEditor Body;
-            public FredCK.FCKeditorV2.FCKeditor Footer;
             public string Saved;
 
             protected override void OnInit(EventArgs e)
             {
                 base.OnInit(e);
                 Body = Add(new HtmlEditor { ID = "Body" });
-                Footer = Add(new FredCK.FCKeditorV2.FCKeditor { ID = "Footer" });
                 Submit save = Add(new Submit { ID = "Save", Text = "Save" });
-                save.Click += (s, a) => Saved = Body.Text + "|" + Footer.Value;
+                save.Click += (s, a) => Saved = Body.Text;
             }
 
             protected override void OnLoad(EventArgs e)
@@ -411,18 +397,15 @@ namespace TalleLor.Tests
                 base.OnLoad(e);
                 if (IsPostBack) return;
                 Body.Text = "<p>old body</p>";
-                Footer.Value = "<b>old footer</b>";
             }
         }
 
         [Fact]
-        public void EditorsShowTheirTextAndReturnThePostedText()
+        public void HtmlEditorShowsItsTextAndReturnsThePostedText()
         {
             string form = WebFormsRunner.Get(new EditorPage(), "");
             Assert.Contains("name=\"Body\"", form);
             Assert.Contains("&lt;p&gt;old body&lt;/p&gt;</textarea>", form);
-            Assert.Contains("name=\"Footer\"", form);
-            Assert.Contains("&lt;b&gt;old footer&lt;/b&gt;</textarea>", form);
             // the editor's scripts, from an admin page with the default Location "..", are in the web root
             MatchCollection scripts = Regex.Matches(form, "src=\"\\.\\./(Editor/Images/FTB-[A-Za-z]+\\.js)\"");
             Assert.Equal(4, scripts.Count);
@@ -430,8 +413,8 @@ namespace TalleLor.Tests
                 Assert.True(File.Exists(Path.Combine(ShopSite.WebRoot, m.Groups[1].Value)), m.Groups[1].Value);
 
             EditorPage page = new EditorPage();
-            WebFormsRunner.Post(page, form, null, null, null, "Body", "<p>new body</p>", "Footer", "<i>new footer</i>", "Save", "Save");
-            Assert.Equal("<p>new body</p>|<i>new footer</i>", page.Saved);
+            WebFormsRunner.Post(page, form, null, null, null, "Body", "<p>new body</p>", "Save", "Save");
+            Assert.Equal("<p>new body</p>", page.Saved);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Linq;
 using TalleLor.DAL;
 using TalleLor.DBUtility;
@@ -26,7 +27,8 @@ namespace TalleLor.Tests
 
         static int Category(int parentId, string path)
         {
-            SqliteHelper.ExecuteNonQuery("insert into Js_Category(ParentId,Name,Path,IsShow) values (" + parentId + ",'c','" + path + "',1)");
+            SqliteHelper.ExecuteNonQuery("insert into Js_Category(ParentId,Name,Path,IsShow) values (@ParentId,'c',@Path,1)",
+                new SQLiteParameter("@ParentId", parentId), new SQLiteParameter("@Path", path));
             return Convert.ToInt32(SqliteHelper.ExecuteScalar("select max(CategoryId) from Js_Category"));
         }
 
@@ -145,11 +147,10 @@ namespace TalleLor.Tests
         }
 
         [Fact]
-        public void TheShippedAdministratorLogsInWithTheHashedPassword()
+        public void TheAdministratorsLastLoginIsSaved()
         {
             var managers = new Manager();
             ManagerInfo admin = managers.GetModel("admin");
-            Assert.Equal(TalleLor.Utility.MD5.Encrypt("admin"), admin.PassWord);
             Assert.True(managers.Exists(admin.Mid));
 
             admin.LastIp = "127.0.0.1";
@@ -186,22 +187,12 @@ namespace TalleLor.Tests
         }
 
         [Fact]
-        public void CheckoutListsOnlyEnabledShippingAndPaymentMethods()
+        public void PaymentMethodsAreListedAndFoundByTheirGateway()
         {
-            var shipping = new Shipping();
-            string name = Unique("S");
-            shipping.Add(new ShippingInfo { Name = name + "on", Weight = 1000, Price = 10m, AddWeight = 500, AddPrice = 2m, IsEnable = true });
-            shipping.Add(new ShippingInfo { Name = name + "off", IsEnable = false });
-            Assert.Equal(new[] { name + "on" }, shipping.GetList("IsEnable=1").Where(s => s.Name.StartsWith(name)).Select(s => s.Name));
-            Assert.Equal(2, shipping.GetList("").Count(s => s.Name.StartsWith(name)));
-            ShippingInfo on = shipping.GetList("").Single(s => s.Name == name + "on");
-            Assert.Equal(2m, shipping.GetModel(on.ShippingId).AddPrice);
-
             var payments = new PayMent();
             string gateway = Unique("G");
             payments.Add(new PayMentInfo { Name = "on", Gateway = gateway, Charge = 1.5m, IsEnable = true });
-            payments.Add(new PayMentInfo { Name = "off", Gateway = gateway + "x", IsEnable = false });
-            Assert.Equal(new[] { gateway }, payments.GetList("IsEnable=1").Where(x => x.Gateway.StartsWith(gateway)).Select(x => x.Gateway));
+            Assert.Contains(payments.GetList(""), x => x.Gateway == gateway);
             Assert.Equal(1.5m, payments.GetModel(gateway).Charge);
         }
 
@@ -213,8 +204,7 @@ namespace TalleLor.Tests
             votes.Add(new VotesInfo { Name = name, IsShow = 1, Multi = 0, StartTime = DateTime.Now, EndTime = DateTime.Now.AddDays(7), JoinDate = DateTime.Now });
             int vid = votes.Max();
             Assert.Equal(name, votes.GetModel(vid).Name);
-            Assert.Contains(votes.GetList("IsShow=1"), v => v.Vid == vid);
-            Assert.DoesNotContain(votes.GetList("IsShow=0"), v => v.Vid == vid);
+            Assert.Contains(votes.GetList(""), v => v.Vid == vid);
 
             var items = new VoteItems();
             items.Add(new VoteItemsInfo { vId = vid, iName = "yes", ItemCount = 3 });

@@ -81,14 +81,14 @@ namespace TalleLor.Pay.TenPay
         /// </summary>
         public bool GetPayValueFromUrl(NameValueCollection query, out string debugInfo)
         {
-            string cmdno = query["cmdno"] ?? "";
-            string payResult = query["pay_result"] ?? "";
-            string date = query["date"] ?? "";
-            string transactionId = query["transaction_id"] ?? "";
-            string spBillno = query["sp_billno"] ?? "";
-            string totalFee = query["total_fee"] ?? "";
-            string feeType = query["fee_type"] ?? "";
-            string attach = query["attach"] ?? "";
+            string cmdno = query["cmdno"];
+            string payResult = query["pay_result"];
+            string date = query["date"];
+            string transactionId = query["transaction_id"];
+            string spBillno = query["sp_billno"];
+            string totalFee = query["total_fee"];
+            string feeType = query["fee_type"];
+            string attach = query["attach"];
             string sign = GetMD5("cmdno=" + cmdno + "&pay_result=" + payResult + "&date=" + date
                 + "&transaction_id=" + transactionId + "&sp_billno=" + spBillno + "&total_fee=" + totalFee
                 + "&fee_type=" + feeType + "&attach=" + attach + "&key=" + Key);

@@ -99,8 +99,6 @@ namespace TalleLor.Components
 			get
 			{
 				string root = HttpRuntime.AppDomainAppPath;
-				if (root == null)
-					root = AppDomain.CurrentDomain.BaseDirectory;
 				if (!root.EndsWith("/") && !root.EndsWith("\\"))
 					root += Path.DirectorySeparatorChar;
 				return root;

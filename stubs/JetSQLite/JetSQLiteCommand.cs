@@ -18,7 +18,6 @@ namespace JetSQLite
         string commandText = "";
 
         public JetSQLiteCommand() { CommandTimeout = 30; CommandType = CommandType.Text; }
-        public JetSQLiteCommand(string commandText, JetSQLiteConnection connection) : this() { CommandText = commandText; this.connection = connection; }
 
         public override string CommandText { get { return commandText; } set { commandText = value ?? ""; } }
         public override int CommandTimeout { get; set; }

@@ -19,8 +19,6 @@ namespace JetSQLite
         public static readonly JetSQLiteFactory Instance = new JetSQLiteFactory();
 
         public override DbConnection CreateConnection() { return new JetSQLiteConnection(); }
-        public override DbCommand CreateCommand() { return new JetSQLiteCommand(); }
-        public override DbParameter CreateParameter() { return new JetSQLiteParameter(); }
         public override DbDataAdapter CreateDataAdapter() { return new JetSQLiteDataAdapter(); }
     }
 
@@ -32,9 +30,6 @@ namespace JetSQLite
         // column types per database file, valid for one SQLite schema version
         static readonly Dictionary<string, KeyValuePair<long, Dictionary<string, Dictionary<string, string>>>> schemas =
             new Dictionary<string, KeyValuePair<long, Dictionary<string, Dictionary<string, string>>>>();
-
-        public JetSQLiteConnection() { }
-        public JetSQLiteConnection(string connectionString) { ConnectionString = connectionString; }
 
         /// <summary>A Jet connection string: only Data Source is used (Provider and the rest are ignored).</summary>
         public override string ConnectionString
@@ -158,7 +153,6 @@ namespace JetSQLite
     {
         string name = "", sourceColumn = "";
         public JetSQLiteParameter() { DbType = DbType.String; Direction = ParameterDirection.Input; SourceVersion = DataRowVersion.Current; }
-        public JetSQLiteParameter(string parameterName, object value) : this() { ParameterName = parameterName; Value = value; }
 
         public override DbType DbType { get; set; }
         public override ParameterDirection Direction { get; set; }
@@ -208,7 +202,5 @@ namespace JetSQLite
 
     public sealed class JetSQLiteDataAdapter : DbDataAdapter
     {
-        public JetSQLiteDataAdapter() { }
-        public JetSQLiteDataAdapter(JetSQLiteCommand selectCommand) { SelectCommand = selectCommand; }
     }
 }

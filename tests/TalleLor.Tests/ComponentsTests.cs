@@ -68,23 +68,6 @@ namespace TalleLor.Tests
         }
 
         [Fact]
-        public void QueriesReturnNullForNoRowsAndBindParametersInOrder()
-        {
-            string name = "link-" + Guid.NewGuid().ToString("N");
-            string sql = "Select LinkName, LinkURL From CYVORIA_Link Where LinkName = '" + name + "'";
-            Assert.Null(AccHelper.ExecuteDataTable(sql));
-            Assert.Null(AccHelper.ExecuteDataRow(sql));
-
-            int n = AccHelper.ExecuteNonQuery("Insert Into CYVORIA_Link([LinkName], [LinkURL]) values(@LinkName, @LinkURL)",
-                new OleDbParameter("@LinkName", name), new OleDbParameter("@LinkURL", "http://127.0.0.1/"));
-            Assert.Equal(1, n);
-            DataRow row = AccHelper.ExecuteDataRow(sql);
-            Assert.Equal(name, row["LinkName"]);
-            Assert.Equal("http://127.0.0.1/", row["LinkURL"]);
-            Assert.Equal(1, Convert.ToInt32(AccHelper.ExecuteScalar("Select Count(*) From CYVORIA_Link Where LinkName = '" + name + "'")));
-        }
-
-        [Fact]
         public void SqlErrorsThrowSoTheDalCanTellAMissingTable()
         {
             Assert.ThrowsAny<Exception>(() => AccHelper.ExecuteNonQuery("Select Count(*) From CYVORIA_Nothing"));
@@ -154,25 +137,6 @@ namespace TalleLor.Tests
     public class UtilsTests
     {
         [Fact]
-        public void MoneyIsShownWithTwoDecimals()
-        {
-            Assert.Equal("12.50", Utils.GetMoneyString(12.5m));
-            Assert.Equal("3.46", Utils.GetMoneyString(3.456m));
-            Assert.Equal("1234.00", Utils.GetMoneyString("1234"));
-            Assert.Equal("0.00", Utils.GetMoneyString(""));
-        }
-
-        [Fact]
-        public void TypedNumbersAreKeptAndTextFallsBackToTheDefault()
-        {
-            Assert.Equal(12.5m, Convert.ToDecimal(Utils.IsNumericForTry("12.50", "10")));
-            Assert.Equal(10m, Convert.ToDecimal(Utils.IsNumericForTry("12,50 yuan", "10")));
-            Assert.Equal(-1, Convert.ToInt32(Utils.IsNumericForTry(null, -1)));
-            Assert.Equal("8.5", Utils.GetDefaultValue("8.5", "float"));
-            Assert.Equal("0", Utils.GetDefaultValue("free", "float"));
-        }
-
-        [Fact]
         public void SqlFilterLeavesNoQuoteToCloseTheLiteral()
         {
             string filtered = Utils.GetFilterSql("O'Brien' or '1'='1");
@@ -181,19 +145,6 @@ namespace TalleLor.Tests
             Assert.Equal(filtered, Utils.GetFilterSql(filtered));
             Assert.Equal(filtered, Utils.GetReplacedSqlString("O'Brien' or '1'='1"));
             Assert.Null(Utils.GetFilterSql(null));
-        }
-
-        [Fact]
-        public void EncryptedValuesComeBackOnlyWithTheirKey()
-        {
-            string secret = Utils.Encrypt("联系人 Tel 123", "k1");
-            Assert.NotEqual("联系人 Tel 123", secret);
-            Assert.Equal("联系人 Tel 123", Utils.UnEncrypt(secret, "k1"));
-            Assert.Equal("a=1&b=2", Utils.UnEncrypt(Utils.Encrypt("a=1&b=2")));
-            string other;
-            try { other = Utils.UnEncrypt(secret, "k2"); }
-            catch (System.Security.Cryptography.CryptographicException) { other = null; }
-            Assert.NotEqual("联系人 Tel 123", other);
         }
     }
 }

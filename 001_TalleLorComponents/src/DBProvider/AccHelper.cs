@@ -45,8 +45,7 @@ namespace TalleLor.Components.DBProvider
 				Type type = Type.GetType(name, false);
 				if (type == null)
 					throw;
-				FieldInfo instance = type.GetField("Instance", BindingFlags.Public | BindingFlags.Static);
-				return (DbProviderFactory)(instance != null ? instance.GetValue(null) : Activator.CreateInstance(type));
+				return (DbProviderFactory)type.GetField("Instance", BindingFlags.Public | BindingFlags.Static).GetValue(null);
 			}
 		}
 
@@ -69,7 +68,7 @@ namespace TalleLor.Components.DBProvider
 				{
 					DbParameter dp = cmd.CreateParameter();
 					dp.ParameterName = p.ParameterName;
-					dp.Value = p.Value == null ? DBNull.Value : p.Value;
+					dp.Value = p.Value;
 					cmd.Parameters.Add(dp);
 				}
 			}
@@ -98,16 +97,8 @@ namespace TalleLor.Components.DBProvider
 			using (DbCommand cmd = CreateCommand(conn, sql, parameters))
 			{
 				DbDataAdapter adapter = Factory.CreateDataAdapter();
-				if (adapter != null)
-				{
-					adapter.SelectCommand = cmd;
-					adapter.Fill(table);
-				}
-				else
-				{
-					using (DbDataReader reader = cmd.ExecuteReader())
-						table.Load(reader);
-				}
+				adapter.SelectCommand = cmd;
+				adapter.Fill(table);
 			}
 			return table.Rows.Count == 0 ? null : table;
 		}
@@ -139,9 +130,7 @@ namespace TalleLor.Components.DBProvider
 		public static void ClearPools()
 		{
 			DbConnection conn = Factory.CreateConnection();
-			MethodInfo clear = conn.GetType().GetMethod("ClearAllPools", BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null);
-			if (clear == null)
-				clear = conn.GetType().GetMethod("ReleaseObjectPool", BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null);
+			MethodInfo clear = conn.GetType().GetMethod("ReleaseObjectPool", BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null);
 			if (clear != null)
 				clear.Invoke(null, null);
 			conn.Dispose();

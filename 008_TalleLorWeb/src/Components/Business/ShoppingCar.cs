@@ -64,7 +64,7 @@ namespace TalleLor.Components.Business
 			{
 				TextBox goodsCount = (TextBox)item.FindControl("GoodsCount");
 				ImageButton del = (ImageButton)item.FindControl("Del");
-				if (goodsCount == null || del == null || !goodsCount.Enabled)
+				if (!goodsCount.Enabled)
 					continue;
 				int count = Count(goodsCount.Text);
 				if (count < 1)

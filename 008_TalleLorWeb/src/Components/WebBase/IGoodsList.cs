@@ -5,11 +5,5 @@ namespace TalleLor.Components.WebBase
 	/// </summary>
 	public interface IGoodsList
 	{
-		string ShowMode { get; set; }
-		string FrontShowMode { get; set; }
-		int FrontCount { get; set; }
-		bool IsBigImage { get; set; }
-		int BigImageMaxWidth { get; set; }
-		int IntroTextCount { get; set; }
 	}
 }

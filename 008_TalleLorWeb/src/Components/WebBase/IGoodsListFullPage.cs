@@ -5,14 +5,5 @@ namespace TalleLor.Components.WebBase
 	/// </summary>
 	public interface IGoodsListFullPage : IGoodsList
 	{
-		int PageSize { set; }
-		int ShowPageCount { get; set; }
-		int ShowCount { get; set; }
-		bool HaveDropDownList { get; set; }
-		bool HaveGo { get; set; }
-		string ShowBigImage { get; set; }
-		string ShowModes { get; set; }
-		string GoodsListStyles { get; set; }
-		string CurrentStyle { get; set; }
 	}
 }

@@ -5,7 +5,5 @@ namespace TalleLor.Components.WebBase
 	/// </summary>
 	public interface ILinkStyle
 	{
-		int SubTextCount { get; set; }
-		int TitleLength { get; set; }
 	}
 }

@@ -5,10 +5,5 @@ namespace TalleLor.Components.WebBase
 	/// </summary>
 	public interface IPagerStyle
 	{
-		int PageSize { get; set; }
-		int ShowPageCount { get; set; }
-		int ShowCount { get; set; }
-		bool HaveDropDownList { get; set; }
-		bool HaveGo { get; set; }
 	}
 }

@@ -54,11 +54,6 @@ namespace TalleLor.Web.Setup.Controls
 			setting.DataBasePath = dataBasePath.Text.Trim();
 
 			string file = Utils.DataBasePath;
-			if (File.Exists(file))
-			{
-				this.result.Text = "数据库文件已存在：" + file;
-				return;
-			}
 			string sqlpath = Utils.SiteRootAndPath + "Setup/access.sql";
 			string content = SFile.GetFileContent(sqlpath);
 			if (content == null)
@@ -83,8 +78,6 @@ namespace TalleLor.Web.Setup.Controls
 			{
 				if (Utils.IsDebug) Utils.Write(ex.ToString());
 				this.result.Text = ex.Message;
-				AccHelper.ClearPools();
-				File.Delete(file);
 				return;
 			}
 

@@ -45,6 +45,17 @@ namespace TalleLor.Components.Utility
         /// </summary>
         public static void ExecuteTask(object o)
         {
+            // Runs on the timer's thread, where an escaping exception would end the process: a
+            // failing task (before setup there is no database) ends only this round.
+            try
+            {
+                if (Tasks != null)
+                    Tasks();
+            }
+            catch (System.Exception e)
+            {
+                SFile.AppendLog(e, true);
+            }
         }
     }
 }

@@ -24,7 +24,7 @@ namespace TalleLor.Web.Admin
         protected void LoginIn_Click(object sender, ImageClickEventArgs e)
         {
             ManagerInfo info = new Manager().GetModel(UserName.Text.Trim());
-            if (Utility.Cookie.GetValue("LoginCode") != CheckCode.Text.Trim())
+            if (!TalleLor.Components.WebBase.ValidateCodeBase.CheckCode(CheckCode.Text.Trim()))
             {
                 base.Alert("验证码错误！");
             }

@@ -53,7 +53,7 @@ namespace TalleLor.Web.Themes.Default
         protected void AddComment_Click(object sender, EventArgs e)
         {
             //判断验证码是否正确
-            if (Request.Cookies["LoginCode"] == null || Request.Cookies["LoginCode"].Value != Code.Text)
+            if (!TalleLor.Components.WebBase.ValidateCodeBase.CheckCode(Code.Text))
             {
                 MessageBox.Show(this.Page, "验证码错误！");
                 return;

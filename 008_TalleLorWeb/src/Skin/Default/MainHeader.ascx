@@ -1,0 +1,13 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Skin.MainHeader" %>
+<%@ Register TagPrefix="uc1" TagName="QQList" Src="QQList.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="Search" Src="Search.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="IndexLogin" Src="IndexLogin.ascx" %>
+<div>
+<img id="Logo" runat="server" alt="" />
+<a href="<asp:Literal id="GoodsCenterUrl" runat="server" />">GoodsCenter</a>
+<asp:HyperLink id="SaleLink" runat="server">Sale</asp:HyperLink>
+<asp:HyperLink id="RecommendLink" runat="server">Recommend</asp:HyperLink>
+<uc1:Search id="Search" runat="server" />
+<uc1:IndexLogin id="IndexLogin" runat="server" />
+<uc1:QQList id="QQList" runat="server" />
+</div>

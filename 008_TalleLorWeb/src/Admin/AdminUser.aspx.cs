@@ -14,7 +14,7 @@ namespace TalleLor.Web.Admin
 		{
 			string filename = "ViewGroupMembers.ascx";
 
-			filename = "ascx/" + filename;
+			filename = "Ascx/" + filename;
 
 			System.Web.UI.Control control = LoadControl(filename);
 			Controls.Add(control);

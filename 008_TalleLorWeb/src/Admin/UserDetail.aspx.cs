@@ -23,7 +23,6 @@ namespace TalleLor.Web.Admin
         protected HtmlInputButton save;
         protected HtmlInputText ip;
         private User u;
-        protected HtmlInputText Email;
 
         private void Page_Load(object sender, EventArgs e)
         {

@@ -30,7 +30,7 @@ namespace TalleLor.Web.Admin
 					AscxFileName = "AddUserGroup.ascx";
 					break;
 			}
-			AscxFileName = "ascx/" + AscxFileName;
+			AscxFileName = "Ascx/" + AscxFileName;
 			Control UserGroupAdmin = LoadControl(AscxFileName);
 			this.Controls.Add(UserGroupAdmin);
 		}

@@ -37,8 +37,8 @@ namespace TalleLor.Web.Admin
 				default:
 					break;
 			}
-			// Control files are looked up under "ascx/" relative to this page.
-			ctrl="ascx/" + ctrl;
+			// Control files are looked up under "Ascx/" relative to this page.
+			ctrl="Ascx/" + ctrl;
 			Control cur=LoadControl(ctrl);
 			Controls.Add(cur);
 		}

@@ -89,6 +89,7 @@ namespace TalleLor.Components.Business
 		public string ReplyContent
 		{
 			get { return replyContent; }
+			set { replyContent = value; }
 		}
 		/// <summary>
 		/// 评论时间
@@ -111,6 +112,7 @@ namespace TalleLor.Components.Business
 		public bool IsReply
 		{
 			get { return isReply; }
+			set { isReply = value; }
 		}
 		/// <summary>
 		/// 搜索关键词

@@ -54,6 +54,7 @@ namespace TalleLor.Components.Business
 		public int SPID
 		{
 			get { return spID; }
+			set { spID = value; }
 		}
 		/// <summary>
 		/// 最低消费金额
@@ -61,6 +62,7 @@ namespace TalleLor.Components.Business
 		public decimal MinConsumeMoney
 		{
 			get { return minConsumeMoney; }
+			set { minConsumeMoney = value; }
 		}
 		/// <summary>
 		/// 结果：商品ID、代金券ID或折扣（列 Re）
@@ -68,6 +70,7 @@ namespace TalleLor.Components.Business
 		public int Result
 		{
 			get { return result; }
+			set { result = value; }
 		}
 		/// <summary>
 		/// 加价购的加价金额
@@ -75,6 +78,7 @@ namespace TalleLor.Components.Business
 		public decimal AppendGoodsMoney
 		{
 			get { return appendGoodsMoney; }
+			set { appendGoodsMoney = value; }
 		}
 		/// <summary>
 		/// 赠送方式
@@ -82,6 +86,30 @@ namespace TalleLor.Components.Business
 		public int PresentMode
 		{
 			get { return presentMode; }
+		}
+
+		/// <summary>
+		/// 添加此促销结果
+		/// </summary>
+		public bool Insert()
+		{
+			return Provider.SalesPromotionResultInsert(this);
+		}
+
+		/// <summary>
+		/// 删除此促销结果
+		/// </summary>
+		public bool Delete()
+		{
+			return Provider.SalesPromotionResultDelete(id);
+		}
+
+		/// <summary>
+		/// 某个促销策略的结果（类型 1 赠送商品、2 赠送礼券、3 打折）
+		/// </summary>
+		public DataTable GetSalesPromotionResultsBySPID(int spType, int spID)
+		{
+			return Provider.GetSalesPromotionResultsBySPID(spType, spID);
 		}
 
 		/// <summary>

@@ -43,7 +43,7 @@ namespace TalleLor.Web.Admin
 					ctl = "SendGiftCertificate.ascx";
 					break;
 			}
-			ctl = "ascx/" + ctl;
+			ctl = "Ascx/" + ctl;
 			Control c = LoadControl(ctl);
 			Controls.Add(c);
 		}

@@ -52,7 +52,7 @@ namespace TalleLor.Web.Admin
 					fileName = "EditSalesPromotionDiscount.ascx";
 					break;
 			}
-			fileName = "ascx/" + fileName;
+			fileName = "Ascx/" + fileName;
 			// Loaded in Page_Load on every request, so the control's events and view state still
 			// work on postback.
 			System.Web.UI.Control c =  LoadControl(fileName);

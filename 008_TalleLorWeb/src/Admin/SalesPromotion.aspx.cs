@@ -34,7 +34,7 @@ namespace TalleLor.Web.Admin
 					break;
 			}
 			
-			AscxFileName = "ascx/" + AscxFileName;
+			AscxFileName = "Ascx/" + AscxFileName;
 			
 			// The panel is rebuilt on each request, postbacks included, so its events and state
 			// can still bind.

@@ -322,7 +322,7 @@ namespace TalleLor.Web.Admin
                 {
                     this.gc.Update();
                     this.gc.UpdateExtend(this.Extends);
-                    MessageBox.ShowAndRedirect(this.Page, "商品修改成功！", "viewGoods.aspx?" + base.Request.QueryString);
+                    MessageBox.ShowAndRedirect(this.Page, "商品修改成功！", "ViewGoods.aspx?" + base.Request.QueryString);
                 }
             }
             else if (!this.CheckHaveGoodsNumber(this.gc))
@@ -341,7 +341,7 @@ namespace TalleLor.Web.Admin
                 }
                 else
                 {
-                    MessageBox.ShowAndRedirect(this.Page, "商品添加成功！", "viewGoods.aspx");
+                    MessageBox.ShowAndRedirect(this.Page, "商品添加成功！", "ViewGoods.aspx");
                 }
             }
         }

@@ -117,6 +117,29 @@ namespace TalleLor.Tests
         }
 
         [Fact]
+        public void GiftCertificateSentToAMembersEmailIsHeldByThatMember()
+        {
+            string number = NewName("gc-");
+            GiftCertificate gc = new GiftCertificate();
+            gc.Name = number;
+            gc.Number = number;
+            gc.Money = 10m;
+            gc.StartTime = DateTime.Now.AddDays(-1);
+            gc.EndTime = DateTime.Now.AddDays(30);
+            gc.Insert();
+            string email = NewName("member-") + "@example.com";
+            TalleLor.Components.Business.User member = new TalleLor.Components.Business.User();
+            member.Email = email;
+            member.JoinDate = DateTime.Now;
+            member.Insert();
+
+            new GiftCertificate(number).AddUser(new TalleLor.Components.Business.User(email).ID);
+
+            DataTable held = new TalleLor.Components.Business.User(email).GetUserGiftCertificate();
+            Assert.Equal(new[] { number }, held.Rows.Cast<DataRow>().Select(r => r["GCNumber"].ToString()).ToArray());
+        }
+
+        [Fact]
         public void OrderStateSetInTheOrderListIsStored()
         {
             int id = AddOrder(NewName("o-"), DateTime.Now, 30m, 5m, 1);

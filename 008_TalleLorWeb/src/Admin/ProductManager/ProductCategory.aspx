@@ -4,9 +4,9 @@
 <head><title>商品分类</title></head>
 <body>
 <form id="form1" runat="server">
-<p>上级分类：<asp:DropDownList ID="ParentId" runat="server" /><cc1:HelpTip ID="HelpTip3" runat="server" Text="不选为顶级分类" /></p>
+<p>上级分类：<asp:DropDownList ID="ParentId" runat="server" /><cc1:HelpTip ID="HelpTip3" runat="server" /></p>
 <p>分类名称：<asp:TextBox ID="Name" runat="server" /><cc1:Validate ID="Validate1" runat="server" ControlToValidate="Name" ErrorMessage="请输入分类名称" /></p>
-<p>分类属性：<asp:CheckBoxList ID="CategorySet" runat="server" RepeatDirection="Horizontal" /><cc1:HelpTip ID="HelpTip4" runat="server" Text="分类的显示设置" /></p>
+<p>分类属性：<asp:CheckBoxList ID="CategorySet" runat="server" RepeatDirection="Horizontal" /><cc1:HelpTip ID="HelpTip4" runat="server" /></p>
 <p>排序：<asp:TextBox ID="Sequence" runat="server" /><cc1:Validate ID="Validate4" runat="server" ControlToValidate="Sequence" ErrorMessage="请输入排序" /></p>
 <p>关键字：<asp:TextBox ID="Keywords" runat="server" /><cc1:Validate ID="Validate3" runat="server" ControlToValidate="Keywords" ErrorMessage="请输入关键字" /></p>
 <p>描述：<asp:TextBox ID="Description" runat="server" TextMode="MultiLine" /><cc1:Validate ID="Validate5" runat="server" ControlToValidate="Description" ErrorMessage="请输入描述" /></p>

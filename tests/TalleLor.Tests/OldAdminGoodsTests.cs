@@ -154,12 +154,12 @@ namespace TalleLor.Tests
         [Fact]
         public void OrderStatisticsCountOrdersAndMoneyPerDayOfTheChosenMonth()
         {
-            AddOrder(NewName("s-"), new DateTime(2002, 6, 3, 9, 0, 0), 30m, 5m, 1);
-            AddOrder(NewName("s-"), new DateTime(2002, 6, 3, 22, 0, 0), 20m, 0m, 3);
-            AddOrder(NewName("s-"), new DateTime(2002, 6, 9, 12, 0, 0), 10m, 2m, 4);
-            AddOrder(NewName("s-"), new DateTime(2002, 7, 3, 12, 0, 0), 99m, 9m, 1);
+            AddOrder(NewName("s-"), new DateTime(1998, 6, 3, 9, 0, 0), 30m, 5m, 1);
+            AddOrder(NewName("s-"), new DateTime(1998, 6, 3, 22, 0, 0), 20m, 0m, 3);
+            AddOrder(NewName("s-"), new DateTime(1998, 6, 9, 12, 0, 0), 10m, 2m, 4);
+            AddOrder(NewName("s-"), new DateTime(1998, 7, 3, 12, 0, 0), 99m, 9m, 1);
 
-            DataTable days = new OrderForm().GetCount(0, 2002, 6);
+            DataTable days = new OrderForm().GetCount(0, 1998, 6);
 
             Assert.Equal(new[] { 3, 9 }, days.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["Day"])).ToArray());
             Assert.Equal(2, Convert.ToInt32(days.Rows[0]["Count"]));

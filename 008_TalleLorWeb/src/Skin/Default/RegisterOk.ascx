@@ -1,0 +1,13 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Skin.RegisterOk" %>
+<%@ Register TagPrefix="uc1" TagName="MainHeader" Src="MainHeader.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="Footer" Src="Footer.ascx" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form" runat="server">
+<uc1:MainHeader id="MainHeader" runat="server" />
+<p>Registered. <a href="MemberShip.aspx?c=1">Member centre</a></p>
+<uc1:Footer id="MainFooter" runat="server" />
+</form>
+</body>
+</html>

@@ -26,11 +26,10 @@ namespace TalleLor.Web.Component
 		private void Check()
 		{
 			ManagerInfo loginInfo = Manager.GetLoginInfo();
-			// A Mid of 0 means no manager is logged in. The redirect path is relative, so it
-			// resolves against the requesting page's folder.
+			// A Mid of 0 means no manager is logged in.
 			if (loginInfo.Mid == 0)
 			{
-                Response.Redirect("Login.aspx");
+                Response.Redirect("~/Admin/login.aspx");
 			}
 		}
 	}

@@ -83,7 +83,7 @@ namespace TalleLor.Web.Admin
             else
             {
                 new TalleLor.BLL.Help().Add(info);
-                base.Confirm("添加成功", "HelpList.aspx");
+                base.Confirm("添加成功", "HelpCategory.aspx");
             }
         }
     }

@@ -34,7 +34,7 @@ namespace TalleLor.Web.Admin
             if (base.CheckItemType(e))
             {
                 vif = (VoteItemsInfo)e.Row.DataItem;
-                ((Literal)e.Row.FindControl("Proportion")).Text = ((double)vif.ItemCount / (vi.VoteCount == 0 ? 1 : vi.VoteCount)).ToString("0.00") + "%";
+                ((Literal)e.Row.FindControl("Proportion")).Text = ((double)vif.ItemCount * 100 / (vi.VoteCount == 0 ? 1 : vi.VoteCount)).ToString("0.00") + "%";
                 base.SetLinkButton(e, "Edit", "VEdit", vif.viId.ToString());
 
                 base.SetLinkButton(e, "Del", "Del", vif.viId.ToString());

@@ -24,15 +24,29 @@ namespace TalleLor.Web.Admin.ProductManager
         }
 
         /// <summary>
-        /// Nothing is loaded here, so the form controls start empty.
+        /// Lists the category's attributes.
         /// </summary>
         private void LoadData()
         {
-
+            PageAttribute.DataSource = new TalleLor.BLL.Attributes().GetList(cid);
+            PageAttribute.DataBind();
         }
 
+        /// <summary>
+        /// Adds an attribute to the category, with its item.
+        /// </summary>
         protected void Save_Click(object sender, EventArgs e)
         {
+            AttributesInfo info = new AttributesInfo();
+            info.CategoryId = cid;
+            info.Name = Name.Text;
+            info.AllowSearch = AllowSearch.SelectedValue == "1";
+            info.AllowUser = AllowUser.SelectedValue == "1";
+            AttributeItemsInfo item = new AttributeItemsInfo();
+            item.AttributeId = new TalleLor.BLL.Attributes().Add(info);
+            item.ItemName = ItemName.Text;
+            new TalleLor.BLL.AttributeItems().Add(item);
+            LoadData();
         }
     }
 }

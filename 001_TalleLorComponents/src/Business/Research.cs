@@ -203,6 +203,14 @@ namespace TalleLor.Components.Business
 		}
 
 		/// <summary>
+		/// 本调查的全部选项（后台选项列表）
+		/// </summary>
+		public DataTable GetResearchItems()
+		{
+			return Provider.GetResearchItemByResearchID(id);
+		}
+
+		/// <summary>
 		/// 选项数
 		/// </summary>
 		public int GetResearchItemCount()

@@ -62,12 +62,12 @@ namespace TalleLor.Web.Admin
             if (this.classID != 0)
             {
                 this.arc.Update();
-                MessageBox.ShowAndRedirect(this, "修改成功", "AdminarticleClass.aspx");
+                MessageBox.ShowAndRedirect(this, "修改成功", "AdminArticleClass.aspx");
             }
             else
             {
                 this.arc.Insert();
-                MessageBox.ShowConfirmAndRedirect(this, "添加成功，是否继续添加？", "addarticleClass.aspx", "AdminarticleClass.aspx");
+                MessageBox.ShowConfirmAndRedirect(this, "添加成功，是否继续添加？", "AddArticleClass.aspx", "AdminArticleClass.aspx");
             }
         }
     }

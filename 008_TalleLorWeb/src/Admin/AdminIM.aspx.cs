@@ -37,7 +37,7 @@ namespace TalleLor.Web.Admin
                 default:
                     break;
             }
-            strPath = "ascx/" + strPath;
+            strPath = "Ascx/" + strPath;
             Control myControl = this.LoadControl(strPath);
             // The control is loaded on every request so its postback events are wired again each
             // time.

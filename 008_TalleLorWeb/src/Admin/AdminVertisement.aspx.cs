@@ -39,7 +39,7 @@ namespace TalleLor.Web.Admin
                     controlName="AdminVertisementList.ascx";
                     break;
             }
-            controlName="ascx/"+controlName;
+            controlName="Ascx/"+controlName;
             Control ctr=LoadControl(controlName);
             Controls.Add(ctr);
         }

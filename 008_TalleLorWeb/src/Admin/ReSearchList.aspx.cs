@@ -28,7 +28,7 @@ namespace TalleLor.Web.Admin
 					controlName="AddResearch.ascx";
 					break;
 			}
-			controlName="ascx/"+controlName;
+			controlName="Ascx/"+controlName;
 			Control ctrl=LoadControl(controlName);
 			this.Controls.Add(ctrl);
 		}

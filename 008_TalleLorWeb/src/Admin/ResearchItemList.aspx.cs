@@ -31,7 +31,7 @@ namespace TalleLor.Web.Admin
 					break;
 				
 			}
-			control = "ascx/" + control;
+			control = "Ascx/" + control;
 			System.Web.UI.Control con = this.LoadControl(control);
 			this.Controls.Add(con);
 			

@@ -36,6 +36,7 @@ namespace TalleLor.Web.Themes.Default.UserCenter
             ordersinfo = new Orders().GetListByUserId(TalleLor.BLL.User.GetLoginInfo().UserId,page,pagesize,ref record);
             if (pagesize != 0)
                 pagecount = GetPageCount(record, pagesize);
+            DataBind();
         }
 
         protected void POrderList_ItemDataBound(Object sender, RepeaterItemEventArgs e)

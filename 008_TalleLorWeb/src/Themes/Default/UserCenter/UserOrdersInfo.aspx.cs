@@ -45,7 +45,7 @@ namespace TalleLor.Web.Themes.Default.UserCenter
             if (CheckItemType(e))
             {
                 ordersItemInfo = (OrdersItemInfo)e.Item.DataItem;
-                SetHyperLink(e, "ProductName", ordersItemInfo.ProductName, "~/Product－"+ordersItemInfo.ProductId + ".aspx");
+                SetHyperLink(e, "ProductName", ordersItemInfo.ProductName, "~/Product."+ordersItemInfo.ProductId + ".aspx");
                 SetLitreal(e, "Extent", ordersItemInfo.Extent);
                 SetLitreal(e, "Quantity", ordersItemInfo.Quantity.ToString());
                 SetLitreal(e, "SalePrice", ThemeConfig.GetMoneySign(ordersItemInfo.SalePrice));

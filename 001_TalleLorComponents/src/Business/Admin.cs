@@ -61,6 +61,15 @@ namespace TalleLor.Components.Business
 			InitData(dataRow);
 		}
 
+		/// <summary>
+		/// 按管理员名实例化
+		/// </summary>
+		public Admin(string name)
+		{
+			dataRow = Provider.GetAdmin(name);
+			InitData(dataRow);
+		}
+
 		private void InitData(DataRow dr)
 		{
 			if (dr != null)

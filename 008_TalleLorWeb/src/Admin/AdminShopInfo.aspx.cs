@@ -51,7 +51,7 @@ namespace TalleLor.Web.Admin
 				LoadMember();
 			}
 			OrderSearch.Attributes.Add("onclick","window.location = 'AdminOrderForm.aspx?search='+document.getElementById('"+OrderForm.ClientID+"').value+'';return;");
-			MeberSearch.Attributes.Add("onclick","window.location = 'MemberList.aspx?key='+document.getElementById('"+MemberInfo.ClientID+"').value+'';return;");
+			MeberSearch.Attributes.Add("onclick","window.location = 'AdminUser.aspx?key='+document.getElementById('"+MemberInfo.ClientID+"').value+'';return;");
 		}
 		#endregion
 

@@ -38,7 +38,7 @@ namespace TalleLor.Web.Admin
 
             }
 			// The controls are loaded from the ascx folder relative to this page.
-			ascxName="ascx/" +ascxName;
+			ascxName="Ascx/" +ascxName;
 			Control c=LoadControl(ascxName);
 			this.Controls.Add(c);
 		}

@@ -49,6 +49,7 @@ namespace TalleLor.Components.Business
 		public int UserID
 		{
 			get { return userID; }
+			set { userID = value; }
 		}
 		/// <summary>
 		/// 商品ID
@@ -56,6 +57,7 @@ namespace TalleLor.Components.Business
 		public int GoodsID
 		{
 			get { return goodsID; }
+			set { goodsID = value; }
 		}
 		/// <summary>
 		/// 收藏时间
@@ -63,6 +65,14 @@ namespace TalleLor.Components.Business
 		public DateTime JoinDate
 		{
 			get { return joinDate; }
+		}
+
+		/// <summary>
+		/// 加入收藏
+		/// </summary>
+		public bool Insert()
+		{
+			return Provider.FavoriteInsert(this);
 		}
 
 		/// <summary>

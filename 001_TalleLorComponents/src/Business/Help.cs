@@ -120,6 +120,14 @@ namespace TalleLor.Components.Business
 		}
 
 		/// <summary>
+		/// 一个分类的帮助
+		/// </summary>
+		public DataTable GetClassHelps(int classID)
+		{
+			return Provider.GetClassHelps(classID);
+		}
+
+		/// <summary>
 		/// 后台列表：有关键词时按标题搜索，否则为全部帮助及其分类名
 		/// </summary>
 		public DataTable GetHelps()

@@ -15,24 +15,24 @@ namespace TalleLor.Web.Admin
 
 		private void LocadControl() {
 
-			string ControlName = "ascx/ControlList.ascx";
+			string ControlName = "Ascx/ControlList.ascx";
 			string op = Request.QueryString["op"];
 			
 			switch (op) {
 				case "1":
-					ControlName = "ascx/ControlEdit.ascx";
+					ControlName = "Ascx/ControlEdit.ascx";
 					break;
 				case "2":
-					ControlName = "ascx/ControlEdit.ascx";
+					ControlName = "Ascx/ControlEdit.ascx";
 					break;
 				case "3":
-					ControlName = "ascx/ControlDetail.ascx";
+					ControlName = "Ascx/ControlDetail.ascx";
 					break;
 				case "4":
-					ControlName = "ascx/ControlAttributesList.ascx";
+					ControlName = "Ascx/ControlAttributesList.ascx";
 					break;
 				default:
-					ControlName = "ascx/ControlList.ascx";
+					ControlName = "Ascx/ControlList.ascx";
 					break;
 			}
 

@@ -42,7 +42,7 @@ namespace TalleLor.Web.Admin
                 default:
                     break;
             }
-            strPath = "ascx/" + strPath;
+            strPath = "Ascx/" + strPath;
             Control myControl = this.LoadControl(strPath);
             // The control is added to the page's own collection, not inside a form.
             this.Controls.Add(myControl);

@@ -162,11 +162,11 @@ namespace TalleLor.Components
 		}
 
 		/// <summary>
-		/// 当前皮肤的虚拟路径
+		/// 当前皮肤的虚拟路径：换肤 Cookie 中已发布的皮肤，否则默认皮肤
 		/// </summary>
 		public static string ThemePath
 		{
-			get { return "~/" + CYVORIASkin.TemplateFolderName + "/" + Config.Current.CurrentTemplate + "/"; }
+			get { return "~/" + CYVORIASkin.TemplateFolderName + "/" + TemplateClass.GetClientSkinName(Cookie.GetCookie(Const.CookieNames[0])) + "/"; }
 		}
 
 		public static string SiteLogo

@@ -50,5 +50,10 @@ namespace TalleLor.Components
 		/// 授权服务器地址
 		/// </summary>
 		public string CheckUpdateServer = "http://127.0.0.1:8081/";
+
+		/// <summary>
+		/// 在线支付网关地址（快钱、支付宝、网银的支付请求发往此处）
+		/// </summary>
+		public string PayGatewayServer = "http://127.0.0.1:8082/";
 	}
 }

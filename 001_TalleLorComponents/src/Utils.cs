@@ -373,6 +373,14 @@ namespace TalleLor.Components
 		}
 
 		/// <summary>
+		/// 在线支付网关地址（设置项，指向本机）
+		/// </summary>
+		public static string PayGatewayServer
+		{
+			get { return ShopConfig.PayGatewayServer; }
+		}
+
+		/// <summary>
 		/// 用户码由授权服务器在提交数据后下发（Submit.ExecSubmitStart），这里不生成，只清空旧值
 		/// </summary>
 		public static string CreateUserKey(string domain)

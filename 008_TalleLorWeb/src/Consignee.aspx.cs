@@ -64,7 +64,7 @@ namespace TalleLor.Web
                 Pagination pagination = new Pagination();
                 pagination.PageSize = Convert.ToInt32(PageSize.Text);
                 pagination.PageNumber = Convert.ToInt32(PageNumber.Text);
-                pagination.RepeaterDataBind(ConsignesList, dataView, Paging, "MemberShip.aspx?c=1&page=$Page$");
+                pagination.RepeaterDataBind(ConsignesList, dataView, Paging, "MemberShip.aspx?c=2&page=$Page$");
 			}				
 			//无订货人信息
 			else

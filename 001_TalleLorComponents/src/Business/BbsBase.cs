@@ -61,7 +61,7 @@ namespace TalleLor.Components.Business
 			
 			get
 			{
-				BbsBase curBaseBase = null;
+				BbsBase curBaseBase = new BbsBase();
 
                 switch (Utils.ShopConfig.BbsType)
 				{

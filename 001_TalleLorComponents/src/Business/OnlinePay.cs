@@ -183,7 +183,7 @@ namespace TalleLor.Components.Business
                 + url + "OnlineReceive.aspx&key="
                 + onlinekey, "md5").ToUpper();
 
-            sb.Append("<form name = 'frm'  method='post' action='https://www.99bill.com/webapp/receiveMerchantInfoAction.do'>");
+            sb.Append("<form name = 'frm'  method='post' action='" + Utils.PayGatewayServer + "webapp/receiveMerchantInfoAction.do'>");
             sb.Append("<input name='merchant_id' value='" + onlineAccount + "' type='hidden'>");
             sb.Append("<input name='orderid' value='" + of.Number + "' type='hidden'>");
             sb.Append("<input name='amount' value='" + ((of.GoodsMoney + of.SendMethodMoney) - of.UsedGCMoney).ToString("0.00") + "' type='hidden'>");
@@ -233,7 +233,7 @@ namespace TalleLor.Components.Business
             // return URL, key determines the digest.
             string strInfo = v_amount + v_moneytype + v_oid + v_mid + v_url + key;
             str = FormsAuthentication.HashPasswordForStoringInConfigFile(strInfo, "md5").ToUpper();
-            sb.Append("<form action='https://pay3.chinabank.com.cn/PayGate' method='POST' name='E_FORM'>");
+            sb.Append("<form action='" + Utils.PayGatewayServer + "PayGate' method='POST' name='E_FORM'>");
             sb.Append("<input type='hidden' name='v_mid'        value='" + v_mid + "'>");
             sb.Append("<input type='hidden' name='v_oid'        value='" + v_oid + "'>");
             sb.Append("<input type='hidden' name='v_amount'     value='" + v_amount + "'>");
@@ -263,7 +263,7 @@ namespace TalleLor.Components.Business
 
 
             string strAgent = "YOUR_AGENT_ID";                                      //填上你的合作伙伴号（不变）      
-            string strServerURL = "http://www.alipay.com/cooperate/gateway.do?";    //支付统一地址（不变）
+            string strServerURL = Utils.PayGatewayServer + "cooperate/gateway.do?";    //支付网关地址（设置项）
             string strService = "trade_create_by_buyer";                            //前面小写的英文，其首字母请大写（不变）
             string strPartner = onlineAccount;
             string strSignType = "MD5";                                              //默认MD5   ### 听从支付宝建议

@@ -49,7 +49,7 @@ namespace TalleLor.Web.Skin
 		#region 初始化信息
 		private void InitData()
 		{
-			TalleLor.Components.Business.User u= new User(Cookie.GetCookie("UserEmail",true));
+			TalleLor.Components.Business.User u= new User(User.GetUserCookie(1));
 			Favorite f=new Favorite();
 			dt=f.AdminFavoriteInfo(u.ID);
 			if(dt != null)

@@ -244,7 +244,7 @@ namespace TalleLor.Web.Skin{
 
 				goodsCount += Convert.ToInt32(txtGoodsCount.Text);
 				ImageButton del = (ImageButton)e.Item.FindControl("Del");
-				del.Attributes.Add("onclick","if(confirm('" + this.Language.ShopCart_DelGoods + "')){window.location = 'ShopCart.aspx'}else{return false;}");
+				del.Attributes.Add("onclick","if(confirm('" + this.Language.ShopCart_DelGoods + "')){window.location = 'CalveLiaShopCart.aspx'}else{return false;}");
                 if (GoodsNameAttributes == "")
                 {
 				    del.CommandArgument = goodsId;
@@ -308,11 +308,11 @@ namespace TalleLor.Web.Skin{
 		{
 			if(this.url != null)
 			{
-				this.Response.Redirect("ShopCart.aspx?url="+url);
+				this.Response.Redirect("CalveLiaShopCart.aspx?url="+url);
 			}
 			else
 			{
-				this.Response.Redirect("ShopCart.aspx");
+				this.Response.Redirect("CalveLiaShopCart.aspx");
 			}
 		}
 

@@ -25,7 +25,7 @@ namespace TalleLor.Web.Themes.Default
             if (Request.QueryString["oid"] != null)
             {
                 SetLitreal(OrderId, Request.QueryString["oid"].ToString());
-                SetLitreal(Total, ThemeConfig.GetMoneySign(Convert.ToDecimal(Request.QueryString["totalmoney"]) / 100));
+                SetLitreal(Total, ThemeConfig.GetMoneySign(new Orders().GetModel(Request.QueryString["oid"].ToString()).Total));
                 SetLitreal(PayDate, DateTime.Now.ToString("yyyy年MM月dd日"));
             }
             else

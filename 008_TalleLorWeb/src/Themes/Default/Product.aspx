@@ -10,13 +10,15 @@
 <form id="form1" runat="server">
 <uc:Header ID="Header1" runat="server" />
 <uc:CategoryList ID="CategoryList1" runat="server" />
-<div>首页<%= navigation %></div>
+<% if (productsinfo != null) { %>
+<div><%= navigation %></div>
 <h1><%= Server.HtmlEncode(productsinfo.Name) %></h1>
 <div>编号: <%= Server.HtmlEncode(productsinfo.Number) %></div>
 <div>市场价: <%= TalleLor.Config.ThemeConfig.GetMoneySign(productsinfo.MarketPrice) %> 售价: <%= TalleLor.Config.ThemeConfig.GetMoneySign(productsinfo.SalePrice) %></div>
 <div><%= Server.HtmlEncode(productsinfo.ShortIntroduce) %></div>
 <div><a href="/ShopCart.aspx?pid=<%= productsinfo.ProductId %>&amp;num=1">加入购物车</a></div>
 <div><%= productsinfo.Introduce %></div>
+<% } %>
 <h3>最近浏览</h3>
 <uc:Recently ID="Recently1" runat="server" />
 <h3><a name="C">评论</a></h3>

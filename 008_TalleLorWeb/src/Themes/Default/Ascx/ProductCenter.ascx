@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Themes.Default.Ascx.ProductCenter" %>
 <%@ Import Namespace="TalleLor.Model" %>
-<div>首页<%= navigation %></div>
+<div><%= navigation %></div>
 <ul>
 <% foreach (ProductsInfo product in productsinfo) { %><li><a href="<%= TalleLor.BLL.Products.GetLink(product.ProductId) %>"><%= Server.HtmlEncode(product.Name) %></a> <%= TalleLor.Config.ThemeConfig.GetMoneySign(product.SalePrice) %> <a href="/ShopCart.aspx?pid=<%= product.ProductId %>&amp;num=1">购买</a></li>
 <% } %></ul>

@@ -11,7 +11,7 @@
 <table>
 <tr><th>订单号</th><th>日期</th><th>金额</th><th>支付状态</th><th>订单状态</th><th></th></tr>
 <asp:Repeater ID="POrderList" runat="server" DataSource="<%# ordersinfo %>" OnItemDataBound="POrderList_ItemDataBound" OnItemCommand="POrderList_ItemCommand">
-<ItemTemplate><tr><td><asp:Literal ID="OrderId" runat="server" /></td><td><asp:Literal ID="OrderDate" runat="server" /></td><td><asp:Literal ID="Total" runat="server" /></td><td><asp:Literal ID="PaymentStatus" runat="server" /></td><td><asp:Literal ID="OrderState" runat="server" /></td><td><asp:HyperLink ID="Detail" runat="server">详情</asp:HyperLink> <asp:LinkButton ID="Cancle" runat="server" OnClientClick="return confirm('取消该订单？');">取消</asp:LinkButton></td></tr>
+<ItemTemplate><tr><td><asp:Literal ID="OrderId" runat="server" /></td><td><asp:Literal ID="OrderDate" runat="server" /></td><td><asp:Literal ID="Total" runat="server" /></td><td><asp:Literal ID="PaymentStatus" runat="server" /></td><td><asp:Literal ID="OrderState" runat="server" /></td><td><asp:HyperLink ID="Detail" runat="server">详情</asp:HyperLink> <asp:LinkButton ID="Cancle" runat="server">取消</asp:LinkButton></td></tr>
 </ItemTemplate>
 </asp:Repeater>
 </table>

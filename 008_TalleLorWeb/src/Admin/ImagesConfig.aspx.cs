@@ -24,7 +24,7 @@ namespace TalleLor.Web.Admin
 
         protected void CreateImage_Click(object sender, EventArgs e)
         {
-            TextWaterMark(TalleLor.Utility.SitePath.GetCurrentPath() + TalleLor.Config.SiteConfig.GetConfig().ImagePath + "\\"); 
+            TextWaterMark(TalleLor.Utility.SitePath.GetCurrentPath() + TalleLor.Config.SiteConfig.GetConfig().ImagePath + "/"); 
         }
 
       
@@ -60,7 +60,7 @@ namespace TalleLor.Web.Admin
                     BLL.Watermark bll = new BLL.Watermark();
                     Model.ImagesInfo info = TalleLor.Config.ImageConfig.GetConfig(); 
                     System.Drawing.Image img = bll.ResizeImage(System.Drawing.Image.FromFile(MaiImage),info.Width,info.Height,info); 
-                    bll.Save(oldFolder + "small\\" + Path.GetFileName(MaiImage), ref img);
+                    bll.Save(oldFolder + "small/" + Path.GetFileName(MaiImage), ref img);
                 }
             }
         }

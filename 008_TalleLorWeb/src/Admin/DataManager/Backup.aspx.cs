@@ -35,6 +35,7 @@ namespace TalleLor.Web.Admin.DataManager
                 return;
             }
             // An existing backup with the same name is overwritten.
+            Directory.CreateDirectory(backupDir);
             File.Copy(mapPath, target, true);
             MessageBox.Show(Page , "数据库备份成功");
         }

@@ -65,7 +65,7 @@ namespace TalleLor.Web.Admin.UserManager
             ugi.IsDefault = IsDefault.SelectedValue == "1";
             ugi.Remarks = GetStringTextBox(Remarks);
 
-            ug.UpdateByDefault(Save.EditId);
+            if (ugi.IsDefault) ug.UpdateByDefault(Save.EditId);
             if (Save.EditId > 0)
             {
                 new UserGroup().Update(ugi);

@@ -2,7 +2,7 @@
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
 <html>
-<head id="Head1" runat="server"><title>文章</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>文章</title></head>
 <body>
 <form id="form1" runat="server">
 <input type="hidden" id="funcParam" runat="server" />

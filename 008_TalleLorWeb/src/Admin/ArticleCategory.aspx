@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.ArticleCategory" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head id="Head1" runat="server"><title>文章分类</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>文章分类</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PageHelpCategory" runat="server" AutoGenerateColumns="false" OnRowDataBound="PageHelpCategory_RowDataBound" OnRowCommand="PageHelpCategory_RowCommand">

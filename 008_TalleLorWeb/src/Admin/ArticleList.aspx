@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.ArticleList" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head id="Head1" runat="server"><title>文章</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>文章</title></head>
 <body>
 <form id="form1" runat="server">
 关键字 <asp:TextBox ID="Keywords" runat="server" /> <asp:DropDownList ID="Hcid" runat="server" /> <asp:Button ID="Search" runat="server" Text="搜索" OnClick="Search_Click" />

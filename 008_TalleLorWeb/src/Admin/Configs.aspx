@@ -2,7 +2,7 @@
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
 <html>
-<head runat="server"><title>网店设置</title></head>
+<head runat="server"><meta charset="utf-8" /><title>网店设置</title></head>
 <body>
 <form id="form1" runat="server">
 <table>

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.CustomerService" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head runat="server"><title>在线客服</title></head>
+<head runat="server"><meta charset="utf-8" /><title>在线客服</title></head>
 <body>
 <form id="form1" runat="server">
 <asp:LinkButton ID="AddClass" runat="server" /><input type="hidden" id="funcParam" runat="server" />

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.EditPassWord" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head id="Head1" runat="server"><title>修改密码</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>修改密码</title></head>
 <body>
 <form id="form1" runat="server">
 <table>

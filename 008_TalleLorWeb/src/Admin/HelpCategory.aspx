@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.HelpCategory" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head runat="server"><title>帮助分类</title></head>
+<head runat="server"><meta charset="utf-8" /><title>帮助分类</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PageHelpCategory" runat="server" AutoGenerateColumns="false" OnRowDataBound="PageHelpCategory_RowDataBound" OnRowCommand="PageHelpCategory_RowCommand">

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.ImageConfig" %>
 <html>
-<head id="Head1" runat="server"><title>图片设置</title>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>图片设置</title>
 <script type="text/javascript">
 function el(n) { return document.getElementById(con[n]); }
 function show(n, on) { var e = el(n); if (e) e.style.display = on ? '' : 'none'; }

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.LinkList" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head runat="server"><title>友情链接</title></head>
+<head runat="server"><meta charset="utf-8" /><title>友情链接</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PageLink" runat="server" AutoGenerateColumns="false" OnRowDataBound="PageLink_RowDataBound" OnRowCommand="PageLink_RowCommand">

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.Navigation" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head id="Head1" runat="server"><title>导航</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>导航</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PageNav" runat="server" AutoGenerateColumns="false" OnRowDataBound="PageNav_RowDataBound" OnRowCommand="PageNav_RowCommand">

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.NoticeList" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head runat="server"><title>公告</title></head>
+<head runat="server"><meta charset="utf-8" /><title>公告</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="NoticeGrid" runat="server" AutoGenerateColumns="false" OnRowDataBound="NoticeGrid_RowDataBound" OnRowCommand="NoticeGrid_RowCommand">

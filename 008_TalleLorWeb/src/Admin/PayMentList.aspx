@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.PayMentList" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head runat="server"><title>支付方式</title></head>
+<head runat="server"><meta charset="utf-8" /><title>支付方式</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PayMentGrid" runat="server" AutoGenerateColumns="false" OnRowDataBound="PayMentGrid_RowDataBound" OnRowCommand="PayMentGrid_RowCommand">

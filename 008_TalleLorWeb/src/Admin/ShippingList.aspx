@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.ShippingList" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head id="Head1" runat="server"><title>配送方式</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>配送方式</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="ShippingGrid" runat="server" AutoGenerateColumns="false" OnRowDataBound="ShippingGrid_RowDataBound" OnRowCommand="ShippingGrid_RowCommand">

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.VotesItem" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head runat="server"><title>投票选项</title></head>
+<head runat="server"><meta charset="utf-8" /><title>投票选项</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PageVotes" runat="server" AutoGenerateColumns="false" OnRowDataBound="PageVotes_RowDataBound" OnRowCommand="PageVotes_RowCommand">

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.Login" %>
 <html>
-<head runat="server"><title>管理员登录</title></head>
+<head runat="server"><meta charset="utf-8" /><title>管理员登录</title></head>
 <body>
 <form id="Form2" runat="server">
 <table>

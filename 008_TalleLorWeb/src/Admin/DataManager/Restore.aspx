@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.DataManager.Restore" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head id="Head1" runat="server"><title>恢复数据库</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>恢复数据库</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PageDataBase" runat="server" AutoGenerateColumns="false" OnRowCommand="PageDataBase_RowCommand">

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.OrderManager.OrderView" %>
 <html>
-<head runat="server"><title>订单</title></head>
+<head runat="server"><meta charset="utf-8" /><title>订单</title></head>
 <body>
 <form id="form1" runat="server">
 <table>

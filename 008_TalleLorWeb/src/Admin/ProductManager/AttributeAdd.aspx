@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.ProductManager.AttributeAdd" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head runat="server"><title>分类属性</title></head>
+<head runat="server"><meta charset="utf-8" /><title>分类属性</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PageAttribute" runat="server" AutoGenerateColumns="false">

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.ProductManager.ProductComment" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head id="Head1" runat="server"><title>商品评论</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>商品评论</title></head>
 <body>
 <form id="form1" runat="server">
 <p><asp:DropDownList ID="CategoryId" runat="server" /> <asp:DropDownList ID="BrandId" runat="server" />

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.ProductManager.ProductCommentReply" %>
 <html>
-<head id="Head1" runat="server"><title>回复评论</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>回复评论</title></head>
 <body>
 <form id="form1" runat="server">
 <table>

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Admin.UserManager.UserGroupList" %>
 <%@ Register Assembly="TalleLor.Controls" Namespace="TalleLor.Controls" TagPrefix="cc1" %>
 <html>
-<head id="Head1" runat="server"><title>会员组</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>会员组</title></head>
 <body>
 <form id="form1" runat="server">
 <cc1:PageGrid ID="PageUserGroup" runat="server" AutoGenerateColumns="false" OnRowDataBound="PageUserGroup_RowDataBound" OnRowCommand="PageUserGroup_RowCommand">

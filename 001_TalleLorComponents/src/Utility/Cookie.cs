@@ -63,8 +63,11 @@ namespace TalleLor.Components.Utility
             _value = HttpUtility.UrlEncode(_value);
             HttpCookie ck;
             // The request cookie is updated and re-sent, so sub-keys the browser sent are kept
-            // alongside the new one.
-            if (Utils.Current.Request.Cookies[_name] == null)
+            // alongside the new one; a cookie already set in this response (which Mono does not show
+            // among the request's cookies) keeps the sub-keys set before in this request.
+            if (Array.IndexOf(Utils.Current.Response.Cookies.AllKeys, _name) >= 0)
+                ck = Utils.Current.Response.Cookies.Get(_name);
+            else if (Utils.Current.Request.Cookies[_name] == null)
                 ck = new HttpCookie(_name);
             else
                 ck = Utils.Current.Request.Cookies[_name];
@@ -74,7 +77,7 @@ namespace TalleLor.Components.Utility
                 ck.Values[_key] = _value;
             // Always true after the assignment above.
             if (ck.Values.Count > 0)
-                Utils.Current.Response.AppendCookie(ck);
+                Utils.Current.Response.Cookies.Set(ck);
         }
 
         /// <summary>

@@ -17,7 +17,7 @@
 <p>Code: <asp:TextBox id="ValidateCode" runat="server" MaxLength="4" /> <img src="ValiDateCode.aspx" alt="" />
 <asp:RequiredFieldValidator id="RValidateCode" runat="server" ControlToValidate="ValidateCode" Display="Dynamic">*</asp:RequiredFieldValidator>
 <asp:Literal id="InValidateCode" runat="server" /></p>
-<p><input type="button" id="Submit" runat="server" value="Login" />
+<p><input type="submit" id="Submit" runat="server" value="Login" />
 <a id="RegisterLink" runat="server">Register</a> <a href="GetPassword.aspx">Forgot password</a></p>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>

@@ -210,7 +210,7 @@ namespace TalleLor.Web.Skin
 				BinderLiteral(litControl,Utils.GetMoneyString(Convert.ToDecimal(drv["GoodsMoney"])));
 				
 				litControl = (Literal)e.Item.FindControl("State");
-                BinderLiteral(litControl, drv["StateName"].ToString());
+                BinderLiteral(litControl, OrderForm.OrderStates2[Convert.ToInt32(drv["State"])]);
 				//查看
 				HyperLink viewOrder = (HyperLink)e.Item.FindControl("OrderLink");
 				BinderHyperLink(viewOrder,"../../"+UrlLink.GetOrderView(drv["OrderFormID"].ToString()),"Images/show.gif",true,Language.Member_OrderList_ViewOrderText);

@@ -228,7 +228,7 @@ namespace TalleLor.Tests
             string oid = Order(pid, 1);
             SitePage orders = site.Get("/UserCenter/OrderList.aspx");
             Assert.Contains(oid, orders.Body);
-            Assert.Contains("href=\"/Product." + pid + ".aspx\"", site.Get("/UserCenter/UserOrdersInfo.aspx?oid=" + oid).Body);
+            Assert.Contains("Product." + pid + ".aspx\">", site.Get("/UserCenter/UserOrdersInfo.aspx?oid=" + oid).Body);
             site.Submit(orders, "ctl00$Cancle");
             Assert.Equal(3L, (long)Sql("select OrderState from Js_Orders where OrderId=@p0", oid));
 

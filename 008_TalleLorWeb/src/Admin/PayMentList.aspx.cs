@@ -32,7 +32,7 @@ namespace TalleLor.Web.Admin
                 pInfo = (PayMentInfo)e.Row.DataItem;
                 // The gateway is passed with the id so the edit page receives it along with the
                 // record id.
-                SetHyperLink(e, "Edit", "PayMentAdd.aspx?pid=" + pInfo.PayMentid + "&gateway=" + pInfo.Gateway);
+                SetHyperLink(e, "Edit", "PaymentAdd.aspx?pid=" + pInfo.PayMentid + "&gateway=" + pInfo.Gateway);
                 SetLinkButton(e, "Del", "Del", pInfo.PayMentid.ToString());
             }
         }

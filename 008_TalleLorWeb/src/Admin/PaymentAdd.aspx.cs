@@ -88,12 +88,12 @@ namespace TalleLor.Web.Admin
             {
                 model.PayMentid=pid;
                 new PayMent().Update(model);
-                Confirm("修改成功","PaymentList.aspx");
+                Confirm("修改成功","PayMentList.aspx");
             }
             else
             {
                 new PayMent().Add(model);
-                Confirm("添加成功","PaymentList.aspx");
+                Confirm("添加成功","PayMentList.aspx");
             }
         }
         protected void Gateway_SelectedIndexChanged(object sender, EventArgs e)

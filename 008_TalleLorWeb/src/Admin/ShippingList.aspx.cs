@@ -32,7 +32,7 @@ namespace TalleLor.Web.Admin
             if(base.CheckItemType(e))
             {
                 sInfo = (ShippingInfo)e.Row.DataItem;
-                base.SetHyperLink(e, "Edit", "shippingadd.aspx?sid=" + sInfo.ShippingId);
+                base.SetHyperLink(e, "Edit", "ShippingAdd.aspx?sid=" + sInfo.ShippingId);
                 base.SetLinkButton(e, "Del", "Del", sInfo.ShippingId.ToString());
             }
         }

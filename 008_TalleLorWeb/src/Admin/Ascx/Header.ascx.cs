@@ -48,7 +48,7 @@ namespace TalleLor.Web.Admin.Ascx
 
 		private void search_ServerClick(object sender, System.EventArgs e)
 		{
-			this.Response.Redirect("memberlist.aspx?key="+keyWord.Value);
+			this.Response.Redirect("AdminUser.aspx?key="+keyWord.Value);
 		}
 	}
 }

@@ -121,7 +121,7 @@ namespace TalleLor.Web.Admin.ProductManager
             {
                 info.CategoryId = cid;
                 new TalleLor.BLL.Category().Update(info);
-                base.Confirm("修改成功", "Categorylist.aspx?pid=" + pId);
+                base.Confirm("修改成功", "CategoryList.aspx?pid=" + pId);
             }
         }
     }

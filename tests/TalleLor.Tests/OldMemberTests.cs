@@ -1,0 +1,208 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
+using TalleLor.Components.Business;
+using Xunit;
+
+namespace TalleLor.Tests
+{
+    /// <summary>
+    /// The older member centre, cart, checkout and online-pay return, run on the set-up test site as a
+    /// visitor runs them (the member's cookie stands in for a login, whose captcha a test cannot read),
+    /// and register-then-login through the business classes the pages call.
+    /// </summary>
+    [Collection("Shop")]
+    public class OldMemberTests
+    {
+        readonly FreshSite site;
+
+        public OldMemberTests(ShopFixture f)
+        {
+            site = f.Site;
+            site.Cookies = new CookieContainer();
+        }
+
+        static string NewName(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
+
+        /// <summary>Runs SQL on the site's shop database, as sqlite3 would; returns the first column of the last row.</summary>
+        object Sql(string sql)
+        {
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(site.Root, "data/TalleLor.mdb")))
+            {
+                conn.Open();
+                using (var cmd = new System.Data.SQLite.SQLiteCommand(sql, conn))
+                    return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>A member in the site's database, logged in through the member cookie that the login page writes.</summary>
+        int LogIn(string email)
+        {
+            // as the register page stores a member: the group's setting goes with it
+            Sql("insert into CYVORIA_User (Email, [PassWord], BEmail, JoinDate, GroupID, AuthSetting) values ('" + email + "', '', '', '2026-01-01 00:00:00', 1, '100,1,10,500')");
+            int id = Convert.ToInt32(Sql("select UserID from CYVORIA_User where Email = '" + email + "'"));
+            Uri root = new Uri(site.Get("/Login.aspx").Uri, "/");
+            site.Cookies.Add(root, new Cookie("UserInfo", "UserID=" + id + "&Email=" + WebUtility.UrlEncode(email) + "&BEmail="));
+            return id;
+        }
+
+        int AddGoods(string name, decimal price)
+        {
+            Sql("insert into CYVORIA_Goods (GoodsName, GoodsNumber, GoodsUnit, MarketPrice, MemberPrice, GoodsCount, GoodsWeight, GoodsState, JoinDate, GoodsTopTime, LastEditDate, LastUpdateDate)"
+                + " values ('" + name + "', '" + name + "', 'pc', " + (price + 2) + ", " + price + ", 100, 1, 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            return Convert.ToInt32(Sql("select GoodsID from CYVORIA_Goods where GoodsName = '" + name + "'"));
+        }
+
+        /// <summary>Fills the cart with two goods and goes through consignee, send method and payment to the order-info step.</summary>
+        SitePage CheckOut(string sendMethod, string payMentID)
+        {
+            int pen = AddGoods(NewName("pen-"), 10m);
+            int ink = AddGoods(NewName("ink-"), 20m);
+            site.Get("/CalveLiaShopCart.aspx?GoodsID=" + pen);
+            site.Get("/CalveLiaShopCart.aspx?GoodsID=" + ink);
+            SitePage next = site.Submit(Form("/CalveLiaShopCart.aspx"), "ShopCartStep");
+            SitePage payment = Form(next.Headers["Location"]);
+            int sendID = Convert.ToInt32(Sql("select SendMethodID from CYVORIA_SendMethod where SendMethodName = '" + sendMethod + "'"));
+            SitePage saved = site.Submit(payment, "SavePayMent", "ctl00$CName", "Zhang San", "CAddress", "Road 1", "CZipCode", "100000",
+                "SendMethodID", sendID.ToString(), "PayMentID", payMentID);
+            Assert.Equal("/CalveLiaShopCart.aspx?step=SetDetails", saved.Headers["Location"]);
+            return Form(saved.Headers["Location"]);
+        }
+
+        /// <summary>A page whose form is to be posted: a browser posts no value for a list without options
+        /// (the header's goods classes in a shop without classes, the register page's city list).</summary>
+        SitePage Form(string path)
+        {
+            SitePage page = site.Get(path);
+            page.Body = Regex.Replace(page.Body, "<select [^>]*>\\s*</select>", "");
+            return page;
+        }
+
+        string AddSendMethod()
+        {
+            string name = NewName("post-");
+            Sql("insert into CYVORIA_SendMethod (SendMethodName, SendMethodMoney, SendMethodArea, IsDefault, IsDisabled) values ('" + name + "', 8, 'all', 1, 1)");
+            return name;
+        }
+
+        [Fact]
+        public void RegisterRefusesAWrongCaptcha()
+        {
+            string email = NewName("reg-") + "@x.com";
+            SitePage form = Form("/Register.aspx");
+
+            SitePage refused = site.Submit(form, "Submit", "ctl00$Email", email, "ctl00$Password", "pw", "PasswordAgain", "pw", "ValidateCode", "x");
+
+            Assert.Equal(HttpStatusCode.OK, refused.Status);
+            Assert.Contains("验证码无效", refused.Body);
+            Assert.Equal(0L, Sql("select count(*) from CYVORIA_User where Email = '" + email + "'"));
+        }
+
+        [Fact]
+        public void RegisteredMemberLogsInWithItsPasswordOnly()
+        {
+            AccessShop.Ensure();
+            string email = NewName("member-") + "@x.com";
+            // Register: the e-mail is free, the password is stored as its digest
+            Assert.Equal(0, new User(email).ID);
+            User user = new User();
+            user.Email = email;
+            user.SetNewPassword("secret1");
+            user.LoginCount = 1;
+            user.Insert();
+
+            // Login: the member is found by e-mail and the password checked
+            User login = new User(email);
+            Assert.NotEqual(0, login.ID);
+            Assert.True(login.CheckPassWord("secret1"));
+            Assert.False(login.CheckPassWord("secret2"));
+        }
+
+        [Fact]
+        public void GetPasswordSetsANewPasswordAndQueuesItsMail()
+        {
+            string email = NewName("forgot-") + "@x.com";
+            Sql("insert into CYVORIA_User (Email, [PassWord], BEmail, JoinDate, GroupID) values ('" + email + "', 'old', '', '2026-01-01 00:00:00', 1)");
+
+            SitePage unknown = site.Submit(Form("/GetPassword.aspx"), "Submit", "Email", "nobody-" + email);
+            Assert.Contains("E-MAIL地址不存在", unknown.Body);
+
+            site.Submit(Form("/GetPassword.aspx"), "Submit", "Email", email);
+            Assert.NotEqual("old", Sql("select [PassWord] from CYVORIA_User where Email = '" + email + "'"));
+            Assert.Equal(1L, Sql("select count(*) from CYVORIA_MailQueue where ToName = '" + email + "'"));
+        }
+
+        [Fact]
+        public void MemberCentreNeedsALoginAndListsTheMembersOrders()
+        {
+            SitePage anonymous = site.Get("/MemberShip.aspx?c=1");
+            Assert.Equal(HttpStatusCode.Found, anonymous.Status);
+            Assert.Contains("/Login.aspx?Url=%2fMemberShip.aspx%3fc%3d1", anonymous.Headers["Location"]);
+
+            int user = LogIn(NewName("orders-") + "@x.com");
+            string number = NewName("");
+            Sql("insert into CYVORIA_OrderForm (OrderFormNum, UserID, GoodsMoney, State, SendMethodName, PayMentName, CName, JoinDate, OrderKey) values ('" + number + "', " + user + ", 12, 1, 'post', 'bank', 'Li', '2026-01-01 00:00:00', '')");
+
+            SitePage orders = site.Get("/MemberShip.aspx?c=1");
+            Assert.Contains(number, orders.Body);
+            Assert.Contains("未确定", orders.Body);
+        }
+
+        [Fact]
+        public void GoodsPutIntoTheCartAreListedInTheOlderCart()
+        {
+            string name = NewName("cart-");
+            int goods = AddGoods(name, 10m);
+
+            SitePage added = site.Get("/CalveLiaShopCart.aspx?GoodsID=" + goods);
+
+            Assert.Equal("/CalveLiaShopCart.aspx", added.Headers["Location"]);
+            Assert.Contains(name, site.Get(added.Headers["Location"]).Body);
+        }
+
+        [Fact]
+        public void CheckoutStoresTheOrderWithItsGoods()
+        {
+            int user = LogIn(NewName("buyer-") + "@x.com");
+            string sendMethod = AddSendMethod();
+            string payment = NewName("bank-");
+            Sql("insert into CYVORIA_Payment (PayMentName, PayMentDetail, IsDefault, IsDisabled) values ('" + payment + "', '', 1, 1)");
+            int paymentID = Convert.ToInt32(Sql("select PaymentID from CYVORIA_Payment where PayMentName = '" + payment + "'"));
+
+            SitePage info = CheckOut(sendMethod, paymentID.ToString());
+            Assert.Contains("Zhang San", info.Body);
+            SitePage placed = site.Submit(info, "Save");
+            SitePage complete = Form(placed.Headers["Location"]);
+
+            string number = (string)Sql("select OrderFormNum from CYVORIA_OrderForm where UserID = " + user);
+            Assert.Contains(number, complete.Body);
+            Assert.Contains("38.00", complete.Body);
+            Assert.Equal(2L, Sql("select count(*) from CYVORIA_OrderFormDetail where OrderFormNum = '" + number + "'"));
+            Assert.Equal(30.0, Convert.ToDouble(Sql("select GoodsMoney from CYVORIA_OrderForm where OrderFormNum = '" + number + "'")));
+        }
+
+        [Fact]
+        public void OnlinePayGoesToTheGatewaySettingAndItsAnswerLeavesTheOrderUnpaid()
+        {
+            int user = LogIn(NewName("payer-") + "@x.com");
+            Sql("update CYVORIA_OnlinePay set IsDefault = 1 where OnlinePayID = 1");
+            SitePage placed = site.Submit(CheckOut(AddSendMethod(), "-1"), "Save");
+            SitePage complete = Form(placed.Headers["Location"]);
+            string number = (string)Sql("select OrderFormNum from CYVORIA_OrderForm where UserID = " + user);
+
+            SitePage request = site.Submit(complete, "OnlinePay");
+            Assert.Contains("action='http://127.0.0.1:8082/", request.Body);
+            Assert.Contains("value='" + number + "'", request.Body);
+
+            SitePage answer = site.Get("/OnlineReceive.aspx?orderid=" + number + "&amount=38.00&succeed=N&mac=unpaid");
+            Assert.Contains("支付失败", answer.Body);
+            // paid would be IsSuccess 2, state 3
+            Assert.Equal(1, Convert.ToInt32(Sql("select IsSuccess from CYVORIA_OrderForm where OrderFormNum = '" + number + "'")));
+            Assert.Equal(1, Convert.ToInt32(Sql("select State from CYVORIA_OrderForm where OrderFormNum = '" + number + "'")));
+        }
+    }
+}

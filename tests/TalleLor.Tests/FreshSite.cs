@@ -30,6 +30,8 @@ namespace TalleLor.Tests
         readonly int port;
         readonly Process mono;
         public CookieContainer Cookies = new CookieContainer();
+        /// <summary>The browser's name; ASP.NET renders client-side validation only for browsers it knows.</summary>
+        public string UserAgent;
 
         public FreshSite()
         {
@@ -101,6 +103,7 @@ namespace TalleLor.Tests
                 request.Proxy = null;
                 request.Timeout = 120000;
                 request.CookieContainer = Cookies;
+                request.UserAgent = UserAgent;
                 try
                 {
                     if (form != null)

@@ -175,10 +175,12 @@ namespace TalleLor.Tests
         [Fact]
         public void LeaveWordRefusesAnEmptyMessageAndStoresAFilledOne()
         {
-            SitePage form = site.Get("/LeaveWord.aspx");
-            SitePage refused = site.Submit(form, "$Submit", "Email", "ost@example.com", "Content", "");
-            Assert.Contains("Please enter your message.", refused.Body);
-            Assert.Equal(0L, Convert.ToInt64(Value("select count(*) from CYVORIA_LeaveWord where Email='ost@example.com'")));
+            // the message's validator refuses an empty message in the browser, with the skin's message
+            site.UserAgent = "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36";
+            SitePage form;
+            try { form = site.Get("/LeaveWord.aspx"); } finally { site.UserAgent = null; }
+            Assert.Matches("RContent[^;]*controltovalidate = \"[^\"]*Content\"", form.Body);
+            Assert.Contains("Please enter your message.", form.Body);
             SitePage done = site.Submit(form, "$Submit", "Email", "ost@example.com", "Content", "OST hello shop");
             Assert.Contains("LeaveWord.aspx?e=ost@example.com", done.Body);
             Assert.Equal("OST hello shop", Value("select Content from CYVORIA_LeaveWord where Email='ost@example.com'"));

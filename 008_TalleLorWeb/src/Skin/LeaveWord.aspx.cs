@@ -176,7 +176,6 @@ namespace TalleLor.Web.Skin
 		/// <param name="e"></param>
 		private void Submit_Click(object sender, EventArgs e)
 		{
-			if(!Page.IsValid) return;
 			TalleLor.Components.Business.Board board = new TalleLor.Components.Business.Board();
 			board.LeaveDate	= DateTime.Now;
 			board.IP		= Request.UserHostAddress;

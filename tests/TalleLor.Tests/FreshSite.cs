@@ -160,7 +160,8 @@ namespace TalleLor.Tests
             {
                 Match option = Regex.Match(m.Groups[1].Value, "<option [^>]*selected[^>]*>", RegexOptions.IgnoreCase);
                 if (!option.Success) option = Regex.Match(m.Groups[1].Value, "<option [^>]*>", RegexOptions.IgnoreCase);
-                values.Add(Pair(Attr(m.Value, "name"), option.Success ? Attr(option.Value, "value") : ""));
+                if (option.Success) // a list without options posts nothing
+                    values.Add(Pair(Attr(m.Value, "name"), Attr(option.Value, "value")));
             }
             foreach (Match m in Regex.Matches(form.Body, "<textarea [^>]*>(.*?)</textarea>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
                 values.Add(Pair(Attr(m.Value, "name"), WebUtility.HtmlDecode(m.Groups[1].Value.TrimStart('\r', '\n'))));

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Text.RegularExpressions;
 using TalleLor.Components.Business;
 using Xunit;
 
@@ -64,22 +63,13 @@ namespace TalleLor.Tests
             int ink = AddGoods(NewName("ink-"), 20m);
             site.Get("/CalveLiaShopCart.aspx?GoodsID=" + pen);
             site.Get("/CalveLiaShopCart.aspx?GoodsID=" + ink);
-            SitePage next = site.Submit(Form("/CalveLiaShopCart.aspx"), "ShopCartStep");
-            SitePage payment = Form(next.Headers["Location"]);
+            SitePage next = site.Submit(site.Get("/CalveLiaShopCart.aspx"), "ShopCartStep");
+            SitePage payment = site.Get(next.Headers["Location"]);
             int sendID = Convert.ToInt32(Sql("select SendMethodID from CYVORIA_SendMethod where SendMethodName = '" + sendMethod + "'"));
             SitePage saved = site.Submit(payment, "SavePayMent", "ctl00$CName", "Zhang San", "CAddress", "Road 1", "CZipCode", "100000",
                 "SendMethodID", sendID.ToString(), "PayMentID", payMentID);
             Assert.Equal("/CalveLiaShopCart.aspx?step=SetDetails", saved.Headers["Location"]);
-            return Form(saved.Headers["Location"]);
-        }
-
-        /// <summary>A page whose form is to be posted: a browser posts no value for a list without options
-        /// (the header's goods classes in a shop without classes, the register page's city list).</summary>
-        SitePage Form(string path)
-        {
-            SitePage page = site.Get(path);
-            page.Body = Regex.Replace(page.Body, "<select [^>]*>\\s*</select>", "");
-            return page;
+            return site.Get(saved.Headers["Location"]);
         }
 
         string AddSendMethod()
@@ -93,7 +83,7 @@ namespace TalleLor.Tests
         public void RegisterRefusesAWrongCaptcha()
         {
             string email = NewName("reg-") + "@x.com";
-            SitePage form = Form("/Register.aspx");
+            SitePage form = site.Get("/Register.aspx");
 
             SitePage refused = site.Submit(form, "Submit", "ctl00$Email", email, "ctl00$Password", "pw", "PasswordAgain", "pw", "ValidateCode", "x");
 
@@ -128,10 +118,10 @@ namespace TalleLor.Tests
             string email = NewName("forgot-") + "@x.com";
             Sql("insert into CYVORIA_User (Email, [PassWord], BEmail, JoinDate, GroupID) values ('" + email + "', 'old', '', '2026-01-01 00:00:00', 1)");
 
-            SitePage unknown = site.Submit(Form("/GetPassword.aspx"), "Submit", "Email", "nobody-" + email);
+            SitePage unknown = site.Submit(site.Get("/GetPassword.aspx"), "Submit", "Email", "nobody-" + email);
             Assert.Contains("E-MAIL地址不存在", unknown.Body);
 
-            site.Submit(Form("/GetPassword.aspx"), "Submit", "Email", email);
+            site.Submit(site.Get("/GetPassword.aspx"), "Submit", "Email", email);
             Assert.NotEqual("old", Sql("select [PassWord] from CYVORIA_User where Email = '" + email + "'"));
             Assert.Equal(1L, Sql("select count(*) from CYVORIA_MailQueue where ToName = '" + email + "'"));
         }
@@ -176,7 +166,7 @@ namespace TalleLor.Tests
             SitePage info = CheckOut(sendMethod, paymentID.ToString());
             Assert.Contains("Zhang San", info.Body);
             SitePage placed = site.Submit(info, "Save");
-            SitePage complete = Form(placed.Headers["Location"]);
+            SitePage complete = site.Get(placed.Headers["Location"]);
 
             string number = (string)Sql("select OrderFormNum from CYVORIA_OrderForm where UserID = " + user);
             Assert.Contains(number, complete.Body);
@@ -191,7 +181,7 @@ namespace TalleLor.Tests
             int user = LogIn(NewName("payer-") + "@x.com");
             Sql("update CYVORIA_OnlinePay set IsDefault = 1 where OnlinePayID = 1");
             SitePage placed = site.Submit(CheckOut(AddSendMethod(), "-1"), "Save");
-            SitePage complete = Form(placed.Headers["Location"]);
+            SitePage complete = site.Get(placed.Headers["Location"]);
             string number = (string)Sql("select OrderFormNum from CYVORIA_OrderForm where UserID = " + user);
 
             SitePage request = site.Submit(complete, "OnlinePay");

@@ -100,8 +100,9 @@ namespace TalleLor.Tests
         }
 
         /// <summary>
-        /// Every Admin/*.aspx of the site whose Inherits class derives from CalveLiaAdminPage and leaves
-        /// IsCheckCDKeyPage as it is answers the gate's redirect to CheckKey.aspx (so its markup compiles).
+        /// Every .aspx of the site, in Admin/ or any other folder (Admin/Ascx/, Editor/), whose Inherits class
+        /// derives from CalveLiaAdminPage and leaves IsCheckCDKeyPage as it is answers the gate's redirect to
+        /// Admin/CheckKey.aspx (so its markup compiles).
         /// </summary>
         [Fact]
         public void EveryOlderAdminPageEndsAtCheckKey()
@@ -111,16 +112,17 @@ namespace TalleLor.Tests
             Assembly web = typeof(TalleLor.Web.Global).Assembly;
             var wrong = new List<string>();
             int gated = 0;
-            foreach (string file in Directory.GetFiles(Path.Combine(site.Root, "Admin"), "*.aspx"))
+            foreach (string file in Directory.GetFiles(site.Root, "*.aspx", SearchOption.AllDirectories))
             {
                 Type page = web.GetType(Regex.Match(File.ReadAllText(file), "Inherits=\"([^\"]+)\"").Groups[1].Value);
                 if (page == null || !typeof(CalveLiaAdminPage).IsAssignableFrom(page)
                     || page.GetMethod("IsCheckCDKeyPage", BindingFlags.Instance | BindingFlags.NonPublic).DeclaringType != typeof(CalveLiaAdminPage))
                     continue;
                 gated++;
-                SitePage answer = site.Get("/Admin/" + Path.GetFileName(file));
+                string url = file.Substring(site.Root.Length);
+                SitePage answer = site.Get(url);
                 if (answer.Status != HttpStatusCode.Found || !(answer.Headers["Location"] ?? "").EndsWith("/Admin/CheckKey.aspx"))
-                    wrong.Add(Path.GetFileName(file) + " " + (int)answer.Status + " " + answer.Headers["Location"]);
+                    wrong.Add(url + " " + (int)answer.Status + " " + answer.Headers["Location"]);
             }
             Assert.True(gated > 0);
             Assert.Empty(wrong);

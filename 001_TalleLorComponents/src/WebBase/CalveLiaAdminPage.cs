@@ -64,7 +64,7 @@ namespace TalleLor.Components.WebBase
 			if(!IsCheckCDKeyPage() && Utils.IsBusiness && Utils.IsValid==1)
 			{
 				// 转向提示验证CD。
-				Response.Redirect("CheckKey.aspx");
+				Response.Redirect("~/Admin/CheckKey.aspx");
 			}
 
 			base.OnInit(e);

@@ -2,7 +2,7 @@
 <html>
 <head><title>会员组</title></head>
 <body>
-<p><a href="../UserGroup.aspx?op=1">添加会员组</a></p>
+<p><a href="UserGroup.aspx?op=1">添加会员组</a></p>
 <asp:DataGrid ID="groupList" runat="server" AutoGenerateColumns="false">
 <Columns>
 <asp:BoundColumn DataField="GroupID" HeaderText="编号" />

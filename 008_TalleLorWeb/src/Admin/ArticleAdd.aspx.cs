@@ -50,9 +50,7 @@ namespace TalleLor.Web.Admin
         protected void Save_Click(object sender, EventArgs e)
         {
 
-            // A new object is built even for an edit, so Update receives only the fields this form
-            // sets.
-            ArticleInfo article = new ArticleInfo();
+            ArticleInfo article = GetIntPara("Aid") > 0 ? new Article().GetModel(GetIntPara("Aid")) : new ArticleInfo();
             article.Cid = Convert.ToInt32(Hcid.SelectedValue);
             article.Title = HelpTitle.Text;
             article.KeyWords = KeyWords.Text;
@@ -62,7 +60,6 @@ namespace TalleLor.Web.Admin
 
             if (GetIntPara("Aid") > 0)
             {
-                article.Aid = GetIntPara("Aid");
                 new Article().Update(article);
                 // After an edit the page returns to the "returnurl" query value, so the caller has
                 // to provide it.

@@ -73,7 +73,7 @@ namespace TalleLor.Web.Admin
         }
         protected void Save_Click(object sender, EventArgs e)
         {
-            PayMentInfo model=new PayMentInfo();
+            PayMentInfo model=pid>0?new PayMent().GetModel(pid):new PayMentInfo();
             model.Name=Name.Text;
             model.Gateway=Gateway.SelectedValue;
             // Account, Keys and Email are saved even when their rows are hidden.
@@ -86,7 +86,6 @@ namespace TalleLor.Web.Admin
             // A pid above 0 updates that record; otherwise a new one is added.
             if(pid>0)
             {
-                model.PayMentid=pid;
                 new PayMent().Update(model);
                 Confirm("修改成功","PayMentList.aspx");
             }

@@ -41,7 +41,7 @@ namespace TalleLor.Web.Admin
         {
             // Weight and AddWeight are parsed as integers and prices as decimals; text that does
             // not parse throws before anything is saved.
-            ShippingInfo ship = new ShippingInfo();
+            ShippingInfo ship = sid > 0 ? new Shipping().GetModel(sid) : new ShippingInfo();
             ship.Name = Name.Text;
             ship.Weight = Convert.ToInt32(Weight.Text);
             ship.AddWeight = Convert.ToInt32(AddWeight.Text);
@@ -51,9 +51,6 @@ namespace TalleLor.Web.Admin
             ship.Description = Description.Value;
             if (sid > 0)
             {
-                // Editing builds a new object as well, so fields not on this form are not carried
-                // over from the stored record.
-                ship.ShippingId=sid;
                 new Shipping().Update(ship);
                 Confirm("修改成功", "ShippingList.aspx");
             }

@@ -21,7 +21,8 @@ namespace TalleLor.Web.Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            if (!IsPostBack)
+                ServiceCode.Text = TalleLor.Config.CustomServiceConfig.GetConfig().ServiceCode;
         }
 
         protected void Save_Click(object sender, EventArgs e)

@@ -29,10 +29,17 @@ CREATE TABLE Js_Votes (Vid INTEGER PRIMARY KEY AUTOINCREMENT, Name NVARCHAR(100)
 CREATE TABLE Js_VoteItems (viId INTEGER PRIMARY KEY AUTOINCREMENT, vId INTEGER, iName NVARCHAR(100), ItemCount INTEGER);
 
 -- Start data: the administrator admin / admin (PassWord is MD5.Encrypt of the password), the default
--- member group, and one help and one article category (the add pages need a category).
+-- member group, one help and one article category (the add pages need a category), and one e-mail
+-- template for each kind that the older generation's EmailTypes names (EmailSign is that name).
 INSERT INTO Js_Manager (Rid, UserName, PassWord, Question, Answer, CName, Email, IsLocked, Login, LastLoginDate, LastIp, CreateDate)
     VALUES (1, 'admin', '21232f297a57a5a743894a0e4a801fc3', '', '', 'admin', '', 0, 0, '2000-01-01 00:00:00', '127.0.0.1', '2000-01-01 00:00:00');
 INSERT INTO Js_UserGroup (Name, Discount, MoneyByIntegral, AutoUpdate, Integral, Volume, Turnover, IsDefault, Users, Remarks)
     VALUES ('普通会员', 100, 0, 0, 0, 0, 0, 1, 0, '');
 INSERT INTO Js_HelpCategory (Name, keywords, description, Sequence, Icon, Location, JoinDate) VALUES ('帮助中心', '', '', 1, '', 1, '2000-01-01 00:00:00');
 INSERT INTO Js_ArticleCategory (Name, keywords, description, Sequence, Icon, Location, JoinDate) VALUES ('网店公告', '', '', 1, '', 1, '2000-01-01 00:00:00');
+INSERT INTO Js_EmailTemplate (EmailSign, Name, Title, IsHtml, EmailContent, IsOn) VALUES ('GetbackPassword', '找回会员密码', '找回您的密码', 0, '您好，您的密码已重新设置，请登录后修改。', 0);
+INSERT INTO Js_EmailTemplate (EmailSign, Name, Title, IsHtml, EmailContent, IsOn) VALUES ('OrderCreate', '用户订单生成', '您的订单已生成', 0, '您好，您的订单已生成，我们会尽快处理。', 0);
+INSERT INTO Js_EmailTemplate (EmailSign, Name, Title, IsHtml, EmailContent, IsOn) VALUES ('RepeatLeaveword', '留言回复', '您的留言已回复', 0, '您好，您的留言已有回复，请登录查看。', 0);
+INSERT INTO Js_EmailTemplate (EmailSign, Name, Title, IsHtml, EmailContent, IsOn) VALUES ('UserRegister', '会员注册', '欢迎注册成为会员', 0, '您好，感谢您注册成为本店会员。', 0);
+INSERT INTO Js_EmailTemplate (EmailSign, Name, Title, IsHtml, EmailContent, IsOn) VALUES ('GetPayment', '店主收到款通知', '我们已收到您的付款', 0, '您好，我们已收到您的付款，将尽快为您发货。', 0);
+INSERT INTO Js_EmailTemplate (EmailSign, Name, Title, IsHtml, EmailContent, IsOn) VALUES ('Consignment', '店主发货通知', '您的订单已发货', 0, '您好，您的订单已发货，请注意查收。', 0);

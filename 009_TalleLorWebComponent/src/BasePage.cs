@@ -30,6 +30,19 @@ namespace TalleLor.Web.Component
         /// </summary>
         protected System.Collections.Hashtable skinTag = new System.Collections.Hashtable();
 
+        /// <summary>
+        /// 网店关闭时前台页面只显示关闭原因, 管理页面照常打开
+        /// </summary>
+        protected override void OnInit(EventArgs e)
+        {
+            if (!shopInfo.ShopOn && !Request.Path.ToLower().Contains("/admin/"))
+            {
+                Response.Write("<h1 align='center'>" + shopInfo.Cause + "</h1>");
+                Response.End();
+            }
+            base.OnInit(e);
+        }
+
 
         #region 获取页面参数
         protected decimal GetDecimalPara(string name)

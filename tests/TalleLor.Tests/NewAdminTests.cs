@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using TalleLor.BLL;
 using TalleLor.Model;
 using Xunit;
@@ -11,7 +15,7 @@ namespace TalleLor.Tests
     /// <summary>
     /// The newer admin (Admin/login.aspx and the AdminPage screens): the login and the login gate
     /// through the site; the jobs behind the login (the captcha can't be read by a test) through
-    /// the business classes, called as the screens call them.
+    /// the business classes, called as the screens call them, or the page classes run here.
     /// </summary>
     [Collection("Shop")]
     public class NewAdminTests
@@ -21,7 +25,8 @@ namespace TalleLor.Tests
         public NewAdminTests(ShopFixture f)
         {
             site = f.Site;
-            ShopSite.Ensure();
+            // the shop's settings, which every page reads (BasePage)
+            File.Copy(Path.Combine(ShopSite.WebRoot, "config/Shop.Config"), Path.Combine(ShopSite.Ensure(), "config/Shop.Config"), true);
         }
 
         [Fact]
@@ -96,6 +101,77 @@ namespace TalleLor.Tests
             int count = 0;
             Assert.Contains(bo.GetList(oid, 1, 1, 0, 10, ref count), o => o.OrderId == oid);
             Assert.Empty(bo.GetList(oid, 0, -1, 0, 10, ref count));
+        }
+
+        /// <summary>
+        /// A GET of the page by a logged-in manager, run here on the test site's settings and data (the
+        /// site's login asks a captcha that a test can't read).
+        /// </summary>
+        static void Open(Page page, string url, string query)
+        {
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext context = BllTests.Visit("http://127.0.0.1:8080" + url, query);
+            Manager.SetLoginInfo(new Manager().GetModel("admin"));
+            page.ProcessRequest(context);
+        }
+
+        /// <summary>ArticleAdd with the controls its markup declares.</summary>
+        class ArticleAddScreen : TalleLor.Web.Admin.ArticleAdd
+        {
+            public ArticleAddScreen()
+            {
+                Hcid = new DropDownList();
+                HelpTitle = new TextBox();
+                KeyWords = new TextBox();
+                Description = new TextBox();
+                Location = new RadioButtonList { Items = { new ListItem("位置 1", "1"), new ListItem("位置 2", "2") } };
+                Content = new FredCK.FCKeditorV2.FCKeditor();
+            }
+
+            public void SaveAs(string title)
+            {
+                HelpTitle.Text = title;
+                Save_Click(Save, EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void AnArticleEditedInArticleAddKeepsItsDate()
+        {
+            new Article().Add(new ArticleInfo { Cid = 1, Title = "Old", Location = 1, JoinDate = new DateTime(2020, 5, 6), Content = "<p>old</p>" });
+            int aid = new Article().GetList(1)[0].Aid;
+            ArticleAddScreen page = new ArticleAddScreen();
+            Open(page, "/Admin/ArticleAdd.aspx", "Aid=" + aid + "&returnurl=ArticleList.aspx");
+            page.SaveAs("New");
+            ArticleInfo saved = new Article().GetModel(aid);
+            Assert.Equal("New", saved.Title);
+            Assert.Equal(new DateTime(2020, 5, 6), saved.JoinDate);
+        }
+
+        /// <summary>EmailList with the controls its markup declares.</summary>
+        class EmailListScreen : TalleLor.Web.Admin.EmailManager.EmailList
+        {
+            public EmailListScreen()
+            {
+                EmailTemplateList = new DropDownList();
+                EmailTitle = new TextBox();
+                IsHtml = new RadioButtonList { Items = { new ListItem("否", "0"), new ListItem("是", "1") } };
+                IsOn = new RadioButtonList { Items = { new ListItem("否", "0"), new ListItem("是", "1") } };
+                EmailContent = new TextBox();
+            }
+
+            public ListItemCollection Templates { get { return EmailTemplateList.Items; } }
+            public string ShownTitle { get { return EmailTitle.Text; } }
+        }
+
+        [Fact]
+        public void EmailListOpensOnTheShippedSchemaWithATemplateOfEachKind()
+        {
+            EmailListScreen page = new EmailListScreen();
+            Open(page, "/Admin/EmailManager/EmailList.aspx", "");
+            foreach (string kind in Enum.GetNames(typeof(TalleLor.Components.Business.EmailTypes)))
+                Assert.Contains(page.Templates.Cast<ListItem>(), i => i.Text.EndsWith("[" + kind + "]"));
+            Assert.NotEqual("", page.ShownTitle);
         }
     }
 }

@@ -247,5 +247,19 @@ namespace TalleLor.Tests
             Assert.Contains("旧密码输入错误", site.Submit(pwd, "Save", "OldPws", "bad", "NewPws", "n1", "ConfirmPws", "n1").Body);
             Assert.Contains("密码修改成功", site.Submit(pwd, "Save", "OldPws", "pw123", "NewPws", "n1", "ConfirmPws", "n1").Body);
         }
+
+        /// <summary>A shop set closed (Configs.aspx: ShopOn, Cause) on a site of its own, since the settings stay cached.</summary>
+        [Fact]
+        public void AClosedShopShowsItsReasonOnTheHomePageAndTheAdminLoginStillOpens()
+        {
+            using (FreshSite closed = new FreshSite())
+            {
+                string config = Path.Combine(closed.Root, "config/Shop.Config");
+                File.WriteAllText(config, File.ReadAllText(config).Replace("<ShopOn>true", "<ShopOn>false").Replace("<Cause>", "<Cause>盘点中"));
+                closed.SetUp();
+                Assert.Equal("<h1 align='center'>盘点中</h1>", closed.Get("/Themes/Default/Index.aspx").Body);
+                Assert.Contains("name=\"UserName\"", closed.Get("/Admin/login.aspx").Body);
+            }
+        }
     }
 }

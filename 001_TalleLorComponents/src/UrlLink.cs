@@ -9,7 +9,8 @@ namespace TalleLor.Components
 	/// <summary>
 	/// 前台链接。每种链接取 Rewrite.config 中同名的项（方法名去掉 Get 和 Link，如 GetProductLink 取
 	/// name="Product"），按项的 key0..keyN 拼出地址：写成分组 "(...)" 的 key 依次填入参数（缺少的参数
-	/// 为空），其它 key 去掉正则转义（"\."、"\?"）和开头的 "^"、"~/" 后原样使用。开启静态地址时用
+	/// 为空），其它 key 去掉开头的 "^"、结尾的 "$" 和正则转义（"\."、"\?"）后原样使用，地址开头的 "~/"
+	/// 也去掉；填入的参数原样保留（如分页的 "$Page$"）。开启静态地址时用
 	/// staticUrl 节，否则用 realUrl 节（见 RewriteConfig）。
 	/// </summary>
 	public class UrlLink
@@ -29,14 +30,10 @@ namespace TalleLor.Components
 				}
 				else
 				{
-					sb.Append(Unescape(key));
+					sb.Append(Unescape(key.TrimStart('^').TrimEnd('$')));
 				}
 			}
 			string link = sb.ToString();
-			if (link.StartsWith("^"))
-				link = link.Substring(1);
-			if (link.EndsWith("$") && !link.EndsWith("\\$"))
-				link = link.Substring(0, link.Length - 1);
 			if (link.StartsWith("~/"))
 				link = link.Substring(2);
 			return link;

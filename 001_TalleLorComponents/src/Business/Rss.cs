@@ -126,7 +126,7 @@ namespace TalleLor.Components.Business
         /// </summary>
         public string GetRecommendGoods()
         {
-            dataTable = good.GetSaleGoodsDataTable(topNum);
+            dataTable = good.GetCommendGoodsDataTable(topNum);
 
             string resultXml;
             if (dataTable != null)
@@ -196,7 +196,7 @@ namespace TalleLor.Components.Business
         public string GetHeadAndFootXML(string dataXML)
         {
             string strXml;
-            strXml = "<?xml version=\"1.0\" encoding=\"GB2312\"?><rss \r\n"
+            strXml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><rss \r\n"
                 + "                xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"\r\n"
                 + "\t\t\t\txmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"\r\n"
                 + "\t\t\t\txmlns:slash=\"http://purl.org/rss/1.0/modules/slash/\" version=\"2.0\">\r\n"

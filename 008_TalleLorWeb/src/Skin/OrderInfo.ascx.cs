@@ -300,19 +300,19 @@ namespace TalleLor.Web.Skin
 		/// </summary>
 		private void LoadLink()
 		{
-			string url = "?url=" + UrlLink.GetShopCartLink(ShopCarStep.OrderInfo); ;
-			string returnUrl = "&url=" + UrlLink.GetShopCartLink(ShopCarStep.OrderInfo);
+			string url = UrlLink.GetShopCartLink(ShopCarStep.OrderInfo); ;
+			string returnUrl = UrlLink.GetShopCartLink(ShopCarStep.OrderInfo);
 			string needLogin = Config.Current.BasicInfo[Configs.BasicConfigNames.Consignee2NeedLogin].ToString();
 			if (needLogin == "1")
 			{
 				returnUrl = url;
 			}
 
-			BinderHyperLink(EditGoods, UrlLink.GetShopCartLink(ShopCarStep.Goods, true) + url);
-			BinderHyperLink(EditAddress, UrlLink.GetShopCartLink(ShopCarStep.Consignee, true) + returnUrl + "#infon01");
-			BinderHyperLink(EditSendMethod, UrlLink.GetShopCartLink(ShopCarStep.Consignee, true) + returnUrl + "#infon02");
-			BinderHyperLink(EditPayMent, UrlLink.GetShopCartLink(ShopCarStep.Consignee, true) + returnUrl + "#infon03");
-			BinderHyperLink(EditInvoice, UrlLink.GetShopCartLink(ShopCarStep.Consignee, true) + returnUrl + "#infon04");
+			BinderHyperLink(EditGoods, "../../" + UrlLink.GetShopCartLink(ShopCarStep.Goods, true) + url);
+			BinderHyperLink(EditAddress, "../../" + UrlLink.GetShopCartLink(ShopCarStep.Consignee, true) + returnUrl + "#infon01");
+			BinderHyperLink(EditSendMethod, "../../" + UrlLink.GetShopCartLink(ShopCarStep.Consignee, true) + returnUrl + "#infon02");
+			BinderHyperLink(EditPayMent, "../../" + UrlLink.GetShopCartLink(ShopCarStep.Consignee, true) + returnUrl + "#infon03");
+			BinderHyperLink(EditInvoice, "../../" + UrlLink.GetShopCartLink(ShopCarStep.Consignee, true) + returnUrl + "#infon04");
 		}
 
 		/// <summary>

@@ -140,7 +140,7 @@ namespace TalleLor.Tests
             Goods("OST findable goods", c, false);
             SitePage found = Until("/SearchList.aspx?gc=" + c + "&key=findable", "OST findable goods");
             Assert.Contains("OST findable goods", found.Body);
-            Assert.Contains("No goods found", site.Get("/SearchList.aspx?gc=" + c + "&key=nothingmatches").Body);
+            Assert.Contains("没有找到商品", site.Get("/SearchList.aspx?gc=" + c + "&key=nothingmatches").Body);
         }
 
         [Fact]
@@ -180,7 +180,7 @@ namespace TalleLor.Tests
             SitePage form;
             try { form = site.Get("/LeaveWord.aspx"); } finally { site.UserAgent = null; }
             Assert.Matches("RContent[^;]*controltovalidate = \"[^\"]*Content\"", form.Body);
-            Assert.Contains("Please enter your message.", form.Body);
+            Assert.Contains("请输入留言内容！", form.Body);
             SitePage done = site.Submit(form, "$Submit", "Email", "ost@example.com", "Content", "OST hello shop");
             Assert.Contains("LeaveWord.aspx?e=ost@example.com", done.Body);
             Assert.Equal("OST hello shop", Value("select Content from CYVORIA_LeaveWord where Email='ost@example.com'"));

@@ -15,7 +15,7 @@
 <h1><asp:Literal id="ArticleTitle" runat="server" /></h1>
 <div><asp:Literal id="ArticleJoinDate" runat="server" /> <asp:Literal id="BrowseTime" runat="server" /></div>
 <div><asp:Literal id="ArticleContent" runat="server" /></div>
-<asp:HyperLink id="ArticleList" runat="server">ArticleCenter</asp:HyperLink>
+<asp:HyperLink id="ArticleList" runat="server">信息中心</asp:HyperLink>
 <uc1:Footer id="MainFooter1" runat="server" />
 </form>
 </body>

@@ -15,13 +15,13 @@
 <asp:Repeater id="ConsignesList" runat="server"><ItemTemplate><tr>
 <td><asp:Literal id="name" runat="server" /></td>
 <td><asp:Literal id="Address" runat="server" /></td>
-<td><a id="Edit" runat="server">Edit</a></td>
-<td><asp:LinkButton id="Del" runat="server">Delete</asp:LinkButton></td>
+<td><a id="Edit" runat="server">修改</a></td>
+<td><asp:LinkButton id="Del" runat="server">删除</asp:LinkButton></td>
 </tr></ItemTemplate></asp:Repeater>
 </table>
 <asp:Panel id="Paging" runat="server" />
 </asp:Panel>
-<asp:Panel id="InexistenceConsignee" runat="server" Visible="false"><asp:Literal id="NoConsignee" runat="server" Visible="false" Text="No consignees." /></asp:Panel>
+<asp:Panel id="InexistenceConsignee" runat="server" Visible="false"><asp:Literal id="NoConsignee" runat="server" Visible="false" Text="暂无信息！" /></asp:Panel>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

@@ -10,23 +10,23 @@
 <uc1:LeftMenu id="LeftMenu" runat="server" />
 <div><asp:Literal id="CurrentUser" runat="server" /></div>
 <asp:Panel id="EditTable" runat="server">
-<p>E-mail: <asp:TextBox id="OldEmail" runat="server" ReadOnly="true" />
+<p>E-MAIL地址：<asp:TextBox id="OldEmail" runat="server" ReadOnly="true" />
 <asp:RequiredFieldValidator id="ROldEmail" runat="server" ControlToValidate="OldEmail" Display="Dynamic">*</asp:RequiredFieldValidator>
 <asp:RegularExpressionValidator id="ReOldEmail" runat="server" ControlToValidate="OldEmail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic">*</asp:RegularExpressionValidator></p>
-<p>Password: <asp:TextBox id="Password" runat="server" TextMode="Password" />
+<p>密码：<asp:TextBox id="Password" runat="server" TextMode="Password" />
 <asp:RequiredFieldValidator id="RPassword" runat="server" ControlToValidate="Password" Display="Dynamic">*</asp:RequiredFieldValidator>
 <asp:Literal id="ErrorPassword" runat="server" /></p>
-<p>New e-mail: <asp:TextBox id="NewEmail" runat="server" />
+<p>新E-MAIL地址：<asp:TextBox id="NewEmail" runat="server" />
 <asp:RequiredFieldValidator id="RNewEmail" runat="server" ControlToValidate="NewEmail" Display="Dynamic">*</asp:RequiredFieldValidator>
 <asp:RegularExpressionValidator id="ReNewEmail" runat="server" ControlToValidate="NewEmail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic">*</asp:RegularExpressionValidator>
 <asp:Literal id="ExistEmail" runat="server" /></p>
-<p>Again: <asp:TextBox id="NewEmailAgain" runat="server" />
+<p>确认新E-MAIL地址：<asp:TextBox id="NewEmailAgain" runat="server" />
 <asp:RequiredFieldValidator id="RNewEmailAgain" runat="server" ControlToValidate="NewEmailAgain" Display="Dynamic">*</asp:RequiredFieldValidator>
 <asp:RegularExpressionValidator id="ReNewEmailAgain" runat="server" ControlToValidate="NewEmailAgain" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" Display="Dynamic">*</asp:RegularExpressionValidator>
 <asp:CompareValidator id="CpNewEmailAgain" runat="server" ControlToValidate="NewEmailAgain" ControlToCompare="NewEmail" Display="Dynamic">*</asp:CompareValidator></p>
-<p><asp:Button id="Save" runat="server" Text="Save" /></p>
+<p><asp:Button id="Save" runat="server" Text="保存" /></p>
 </asp:Panel>
-<asp:Panel id="SucceessEdited" runat="server" Visible="false"><p>E-mail changed. <a href="Login.aspx">Login</a></p></asp:Panel>
+<asp:Panel id="SucceessEdited" runat="server" Visible="false"><p>操作成功！<a href="Login.aspx">登录</a></p></asp:Panel>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

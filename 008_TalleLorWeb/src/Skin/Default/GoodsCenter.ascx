@@ -10,7 +10,7 @@
 <form id="form1" runat="server">
 <uc1:MainHeader id="MainHeader" runat="server" />
 <uc1:GoodsSortList id="GoodsList" runat="server" />
-<uc1:GoodsCenterListTitle id="GoodsCenterListTitle1" runat="server" AllGoodsTitle="All goods" GoodsAtSaleTitle="On sale" RecommendGoodsTitle="Recommended" />
+<uc1:GoodsCenterListTitle id="GoodsCenterListTitle1" runat="server" AllGoodsTitle="全部商品" GoodsAtSaleTitle="特价商品" RecommendGoodsTitle="推荐商品" />
 <uc1:GoodsCenterRight id="GoodsCenterRight" runat="server" HaveDropDownList="false" />
 <uc1:Footer id="MainFooter" runat="server" />
 </form>

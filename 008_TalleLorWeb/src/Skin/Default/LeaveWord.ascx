@@ -12,10 +12,10 @@
 <asp:Panel id="Paging" runat="server" />
 </asp:Panel>
 <asp:Panel id="InexistenceLeaveWord" runat="server" Visible="false"><asp:Literal id="NoLeaveWord" runat="server" /></asp:Panel>
-<div>Name <asp:TextBox id="Name" runat="server" /> <asp:RequiredFieldValidator id="RName" runat="server" ControlToValidate="Name" ErrorMessage="Please enter your name." /></div>
-<div>E-mail <asp:TextBox id="Email" runat="server" /> <asp:RequiredFieldValidator id="REmail" runat="server" ControlToValidate="Email" ErrorMessage="Please enter your e-mail." /> <asp:RegularExpressionValidator id="ReEmail" runat="server" ControlToValidate="Email" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ErrorMessage="Please enter a valid e-mail." /></div>
-<div>Message <asp:TextBox id="Content" runat="server" TextMode="MultiLine" /> <asp:RequiredFieldValidator id="RContent" runat="server" ControlToValidate="Content" ErrorMessage="Please enter your message." /></div>
-<asp:Button id="Submit" runat="server" Text="Submit" />
+<div>姓名 <asp:TextBox id="Name" runat="server" /> <asp:RequiredFieldValidator id="RName" runat="server" ControlToValidate="Name" ErrorMessage="请输入您的姓名！" /></div>
+<div>E-MAIL地址 <asp:TextBox id="Email" runat="server" /> <asp:RequiredFieldValidator id="REmail" runat="server" ControlToValidate="Email" ErrorMessage="请输入您的E-MAIL地址！" /> <asp:RegularExpressionValidator id="ReEmail" runat="server" ControlToValidate="Email" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ErrorMessage="E-MAIL地址格式不正确！" /></div>
+<div>留言内容 <asp:TextBox id="Content" runat="server" TextMode="MultiLine" /> <asp:RequiredFieldValidator id="RContent" runat="server" ControlToValidate="Content" ErrorMessage="请输入留言内容！" /></div>
+<asp:Button id="Submit" runat="server" Text="提交" />
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

@@ -18,8 +18,8 @@
 <td><asp:Literal id="gcCount" runat="server" /></td>
 </tr></ItemTemplate></asp:Repeater>
 </table>
-<p>Number: <asp:TextBox id="GCNumber" runat="server" /> Code: <asp:TextBox id="IdentifyingCode" runat="server" />
-<asp:Button id="Submit" runat="server" Text="Activate" OnClick="Submit_Click" /></p>
+<p>礼券号码：<asp:TextBox id="GCNumber" runat="server" /> 验证码：<asp:TextBox id="IdentifyingCode" runat="server" />
+<asp:Button id="Submit" runat="server" Text="激活" OnClick="Submit_Click" /></p>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

@@ -10,10 +10,10 @@
 <uc1:MainHeader id="MainHeader" runat="server" />
 <uc1:LeftMenu id="LeftMenu" runat="server" />
 <div><asp:Literal id="CurrentUser" runat="server" /> (<asp:Literal id="TotalCount" runat="server" />)</div>
-<p>Subject: <asp:TextBox id="Subject" runat="server" />
+<p>主题：<asp:TextBox id="Subject" runat="server" />
 <asp:RequiredFieldValidator id="Requiredfieldvalidator2" runat="server" ControlToValidate="Subject" Display="Dynamic">*</asp:RequiredFieldValidator></p>
 <p><tl:HtmlEditor ID="Content" runat="server" /></p>
-<p><asp:Button id="Send" runat="server" Text="Send" OnClick="Send_Click" /></p>
+<p><asp:Button id="Send" runat="server" Text="发送" OnClick="Send_Click" /></p>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

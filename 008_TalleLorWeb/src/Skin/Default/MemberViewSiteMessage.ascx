@@ -12,7 +12,7 @@
 <p><asp:Literal id="SendDate" runat="server" /> <asp:Literal id="SendUser" runat="server" /> &gt; <asp:Literal id="RecipientUser" runat="server" /></p>
 <h3><asp:Literal id="Subject" runat="server" /></h3>
 <div><asp:Literal id="Content" runat="server" /></div>
-<p><asp:Button id="Reply" runat="server" Text="Reply" OnClick="Reply_Click" CausesValidation="false" /> <asp:Button id="Del" runat="server" Text="Delete" OnClick="Del_Click" CausesValidation="false" /></p>
+<p><asp:Button id="Reply" runat="server" Text="回复" OnClick="Reply_Click" CausesValidation="false" /> <asp:Button id="Del" runat="server" Text="删除" OnClick="Del_Click" CausesValidation="false" /></p>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

@@ -15,8 +15,8 @@
 <td><asp:Literal id="marketPrice" runat="server" /></td>
 <td><asp:Literal id="memberPrice" runat="server" /></td>
 <td><asp:Literal id="favoriteDate" runat="server" /></td>
-<td><a id="buy" runat="server">Buy</a></td>
-<td><asp:LinkButton id="Del" runat="server" CommandName="Del">Delete</asp:LinkButton></td>
+<td><a id="buy" runat="server">购买</a></td>
+<td><asp:LinkButton id="Del" runat="server" CommandName="Del">删除</asp:LinkButton></td>
 </tr></ItemTemplate></asp:Repeater>
 </table>
 </asp:Panel>

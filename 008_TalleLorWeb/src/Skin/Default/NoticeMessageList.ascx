@@ -17,7 +17,7 @@
 <td><a id="MessageSubject" runat="server"></a></td>
 <td><asp:Literal id="Sender" runat="server" /></td>
 <td><asp:Literal id="JoinTime" runat="server" /></td>
-<td><asp:LinkButton id="Del" runat="server">Delete</asp:LinkButton></td>
+<td><asp:LinkButton id="Del" runat="server">删除</asp:LinkButton></td>
 </tr></ItemTemplate></asp:Repeater>
 </table>
 <asp:Panel id="Paging" runat="server" />

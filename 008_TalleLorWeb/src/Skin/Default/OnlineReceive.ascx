@@ -3,7 +3,7 @@
 <head><title></title></head>
 <body>
 <form id="Form1" runat="server">
-<p>Order: <asp:Literal id="OrderFormNum" runat="server" /> Amount: <asp:Literal id="OrderFormMoney" runat="server" /> Paid: <asp:Literal id="PayDate" runat="server" /></p>
+<p>订单号：<asp:Literal id="OrderFormNum" runat="server" /> 金额：<asp:Literal id="OrderFormMoney" runat="server" /> 支付时间：<asp:Literal id="PayDate" runat="server" /></p>
 </form>
 </body>
 </html>

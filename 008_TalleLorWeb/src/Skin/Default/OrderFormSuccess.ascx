@@ -7,8 +7,8 @@
 <form id="ShowOrder" runat="server">
 <uc1:MainHeader id="MainHeader" runat="server" />
 <img id="Logo" runat="server" alt="" />
-<p>Order: <asp:Literal id="OrderFormNum" runat="server" /> Amount: <asp:Literal id="OrderMoney" runat="server" /></p>
-<p><asp:Button id="OnlinePay" runat="server" Text="Pay online" /></p>
+<p>订单号：<asp:Literal id="OrderFormNum" runat="server" /> 金额：<asp:Literal id="OrderMoney" runat="server" /></p>
+<p><asp:Button id="OnlinePay" runat="server" Text="在线支付" /></p>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

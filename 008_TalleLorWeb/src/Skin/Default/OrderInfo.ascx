@@ -7,7 +7,7 @@
 <form id="ShowOrder" runat="server">
 <uc1:MainHeader id="MainHeader" runat="server" />
 <img id="Logo" runat="server" alt="" />
-<p><asp:HyperLink id="EditGoods" runat="server">Edit goods</asp:HyperLink></p>
+<p><asp:HyperLink id="EditGoods" runat="server">修改商品</asp:HyperLink></p>
 <table>
 <asp:Repeater id="GoodsList" runat="server"><ItemTemplate><tr>
 <td><asp:Literal id="GoodsName" runat="server" /></td>
@@ -19,13 +19,13 @@
 </tr></ItemTemplate></asp:Repeater>
 </table>
 <table>
-<tr><td>Goods:</td><td><asp:Literal id="GoodsTotalMoney" runat="server" /></td></tr>
-<tr><td>Points:</td><td><asp:Literal id="GoodsTotalJifen" runat="server" /></td></tr>
+<tr><td>商品金额：</td><td><asp:Literal id="GoodsTotalMoney" runat="server" /></td></tr>
+<tr><td>积分：</td><td><asp:Literal id="GoodsTotalJifen" runat="server" /></td></tr>
 <tr id="showDiscount" runat="server"><td><asp:Literal id="groupInfo" runat="server" /></td><td><asp:Literal id="DiscountGoodsTotalMoney" runat="server" /></td></tr>
-<tr><td>Shipping:</td><td><asp:Literal id="PayMentMoney" runat="server" /></td></tr>
-<tr><td>Total:</td><td><asp:Literal id="SumMoney" runat="server" /></td></tr>
+<tr><td>运费：</td><td><asp:Literal id="PayMentMoney" runat="server" /></td></tr>
+<tr><td>总金额：</td><td><asp:Literal id="SumMoney" runat="server" /></td></tr>
 </table>
-<p><input type="button" id="Save" runat="server" value="Place order" /></p>
+<p><input type="button" id="Save" runat="server" value="提交订单" /></p>
 <asp:Panel id="ShowGC" runat="server">
 <table>
 <asp:Repeater id="GCList" runat="server"><ItemTemplate><tr>
@@ -35,15 +35,15 @@
 </tr></ItemTemplate></asp:Repeater>
 </table>
 </asp:Panel>
-<p><asp:HyperLink id="EditAddress" runat="server">Edit</asp:HyperLink>
+<p><asp:HyperLink id="EditAddress" runat="server">修改</asp:HyperLink>
 <asp:Literal id="CName" runat="server" />, <asp:Literal id="CTelephone" runat="server" />, <asp:Literal id="CEmail" runat="server" />, <asp:Literal id="CZipCode" runat="server" />, <asp:Literal id="CAddress" runat="server" /></p>
-<p><asp:HyperLink id="EditSendMethod" runat="server">Edit</asp:HyperLink>
+<p><asp:HyperLink id="EditSendMethod" runat="server">修改</asp:HyperLink>
 <asp:Literal id="SendMethodName" runat="server" /> <asp:Literal id="SendMethodDetail" runat="server" /></p>
-<p><asp:HyperLink id="EditPayMent" runat="server">Edit</asp:HyperLink>
+<p><asp:HyperLink id="EditPayMent" runat="server">修改</asp:HyperLink>
 <asp:Literal id="PayMentName" runat="server" /> <asp:Literal id="PayMentDetail" runat="server" /></p>
-<p><asp:HyperLink id="EditInvoice" runat="server">Edit</asp:HyperLink>
-<asp:Literal id="NeedInvoice" runat="server" Text="Invoice: " /><asp:Literal id="InvoiceTitle" runat="server" /></p>
-<p><input type="button" id="Save1" runat="server" value="Place order" /></p>
+<p><asp:HyperLink id="EditInvoice" runat="server">修改</asp:HyperLink>
+<asp:Literal id="NeedInvoice" runat="server" Text="发票：" /><asp:Literal id="InvoiceTitle" runat="server" /></p>
+<p><input type="button" id="Save1" runat="server" value="提交订单" /></p>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

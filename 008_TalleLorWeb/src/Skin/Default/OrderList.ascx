@@ -11,9 +11,9 @@
 <div><asp:Literal id="HeaderBulletinDate" runat="server" /> <asp:Literal id="CurrentUser" runat="server" /> (<asp:Literal id="TotalCount" runat="server" />)</div>
 <asp:Literal id="PageSize" runat="server" Text="10" Visible="false" /><asp:Literal id="PageNumber" runat="server" Text="10" Visible="false" />
 <asp:Panel id="CurrentOrder" runat="server">
-<p>Order number <input type="text" id="orderID" /> from <input type="text" id="start" /> to <input type="text" id="end" />
+<p>订单号 <input type="text" id="orderID" /> 从 <input type="text" id="start" /> 到 <input type="text" id="end" />
 <asp:DropDownList id="OrderState" runat="server" />
-<asp:Button id="SearchOrder" runat="server" Text="Search" OnClientClick="searchOrder();return false;" /></p>
+<asp:Button id="SearchOrder" runat="server" Text="查找订单" OnClientClick="searchOrder();return false;" /></p>
 <asp:Panel id="SearchOrderList" runat="server">
 <table>
 <asp:Repeater id="OrderList" runat="server"><ItemTemplate><tr>
@@ -25,7 +25,7 @@
 <td><asp:Literal id="GoodsMoney" runat="server" /></td>
 <td><asp:Literal id="State" runat="server" /></td>
 <td><asp:HyperLink id="OrderLink" runat="server" /></td>
-<td><asp:LinkButton id="Cancel" runat="server">Cancel</asp:LinkButton></td>
+<td><asp:LinkButton id="Cancel" runat="server">取消</asp:LinkButton></td>
 </tr></ItemTemplate></asp:Repeater>
 </table>
 <asp:Panel id="Paging" runat="server" />

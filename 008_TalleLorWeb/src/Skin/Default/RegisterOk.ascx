@@ -6,7 +6,7 @@
 <body>
 <form id="form" runat="server">
 <uc1:MainHeader id="MainHeader" runat="server" />
-<p>Registered. <a href="MemberShip.aspx?c=1">Member centre</a></p>
+<p>恭喜您，注册成功！<a href="MemberShip.aspx?c=1">会员中心</a></p>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>
 </body>

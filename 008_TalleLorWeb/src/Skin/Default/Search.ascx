@@ -2,5 +2,5 @@
 <div>
 <input type="text" id="keyword" runat="server" />
 <asp:DropDownList id="GoodsClass" runat="server" />
-<input type="button" value="Search" onclick="QuickSearch()" />
+<input type="button" value="搜索" onclick="QuickSearch()" />
 </div>

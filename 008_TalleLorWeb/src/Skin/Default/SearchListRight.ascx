@@ -8,5 +8,5 @@
 <uc1:SwitchGoodsListPage id="switchGoodsListPage" runat="server" />
 <asp:PlaceHolder id="GoodsListPlaceHolder" runat="server" />
 </asp:Panel>
-<asp:Panel id="InexistenceGoods" runat="server" Visible="false">No goods found: <asp:Literal id="NoFound" runat="server" /></asp:Panel>
+<asp:Panel id="InexistenceGoods" runat="server" Visible="false">没有找到商品：<asp:Literal id="NoFound" runat="server" /></asp:Panel>
 </div>

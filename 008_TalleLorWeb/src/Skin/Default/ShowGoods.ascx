@@ -14,8 +14,8 @@
 <div><asp:Literal id="GoodsNumber" runat="server" /> <asp:Literal id="GoodsUnit" runat="server" /></div>
 <div><asp:Literal id="MarketPrice" runat="server" /> <asp:Literal id="MemberPrice" runat="server" /></div>
 <uc1:ShowGoodsExtends id="ShowGoodsExtends" runat="server" />
-<a id="Buy" runat="server">Buy</a>
-<a id="Favorite" runat="server" onclick="this.href='$GoodsURL$'+encodeURIComponent(location.href);">Favorite</a>
+<a id="Buy" runat="server">购买</a>
+<a id="Favorite" runat="server" onclick="this.href='$GoodsURL$'+encodeURIComponent(location.href);">收藏</a>
 <div><asp:Literal id="Description" runat="server" /></div>
 <uc1:Footer id="MainFooter" runat="server" />
 </form>

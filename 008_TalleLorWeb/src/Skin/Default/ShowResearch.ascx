@@ -4,7 +4,7 @@
 <asp:Label id="LblResearchTitle" runat="server" />
 <asp:RadioButtonList id="RadioButtonList" runat="server" />
 <asp:CheckBoxList id="CheckBoxList" runat="server" />
-<asp:Button id="SubmitButton" runat="server" Text="Vote" />
+<asp:Button id="SubmitButton" runat="server" Text="投票" />
 </asp:PlaceHolder>
 <asp:PlaceHolder id="PlaceHolder2" runat="server">
 <asp:Literal id="ResearchContent" runat="server" />

@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TalleLor.Web.Skin.SiteMap" %>
 <html>
-<head><title>SiteMap</title></head>
+<head><title>网站地图</title></head>
 <body>
 <form runat="server">
 <asp:DataList id="LinkList" runat="server"><ItemTemplate><asp:HyperLink id="Link" runat="server" /></ItemTemplate></asp:DataList>

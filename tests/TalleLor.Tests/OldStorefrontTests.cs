@@ -2,6 +2,7 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Net;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -242,6 +243,30 @@ namespace TalleLor.Tests
             favorite.GoodsID = gid;
             favorite.Insert();
             Assert.Equal("OST favourite goods", new Favorite().AdminFavoriteInfo(4242).Rows[0]["GoodsName"]);
+        }
+
+        [Fact]
+        public void PagerLinkOpensPageTwoWithItsArticles()
+        {
+            long ac = Sql("insert into CYVORIA_ArticleClass(ClassName,ParentID,Amount,Child,IsShow,Orders) values('OST paged',0,11,0,1,1)");
+            for (int i = 1; i <= 11; i++)
+                Sql("insert into CYVORIA_Article(ParentID,Title,KeyWord,Description,Content,IsTop,JoinDate,BrowseTime,Orders) values(@p0,@p1,'k','d','c',0,@p2,0,@p3)",
+                    ac, "OST paged " + i + ".", "2024-01-" + (10 + i) + " 10:00:00", i);
+            string first = site.Get("/ArticleCenter.aspx?acid=" + ac + "&page=1").Body;
+            string two = WebUtility.HtmlDecode(Regex.Match(first, "<a href=\"([^\"]*)\">\\[2\\]</a>").Groups[1].Value);
+            Assert.Contains("OST paged 1.", site.Get("/" + two).Body);
+        }
+
+        [Fact]
+        public void RecommendedRssListsTheRecommendedGoods()
+        {
+            long c = Class("OST rss recommend class");
+            long best = Goods("OST recommended goods", c, false);
+            long sale = Goods("OST sale goods", c, true);
+            Sql("update CYVORIA_Goods set GoodsBest=0 where GoodsID=@p0", sale);
+            string rss = site.Get("/CalveLiaRss.aspx?Type=2").Body;
+            Assert.Contains("gid=" + best + "</link>", rss);
+            Assert.DoesNotContain("gid=" + sale + "</link>", rss);
         }
     }
 }

@@ -17,10 +17,10 @@ namespace TalleLor.Web
 			switch (Request.QueryString["step"])
 			{
 				case "ViewShopCar":
-				case "ShoppingConsignee":
 				case "Consignee":
 					conPath = "Payment.ascx";
 					break;
+				case "ShoppingConsignee":
 				case "SetDetails":
 				case "OrderInfo":
 					conPath = "OrderInfo.ascx";

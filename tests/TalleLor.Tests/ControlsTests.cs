@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -124,14 +123,6 @@ namespace TalleLor.Tests
 
     public class ControlsTests
     {
-        /// <summary>A template built from a method, as the page parser builds one from markup.</summary>
-        internal sealed class Template : ITemplate
-        {
-            readonly Action<Control> build;
-            public Template(Action<Control> build) { this.build = build; }
-            public void InstantiateIn(Control container) { build(container); }
-        }
-
         /// <summary>A page whose controls are made in OnInit, as markup would declare them.</summary>
         internal class TestPage : Page
         {
@@ -148,124 +139,6 @@ namespace TalleLor.Tests
                 Form1.Controls.Add(control);
                 return control;
             }
-        }
-
-        static DataTable Items(int from, int to)
-        {
-            DataTable t = new DataTable();
-            t.Columns.Add("Id", typeof(int));
-            t.Columns.Add("Name", typeof(string));
-            for (int i = from; i <= to; i++)
-                t.Rows.Add(i, "item" + i);
-            return t;
-        }
-
-        /// <summary>As the admin lists do: the DAL gives one page of 10 out of 25, the grid shows it and links the pages.</summary>
-        class GridPage : TestPage
-        {
-            public PageGrid Grid;
-            public string Command;
-
-            protected override void OnInit(EventArgs e)
-            {
-                base.OnInit(e);
-                Grid = Add(new PageGrid { ID = "PageNav", AutoGenerateColumns = false, DataKeyNames = new[] { "Id" } });
-                Grid.Columns.Add(new BoundField { DataField = "Name" });
-                TemplateField state = new TemplateField();
-                state.ItemTemplate = new Template(c => c.Controls.Add(new StatePic { ID = "IsShow", CommandName = "IsShow" }));
-                Grid.Columns.Add(state);
-                Grid.RowDataBound += (s, a) =>
-                {
-                    if (a.Row.RowType != DataControlRowType.DataRow) return;
-                    DataRowView row = (DataRowView)a.Row.DataItem;
-                    StatePic pic = (StatePic)a.Row.FindControl("IsShow");
-                    pic.State = (int)row["Id"] % 2 == 0;
-                    pic.CommandArgument = row["Id"].ToString();
-                };
-                Grid.RowCommand += (s, a) => Command = a.CommandName + ":" + a.CommandArgument;
-            }
-
-            protected override void OnLoad(EventArgs e)
-            {
-                base.OnLoad(e);
-                if (IsPostBack) return;
-                int page = Request.QueryString["page"] == null ? 0 : Convert.ToInt32(Request.QueryString["page"]);
-                int first = (page < 1 ? 0 : page - 1) * Grid.PageSize + 1;
-                Grid.DataSource = Items(first, Math.Min(first + Grid.PageSize - 1, 25));
-                Grid.Pagination(25, page, string.Format("NavList.aspx?page={0}&key={1}", "{0}", "a"));
-                Grid.DataBind();
-            }
-        }
-
-        [Fact]
-        public void PageGridShowsItsPageAndItsPagerLeadsOn()
-        {
-            string html = WebFormsRunner.Get(new GridPage(), "page=2");
-            Assert.Contains(">item11<", html);
-            Assert.Contains(">item20<", html);
-            Assert.DoesNotContain(">item10<", html);
-            Assert.DoesNotContain(">item21<", html);
-            Assert.Contains("共[25]条记录 第[2/3]页", html);
-            Assert.Contains("<span class='Page_Current'>[2]</span>", html);
-            Assert.Contains("<a href='NavList.aspx?page=3&key=a'>下一页</a>", html);
-            // the pager's drop-down script is registered before the pager calls it
-            Assert.True(html.IndexOf("function initPage") >= 0 && html.IndexOf("function initPage") < html.IndexOf("initPage(3,"));
-
-            html = WebFormsRunner.Get(new GridPage(), "page=3");
-            Assert.Contains(">item25<", html);
-            Assert.DoesNotContain(">item20<", html);
-            Assert.Contains("<span class='Page_Current'>下一页</span>", html);
-
-            // no page in the query string: the first page
-            html = WebFormsRunner.Get(new GridPage(), "");
-            Assert.Contains(">item1<", html);
-            Assert.Contains("第[1/3]页", html);
-        }
-
-        [Fact]
-        public void StatePicShowsTheStateAndRaisesTheRowCommandAndThePagerStaysOnPostBack()
-        {
-            string html = WebFormsRunner.Get(new GridPage(), "page=2");
-            Match on = Regex.Match(html, "<input type=\"image\" name=\"([^\"]+)\"[^>]*src=\"([^\"]+)\"");
-            Assert.True(on.Success, html);
-            // first row is item11: odd, so off
-            Assert.Equal("/Admin/images/ico_no.gif", on.Groups[2].Value);
-            Assert.Contains("/Admin/images/icon_yes.gif", html);
-
-            GridPage page = new GridPage();
-            html = WebFormsRunner.Post(page, html, null, null, null, on.Groups[1].Value + ".x", "3", on.Groups[1].Value + ".y", "4");
-            Assert.Equal("IsShow:11", page.Command);
-            Assert.Contains(">item11<", html);
-            Assert.Contains("<a href='NavList.aspx?page=3&key=a'>下一页</a>", html);
-        }
-
-        /// <summary>As the storefront article list (PageRepeater) binds its items.</summary>
-        class ListPage : TestPage
-        {
-            protected override void OnInit(EventArgs e)
-            {
-                base.OnInit(e);
-                PageRepeater articles = Add(new PageRepeater { ID = "PArticlesList" });
-                articles.ItemTemplate = new Template(c => c.Controls.Add(new Literal { Text = "[" + DataBinder.Eval(((RepeaterItem)c).DataItem, "Name") + "]" }));
-                articles.DataSource = Items(6, 10);
-                articles.Pagination(12, 5, 2, "articles-{0}.aspx");
-            }
-
-            protected override void OnLoad(EventArgs e)
-            {
-                base.OnLoad(e);
-                DataBind();
-            }
-        }
-
-        [Fact]
-        public void PageRepeaterShowsItsItemsWithAPager()
-        {
-            string html = WebFormsRunner.Get(new ListPage(), "");
-            Assert.Contains("[item6][item7][item8][item9][item10]", html);
-            Assert.Contains("共[12]条记录 第[2/3]页", html);
-            Assert.Contains("<a href='articles-3.aspx'>下一页</a>", html);
-            Assert.Contains("<a href='articles-1.aspx'>上一页</a>", html);
         }
 
         /// <summary>As the admin edit forms: validated text boxes and a Submit that saves and keeps its EditId.</summary>

@@ -78,13 +78,62 @@ namespace TalleLor.Tests
                     Copy(sub, Path.Combine(to, Path.GetFileName(sub)));
         }
 
-        static int FreePort()
+        /// <summary>A port on 127.0.0.1 that nothing listens on.</summary>
+        public static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int p = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             return p;
+        }
+
+        /// <summary>
+        /// Runs SQL on a SQLite file as sqlite3 would, its values given as @p0, @p1, ...; returns the first
+        /// column of the first row of its query, or after an insert the new row's id.
+        /// </summary>
+        public static object Sql(string file, string sql, params object[] values)
+        {
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
+            {
+                conn.Open();
+                using (var cmd = new System.Data.SQLite.SQLiteCommand(sql + ";\nselect last_insert_rowid()", conn))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        /// <summary>Runs Debian's aiosmtpd on 127.0.0.1:port while send mails to it; returns what it printed of the mail.</summary>
+        public static string Smtp(int port, Action send)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:" + port);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            using (Process smtp = Process.Start(info))
+            {
+                try
+                {
+                    StringBuilder output = new StringBuilder();
+                    smtp.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                    smtp.BeginOutputReadLine();
+                    for (int i = 0; i < 50; i++)
+                    {
+                        try { using (new TcpClient("127.0.0.1", port)) break; }
+                        catch (SocketException) { Thread.Sleep(100); }
+                    }
+                    send();
+                    for (int i = 0; i < 50 && !output.ToString().Contains("END MESSAGE"); i++)
+                        Thread.Sleep(100);
+                    lock (output) return output.ToString();
+                }
+                finally
+                {
+                    smtp.Kill();
+                }
+            }
         }
 
         public SitePage Get(string path)

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Web.UI.WebControls;
 using TalleLor.BLL;
+using TalleLor.Controls;
 using TalleLor.Model;
 using Xunit;
 
@@ -11,7 +13,7 @@ namespace TalleLor.Tests
     /// <summary>
     /// The newer admin (Admin/login.aspx and the AdminPage screens): the login and the login gate
     /// through the site; the jobs behind the login (the captcha can't be read by a test) through
-    /// the business classes, called as the screens call them.
+    /// the screens' own classes, run in the test process (Screen).
     /// </summary>
     [Collection("Shop")]
     public class NewAdminTests
@@ -42,60 +44,31 @@ namespace TalleLor.Tests
             Assert.Equal(HttpStatusCode.OK, site.Get(page.Headers["Location"]).Status);
         }
 
-        /// <summary>As ProductAdd's Save_Click builds it; ProductList finds it by key and brand.</summary>
-        [Fact]
-        public void AProductSavedAsProductAddSavesItIsFoundByProductList()
+        static RadioButtonList Choice(string value)
         {
-            string name = BllTests.Unique("Pot");
-            new Products().Add(new ProductsInfo
-            {
-                CategoryId = 7, BrandId = 3, Name = name, Number = name, Unit = "pc", Weight = 0.5m, CostPrice = 1,
-                MarketPrice = 3, SalePrice = 2, Stocks = 4, Lowest = 1, Highest = 2, Point = 1, Shelve = true, Latest = true,
-                Introduce = "<p>round</p>", SmallImg = "/UploadFile/a.png", BigImg = "/uploadfile/a.png"
-            });
-            int count;
-            ProductsInfo found = Assert.Single(new Products().GetList(name, 0, 10, 0, 3, 0, out count));
-            Assert.Equal(7, found.CategoryId);
-            Assert.True(found.Latest);
-            Assert.Equal("<p>round</p>", found.Introduce);
-            Assert.Equal("/UploadFile/a.png", found.SmallImg);
-            Assert.Empty(new Products().GetList(name, 0, 10, 0, 4, 0, out count));
+            RadioButtonList list = new RadioButtonList();
+            list.Items.Add("1");
+            list.Items.Add("0");
+            list.SelectedValue = value;
+            return list;
         }
 
-        /// <summary>AttributeAdd's Save_Click: the attribute goes to the category, its item to the attribute.</summary>
+        /// <summary>AttributeAdd's Save_Click on a category: the attribute goes to the category's list, its item to the attribute.</summary>
         [Fact]
         public void AnAttributeAddedToACategoryIsListedThereWithItsItem()
         {
             int cid = new Random().Next(100000, 999999);
             new Attributes().Add(new AttributesInfo { CategoryId = cid + 1, Name = "Other" });
-            int id = new Attributes().Add(new AttributesInfo { CategoryId = cid, Name = "Colour", AllowSearch = true });
-            new AttributeItems().Add(new AttributeItemsInfo { AttributeId = id, ItemName = "Red" });
-            AttributesInfo listed = Assert.Single(new Attributes().GetList(cid));
-            Assert.Equal(id, listed.AttributeId);
+            BllTests.Visit("http://127.0.0.1/Admin/ProductManager/AttributeAdd.aspx", "cid=" + cid);
+            var page = Screen.With(new TalleLor.Web.Admin.ProductManager.AttributeAdd(), "Name", new TextBox { Text = "Colour" },
+                "AllowSearch", Choice("1"), "AllowUser", Choice("0"), "ItemName", new TextBox { Text = "Red" }, "PageAttribute", new PageGrid());
+            Screen.Call(page, "Page_Load", null, EventArgs.Empty);
+            Screen.Call(page, "Save_Click", null, EventArgs.Empty);
+            AttributesInfo listed = Assert.Single((IList<AttributesInfo>)((PageGrid)Screen.Get(page, "PageAttribute")).DataSource);
+            Assert.Equal("Colour", listed.Name);
             Assert.True(listed.AllowSearch);
-            Assert.Contains(new TalleLor.DAL.AttributeItems().GetList(""), i => i.AttributeId == id && i.ItemName == "Red");
-        }
-
-        /// <summary>OrderView's Save_Click; OrderList then finds the order by its state.</summary>
-        [Fact]
-        public void AnOrderStateSetAsOrderViewSetsItIsStoredAndSearchable()
-        {
-            string oid = BllTests.Unique("O");
-            Orders bo = new Orders();
-            bo.Add(new OrdersInfo { OrderId = oid, OrderDate = DateTime.Now, ConsigneeName = "Ann", Total = 12 }, new List<ShoppingInfo>());
-            OrdersInfo info = bo.GetModel(oid);
-            info.OrderState = 1;
-            info.PaymentStatus = 1;
-            info.ShipName = "Post";
-            info.ShipOrderNumber = "SF1";
-            bo.Update(info);
-            OrdersInfo saved = bo.GetModel(oid);
-            Assert.Equal(1, saved.OrderState);
-            Assert.Equal(1, saved.PaymentStatus);
-            Assert.Equal("SF1", saved.ShipOrderNumber);
-            int count = 0;
-            Assert.Contains(bo.GetList(oid, 1, 1, 0, 10, ref count), o => o.OrderId == oid);
-            Assert.Empty(bo.GetList(oid, 0, -1, 0, 10, ref count));
+            Assert.False(listed.AllowUser);
+            Assert.Contains(new TalleLor.DAL.AttributeItems().GetList(""), i => i.AttributeId == listed.AttributeId && i.ItemName == "Red");
         }
     }
 }

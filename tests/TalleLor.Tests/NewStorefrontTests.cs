@@ -1,8 +1,8 @@
 using System;
-using System.Data.SQLite;
 using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Web.UI.WebControls;
 using TalleLor.BLL;
 using TalleLor.Model;
 using Xunit;
@@ -28,16 +28,7 @@ namespace TalleLor.Tests
 
         object Sql(string sql, params object[] args)
         {
-            using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(site.Root, "App_Data/TalleLor.db")))
-            {
-                conn.Open();
-                using (var cmd = new SQLiteCommand(sql + "; select last_insert_rowid()", conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    return cmd.ExecuteScalar();
-                }
-            }
+            return FreshSite.Sql(Path.Combine(site.Root, "App_Data/TalleLor.db"), sql, args);
         }
 
         int Category(string name)
@@ -104,13 +95,17 @@ namespace TalleLor.Tests
             Assert.Equal(0L, (long)Sql("select count(*) from Js_Comment where ProductId=@p0", pid));
         }
 
+        /// <summary>The product page's comment form, run in the test process with the code the captcha page kept in the session.</summary>
         [Fact]
         public void TheCodeTheCaptchaKeptLetsTheCommentIn()
         {
             AccessShop.Ensure();
-            BllTests.Visit("http://127.0.0.1:8080/Product.1.aspx").Session["CheckCode"] = TalleLor.Components.Utils.GetMD5("4071");
-            Assert.False(TalleLor.Components.WebBase.ValidateCodeBase.CheckCode("4070"));
-            Assert.True(TalleLor.Components.WebBase.ValidateCodeBase.CheckCode("4071"));
+            int pid = BllTests.NewProduct(30m, 1m);
+            BllTests.Visit("http://127.0.0.1/Product." + pid + ".aspx");
+            object code = Screen.Call(Screen.With(new TalleLor.Components.WebBase.ValidateCodeBase()), "GenerateCheckCode");
+            Screen.Call(Screen.With(new TalleLor.Web.Themes.Default.Product(), "pid", pid, "Code", new TextBox { Text = (string)code },
+                "Email", new TextBox { Text = "buyer@example.com" }, "Content", new TextBox { Text = "nice pot" }), "AddComment_Click", null, EventArgs.Empty);
+            Assert.Contains(new Comment().GetListByProduct(pid), c => c.Content == "nice pot" && c.Email == "buyer@example.com");
         }
 
         [Fact]

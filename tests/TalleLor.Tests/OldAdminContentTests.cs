@@ -1,17 +1,10 @@
 using System;
 using System.Data;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using TalleLor.Components;
 using TalleLor.Components.Business;
-using TalleLor.Components.Configs;
-using TalleLor.Components.Utility;
+using TalleLor.Controls;
 using Xunit;
 
 namespace TalleLor.Tests
@@ -85,17 +78,13 @@ namespace TalleLor.Tests
             int id = new UserGroup(name).ID;
             User a = NewMember(id), b = NewMember(id);
             string subject = Name("subject-");
+            DropDownList groups = new DropDownList();
+            new UserGroup().InitUserGroupDDL(groups);
+            groups.SelectedValue = id.ToString();
 
-            SiteMessage msg = new SiteMessage();
-            foreach (DataRow dr in new UserGroup(id).Users.Rows)
-            {
-                msg.ParentID = 0;
-                msg.RecipientUserID = Convert.ToInt32(dr["UserID"]);
-                msg.SenderUserID = -1;
-                msg.Subject = subject;
-                msg.Content = "hello";
-                msg.Insert();
-            }
+            BllTests.Visit("http://127.0.0.1/Admin/AdminSiteMessage.aspx");
+            Screen.Call(Screen.With(new TalleLor.Web.Admin.Ascx.SendSiteMessage(), "isSendAll", new CheckBox { Checked = true }, "userGroupList", groups,
+                "Subject", new TextBox { Text = subject }, "Content", new HtmlEditor { Text = "hello" }), "Send_Click", null, EventArgs.Empty);
 
             foreach (User u in new[] { a, b })
             {
@@ -182,95 +171,55 @@ namespace TalleLor.Tests
         }
 
         // System: AdminEmail.aspx?op=2 (EmailSetting) saves the SMTP settings, reads them back and sends its
-        // test mail with them; the mail reaches a local aiosmtpd.
+        // test mail with them to the address typed; the mail reaches a local aiosmtpd.
         [Fact]
         public void EmailSettingsTestMailReachesTheSmtpServer()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            OtherConfig oc = new OtherConfig();
-            oc.SmtpServer = "127.0.0.1:" + port;
+            int port = FreshSite.FreePort();
+            BllTests.Visit("http://127.0.0.1/Admin/AdminEmail.aspx", "op=2");
             // a blank account sends without AUTH LOGIN, which aiosmtpd refuses without TLS
-            oc.SmtpAccount = "";
-            oc.SmtpPassword = "";
-            oc.Update();
+            var screen = Screen.With(new TalleLor.Web.Admin.Ascx.EmailSetting(), "SmtpServer", new HtmlInputText { Value = "127.0.0.1:" + port },
+                "SmtpAcount", new HtmlInputText(), "SmtpPassword", new HtmlInputPassword(), "emailDefault", new RadioButton { Checked = true },
+                "EmailTest", new TextBox { Text = "owner@localhost" }, "ErrorMessage", new Label(), "test", new TextBox());
 
-            var psi = new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:" + port)
-            {
-                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
-            };
-            using (Process smtp = Process.Start(psi))
-            {
-                try
-                {
-                    var output = new StringBuilder();
-                    smtp.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-                    smtp.BeginOutputReadLine();
-                    for (int i = 0; i < 50; i++)
-                    {
-                        try { using (new TcpClient("127.0.0.1", port)) break; }
-                        catch (SocketException) { Thread.Sleep(100); }
-                    }
+            string mail = FreshSite.Smtp(port, () => Screen.Call(screen, "TestEmail_Click", null, EventArgs.Empty));
 
-                    OtherConfig saved = new OtherConfig();
-                    CyvoriaMail jmail = new CyvoriaMail();
-                    jmail.From = saved.SmtpAccount;
-                    jmail.FromName = "邮件测试";
-                    jmail.AddRecipient("owner@localhost");
-                    jmail.RecipientName = "极速网店邮件测试";
-                    jmail.Subject = "极速网店邮件测试";
-                    jmail.Body = "您好:收到此邮件,说明您的极速网店邮件设置没有问题,您的用户完全可以收到您发送的邮件!";
-                    jmail.IsHtml = false;
-                    jmail.SmtpServerUserName = saved.SmtpAccount;
-                    jmail.SmtpServerPassword = saved.SmtpPassword;
-                    jmail.SmtpServer = saved.SmtpServer;
-                    Assert.True(jmail.Send(), jmail.ErrorMessage);
-
-                    for (int i = 0; i < 50 && !output.ToString().Contains("END MESSAGE"); i++)
-                        Thread.Sleep(100);
-                    string message;
-                    lock (output) message = output.ToString();
-                    Assert.Contains("owner@localhost", message);
-                }
-                finally
-                {
-                    smtp.Kill();
-                }
-            }
+            Assert.Equal("邮件已发送成功，请到您的信箱里查收！", ((Label)Screen.Get(screen, "ErrorMessage")).Text);
+            Assert.Contains("owner@localhost", mail);
         }
 
-        // System: AdminData.aspx copies the Access file into the backup folder; AdminRestoreData.aspx lists
-        // the backups and copies one back over the shop's file, so rows added after the backup are gone.
+        // System: AdminData.aspx backs the Access file up under the name typed; AdminRestoreData.aspx lists the
+        // backups and restores one over the shop's file, so rows added after the backup are gone, or deletes one.
         [Fact]
         public void AccessBackupRestoresTheShopAsItWas()
         {
-            string kept = Name("kept-"), later = Name("later-");
+            string kept = Name("kept-"), later = Name("later-"), backup = Name("backup-");
             Bulletin b = new Bulletin();
             b.Title = kept;
             b.JoinDate = DateTime.Now;
             b.Insert();
-
-            string backupName = Name("backup-");
-            if (!Directory.Exists(Utils.DataBaseBackUpPath))
-                SFile.CreateDirectory(Utils.DataBaseBackUpPath);
-            string backup = Utils.DataBaseBackUpPath + backupName + ".config";
-            File.Copy(Utils.DataBasePath, backup, true);
-            Assert.Contains(new DirectoryInfo(Utils.DataBaseBackUpPath).GetFiles().Select(f => f.Name), n => n == backupName + ".config");
+            BllTests.Visit("http://127.0.0.1/Admin/AdminData.aspx");
+            var data = Screen.With(new TalleLor.Web.Admin.AdminData(), "BackUpUrl", new TextBox { Text = backup }, "error", new Label());
+            Screen.Call(data, "BackUp_Click", null, EventArgs.Empty);
+            Assert.Equal("数据库备份成功！", ((Label)Screen.Get(data, "error")).Text);
 
             b = new Bulletin();
             b.Title = later;
             b.JoinDate = DateTime.Now;
             b.Insert();
 
-            Utils.CloseShopDataBase();
-            File.Copy(backup, Utils.DataBasePath, true);
+            var restore = Screen.With(new TalleLor.Web.Admin.AdminRestoreData(), "ListData", new DataGrid());
+            Screen.Call(restore, "LoadData");
+            DataGrid list = (DataGrid)Screen.Get(restore, "ListData");
+            Action<string> press = command => Screen.Call(restore, "ListData_ItemCommand", list, new DataGridCommandEventArgs(
+                list.Items[list.DataKeys.Cast<object>().ToList().IndexOf(backup + ".config")], list, new CommandEventArgs(command, null)));
+            press("Restore");
 
             string[] titles = new Bulletin().GetBulletinsForTable().Rows.Cast<DataRow>().Select(r => r["BulletinTitle"].ToString()).ToArray();
             Assert.Contains(kept, titles);
             Assert.DoesNotContain(later, titles);
-            File.Delete(backup);
+            press("Del");
+            Assert.DoesNotContain(backup + ".config", list.DataKeys.Cast<object>());
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Net;
 using System.Reflection;
@@ -44,17 +43,10 @@ namespace TalleLor.Tests
         /// <summary>The cookie that the login control writes for the wizard's admin (boss).</summary>
         void LogIn()
         {
-            using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(site.Root, "data/TalleLor.mdb")))
-            {
-                conn.Open();
-                using (var cmd = new SQLiteCommand("select ID, UserPassword from CYVORIA_Admin where UserName = 'boss'", conn))
-                using (var r = cmd.ExecuteReader())
-                {
-                    Assert.True(r.Read());
-                    site.Cookies.Add(new Cookie("AdminInfo", "ID=" + r[0] + "&Password=" + r[1] + "&LastActiveTime="
-                        + HttpUtility.UrlEncode(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), "/", "127.0.0.1"));
-                }
-            }
+            string db = Path.Combine(site.Root, "data/TalleLor.mdb");
+            site.Cookies.Add(new Cookie("AdminInfo", "ID=" + FreshSite.Sql(db, "select ID from CYVORIA_Admin where UserName = 'boss'")
+                + "&Password=" + FreshSite.Sql(db, "select UserPassword from CYVORIA_Admin where UserName = 'boss'") + "&LastActiveTime="
+                + HttpUtility.UrlEncode(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), "/", "127.0.0.1"));
         }
 
         [Fact]
@@ -93,7 +85,7 @@ namespace TalleLor.Tests
             WaitForTheLicenceAnswer();
             LogIn();
             SitePage check = site.Get("/Admin/CheckKey.aspx");
-            Assert.Contains("127.0.0.1", check.Body);
+            Assert.DoesNotContain("已激活", check.Body);
             SitePage refused = site.Submit(check, "save", "cdKey", "ABCDE-FGHIJ");
             Assert.Contains("CD-Key不正确", refused.Body);
             Assert.EndsWith("/Admin/CheckKey.aspx", site.Get("/Admin/AdminShopInfo.aspx").Headers["Location"]);

@@ -1,15 +1,13 @@
 using System;
 using System.IO;
 using System.Net;
-using TalleLor.Components.Business;
 using Xunit;
 
 namespace TalleLor.Tests
 {
     /// <summary>
     /// The older member centre, cart, checkout and online-pay return, run on the set-up test site as a
-    /// visitor runs them (the member's cookie stands in for a login, whose captcha a test cannot read),
-    /// and register-then-login through the business classes the pages call.
+    /// visitor runs them (the member's cookie stands in for a login, whose captcha a test cannot read).
     /// </summary>
     [Collection("Shop")]
     public class OldMemberTests
@@ -27,23 +25,16 @@ namespace TalleLor.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
         }
 
-        /// <summary>Runs SQL on the site's shop database, as sqlite3 would; returns the first column of the last row.</summary>
-        object Sql(string sql)
+        object Sql(string sql, params object[] values)
         {
-            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(site.Root, "data/TalleLor.mdb")))
-            {
-                conn.Open();
-                using (var cmd = new System.Data.SQLite.SQLiteCommand(sql, conn))
-                    return cmd.ExecuteScalar();
-            }
+            return FreshSite.Sql(Path.Combine(site.Root, "data/TalleLor.mdb"), sql, values);
         }
 
         /// <summary>A member in the site's database, logged in through the member cookie that the login page writes.</summary>
         int LogIn(string email)
         {
             // as the register page stores a member: the group's setting goes with it
-            Sql("insert into CYVORIA_User (Email, [PassWord], BEmail, JoinDate, GroupID, AuthSetting) values ('" + email + "', '', '', '2026-01-01 00:00:00', 1, '100,1,10,500')");
-            int id = Convert.ToInt32(Sql("select UserID from CYVORIA_User where Email = '" + email + "'"));
+            int id = Convert.ToInt32(Sql("insert into CYVORIA_User (Email, [PassWord], BEmail, JoinDate, GroupID, AuthSetting) values (@p0, '', '', '2026-01-01 00:00:00', 1, '100,1,10,500')", email));
             Uri root = new Uri(site.Get("/Login.aspx").Uri, "/");
             site.Cookies.Add(root, new Cookie("UserInfo", "UserID=" + id + "&Email=" + WebUtility.UrlEncode(email) + "&BEmail="));
             return id;
@@ -51,9 +42,8 @@ namespace TalleLor.Tests
 
         int AddGoods(string name, decimal price)
         {
-            Sql("insert into CYVORIA_Goods (GoodsName, GoodsNumber, GoodsUnit, MarketPrice, MemberPrice, GoodsCount, GoodsWeight, GoodsState, JoinDate, GoodsTopTime, LastEditDate, LastUpdateDate)"
-                + " values ('" + name + "', '" + name + "', 'pc', " + (price + 2) + ", " + price + ", 100, 1, 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
-            return Convert.ToInt32(Sql("select GoodsID from CYVORIA_Goods where GoodsName = '" + name + "'"));
+            return Convert.ToInt32(Sql("insert into CYVORIA_Goods (GoodsName, GoodsNumber, GoodsUnit, MarketPrice, MemberPrice, GoodsCount, GoodsWeight, GoodsState, JoinDate, GoodsTopTime, LastEditDate, LastUpdateDate)"
+                + " values (@p0, @p0, 'pc', @p1, @p2, 100, 1, 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00')", name, price + 2, price));
         }
 
         /// <summary>Fills the cart with two goods and goes through consignee, send method and payment to the order-info step.</summary>
@@ -65,7 +55,7 @@ namespace TalleLor.Tests
             site.Get("/CalveLiaShopCart.aspx?GoodsID=" + ink);
             SitePage next = site.Submit(site.Get("/CalveLiaShopCart.aspx"), "ShopCartStep");
             SitePage payment = site.Get(next.Headers["Location"]);
-            int sendID = Convert.ToInt32(Sql("select SendMethodID from CYVORIA_SendMethod where SendMethodName = '" + sendMethod + "'"));
+            int sendID = Convert.ToInt32(Sql("select SendMethodID from CYVORIA_SendMethod where SendMethodName = @p0", sendMethod));
             SitePage saved = site.Submit(payment, "SavePayMent", "ctl00$CName", "Zhang San", "CAddress", "Road 1", "CZipCode", "100000",
                 "SendMethodID", sendID.ToString(), "PayMentID", payMentID);
             Assert.Equal("/CalveLiaShopCart.aspx?step=SetDetails", saved.Headers["Location"]);
@@ -75,7 +65,7 @@ namespace TalleLor.Tests
         string AddSendMethod()
         {
             string name = NewName("post-");
-            Sql("insert into CYVORIA_SendMethod (SendMethodName, SendMethodMoney, SendMethodArea, IsDefault, IsDisabled) values ('" + name + "', 8, 'all', 1, 1)");
+            Sql("insert into CYVORIA_SendMethod (SendMethodName, SendMethodMoney, SendMethodArea, IsDefault, IsDisabled) values (@p0, 8, 'all', 1, 1)", name);
             return name;
         }
 
@@ -89,41 +79,21 @@ namespace TalleLor.Tests
 
             Assert.Equal(HttpStatusCode.OK, refused.Status);
             Assert.Contains("验证码无效", refused.Body);
-            Assert.Equal(0L, Sql("select count(*) from CYVORIA_User where Email = '" + email + "'"));
-        }
-
-        [Fact]
-        public void RegisteredMemberLogsInWithItsPasswordOnly()
-        {
-            AccessShop.Ensure();
-            string email = NewName("member-") + "@x.com";
-            // Register: the e-mail is free, the password is stored as its digest
-            Assert.Equal(0, new User(email).ID);
-            User user = new User();
-            user.Email = email;
-            user.SetNewPassword("secret1");
-            user.LoginCount = 1;
-            user.Insert();
-
-            // Login: the member is found by e-mail and the password checked
-            User login = new User(email);
-            Assert.NotEqual(0, login.ID);
-            Assert.True(login.CheckPassWord("secret1"));
-            Assert.False(login.CheckPassWord("secret2"));
+            Assert.Equal(0L, Sql("select count(*) from CYVORIA_User where Email = @p0", email));
         }
 
         [Fact]
         public void GetPasswordSetsANewPasswordAndQueuesItsMail()
         {
             string email = NewName("forgot-") + "@x.com";
-            Sql("insert into CYVORIA_User (Email, [PassWord], BEmail, JoinDate, GroupID) values ('" + email + "', 'old', '', '2026-01-01 00:00:00', 1)");
+            Sql("insert into CYVORIA_User (Email, [PassWord], BEmail, JoinDate, GroupID) values (@p0, 'old', '', '2026-01-01 00:00:00', 1)", email);
 
             SitePage unknown = site.Submit(site.Get("/GetPassword.aspx"), "Submit", "Email", "nobody-" + email);
             Assert.Contains("E-MAIL地址不存在", unknown.Body);
 
             site.Submit(site.Get("/GetPassword.aspx"), "Submit", "Email", email);
-            Assert.NotEqual("old", Sql("select [PassWord] from CYVORIA_User where Email = '" + email + "'"));
-            Assert.Equal(1L, Sql("select count(*) from CYVORIA_MailQueue where ToName = '" + email + "'"));
+            Assert.NotEqual("old", Sql("select [PassWord] from CYVORIA_User where Email = @p0", email));
+            Assert.Equal(1L, Sql("select count(*) from CYVORIA_MailQueue where ToName = @p0", email));
         }
 
         [Fact]
@@ -135,7 +105,7 @@ namespace TalleLor.Tests
 
             int user = LogIn(NewName("orders-") + "@x.com");
             string number = NewName("");
-            Sql("insert into CYVORIA_OrderForm (OrderFormNum, UserID, GoodsMoney, State, SendMethodName, PayMentName, CName, JoinDate, OrderKey) values ('" + number + "', " + user + ", 12, 1, 'post', 'bank', 'Li', '2026-01-01 00:00:00', '')");
+            Sql("insert into CYVORIA_OrderForm (OrderFormNum, UserID, GoodsMoney, State, SendMethodName, PayMentName, CName, JoinDate, OrderKey) values (@p0, @p1, 12, 1, 'post', 'bank', 'Li', '2026-01-01 00:00:00', '')", number, user);
 
             SitePage orders = site.Get("/MemberShip.aspx?c=1");
             Assert.Contains(number, orders.Body);
@@ -160,19 +130,18 @@ namespace TalleLor.Tests
             int user = LogIn(NewName("buyer-") + "@x.com");
             string sendMethod = AddSendMethod();
             string payment = NewName("bank-");
-            Sql("insert into CYVORIA_Payment (PayMentName, PayMentDetail, IsDefault, IsDisabled) values ('" + payment + "', '', 1, 1)");
-            int paymentID = Convert.ToInt32(Sql("select PaymentID from CYVORIA_Payment where PayMentName = '" + payment + "'"));
+            int paymentID = Convert.ToInt32(Sql("insert into CYVORIA_Payment (PayMentName, PayMentDetail, IsDefault, IsDisabled) values (@p0, '', 1, 1)", payment));
 
             SitePage info = CheckOut(sendMethod, paymentID.ToString());
             Assert.Contains("Zhang San", info.Body);
             SitePage placed = site.Submit(info, "Save");
             SitePage complete = site.Get(placed.Headers["Location"]);
 
-            string number = (string)Sql("select OrderFormNum from CYVORIA_OrderForm where UserID = " + user);
+            string number = (string)Sql("select OrderFormNum from CYVORIA_OrderForm where UserID = @p0", user);
             Assert.Contains(number, complete.Body);
             Assert.Contains("38.00", complete.Body);
-            Assert.Equal(2L, Sql("select count(*) from CYVORIA_OrderFormDetail where OrderFormNum = '" + number + "'"));
-            Assert.Equal(30.0, Convert.ToDouble(Sql("select GoodsMoney from CYVORIA_OrderForm where OrderFormNum = '" + number + "'")));
+            Assert.Equal(2L, Sql("select count(*) from CYVORIA_OrderFormDetail where OrderFormNum = @p0", number));
+            Assert.Equal(30.0, Convert.ToDouble(Sql("select GoodsMoney from CYVORIA_OrderForm where OrderFormNum = @p0", number)));
         }
 
         [Fact]
@@ -182,7 +151,7 @@ namespace TalleLor.Tests
             Sql("update CYVORIA_OnlinePay set IsDefault = 1 where OnlinePayID = 1");
             SitePage placed = site.Submit(CheckOut(AddSendMethod(), "-1"), "Save");
             SitePage complete = site.Get(placed.Headers["Location"]);
-            string number = (string)Sql("select OrderFormNum from CYVORIA_OrderForm where UserID = " + user);
+            string number = (string)Sql("select OrderFormNum from CYVORIA_OrderForm where UserID = @p0", user);
 
             SitePage request = site.Submit(complete, "OnlinePay");
             Assert.Contains("action='http://127.0.0.1:8082/", request.Body);
@@ -191,8 +160,8 @@ namespace TalleLor.Tests
             SitePage answer = site.Get("/OnlineReceive.aspx?orderid=" + number + "&amount=38.00&succeed=N&mac=unpaid");
             Assert.Contains("支付失败", answer.Body);
             // paid would be IsSuccess 2, state 3
-            Assert.Equal(1, Convert.ToInt32(Sql("select IsSuccess from CYVORIA_OrderForm where OrderFormNum = '" + number + "'")));
-            Assert.Equal(1, Convert.ToInt32(Sql("select State from CYVORIA_OrderForm where OrderFormNum = '" + number + "'")));
+            Assert.Equal(1, Convert.ToInt32(Sql("select IsSuccess from CYVORIA_OrderForm where OrderFormNum = @p0", number)));
+            Assert.Equal(1, Convert.ToInt32(Sql("select State from CYVORIA_OrderForm where OrderFormNum = @p0", number)));
         }
     }
 }

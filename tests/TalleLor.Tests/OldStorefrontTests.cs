@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -26,32 +25,12 @@ namespace TalleLor.Tests
 
         long Sql(string sql, params object[] values)
         {
-            using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(site.Root, "data/TalleLor.mdb")))
-            {
-                conn.Open();
-                using (var cmd = new SQLiteCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
-                }
-                using (var cmd = new SQLiteCommand("select last_insert_rowid()", conn))
-                    return (long)cmd.ExecuteScalar();
-            }
+            return Convert.ToInt64(Value(sql, values));
         }
 
         object Value(string sql, params object[] values)
         {
-            using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(site.Root, "data/TalleLor.mdb")))
-            {
-                conn.Open();
-                using (var cmd = new SQLiteCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    return cmd.ExecuteScalar();
-                }
-            }
+            return FreshSite.Sql(Path.Combine(site.Root, "data/TalleLor.mdb"), sql, values);
         }
 
         static string Now { get { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }

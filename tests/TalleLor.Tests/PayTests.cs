@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -30,11 +29,7 @@ namespace TalleLor.Tests
         {
             string root = ShopSite.Ensure();
             AppDomain.CurrentDomain.SetData(".appVPath", "/");   // the site's virtual root, which Response.Redirect reads
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            gatewayUrl = "http://127.0.0.1:" + port + "/";
+            gatewayUrl = "http://127.0.0.1:" + FreshSite.FreePort() + "/";
             string config = File.ReadAllText(Path.Combine(ShopSite.WebRoot, "config/pay.config"));
             File.WriteAllText(Path.Combine(root, "config/pay.config"), config.Replace("http://127.0.0.1:8082/", gatewayUrl));
 

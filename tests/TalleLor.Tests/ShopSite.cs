@@ -2,6 +2,9 @@ using System;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
 
 namespace TalleLor.Tests
 {
@@ -33,9 +36,11 @@ namespace TalleLor.Tests
                 Copy("config/Email.Config", dir);
                 Copy("config/Image.Config", dir);
                 Copy("config/Service.Config", dir);
+                Copy("config/Shop.Config", dir);
                 Copy("Themes/Default/Theme.Config", dir);
                 Copy("Themes/Default/Theme.xml", dir);
                 AppDomain.CurrentDomain.SetData(".appPath", dir + "/");
+                AppDomain.CurrentDomain.SetData(".appVPath", "/");   // the site's virtual root, which a Page reads its settings by
                 string db = Path.Combine(dir, TalleLor.Config.SiteConfig.GetDataPath);
                 Directory.CreateDirectory(Path.GetDirectoryName(db));
                 using (var conn = new SQLiteConnection("Data Source=" + db))
@@ -69,6 +74,48 @@ namespace TalleLor.Tests
             string target = Path.Combine(dir, file);
             Directory.CreateDirectory(Path.GetDirectoryName(target));
             File.Copy(Path.Combine(WebRoot, file), target);
+        }
+    }
+
+    /// <summary>
+    /// A screen's code-behind class (page or user control) run in the test process as a click on it runs:
+    /// on the request the test made current (BllTests.Visit), with the controls its markup would make
+    /// given by field name, its handler called.
+    /// </summary>
+    public static class Screen
+    {
+        public static T With<T>(T screen, params object[] controls) where T : Control
+        {
+            Page page = screen as Page ?? new Page();
+            typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+            screen.Page = page;
+            for (int i = 0; i < controls.Length; i += 2)
+            {
+                Field(screen, (string)controls[i]).SetValue(screen, controls[i + 1]);
+                if (controls[i + 1] is Control)
+                    screen.Controls.Add((Control)controls[i + 1]);
+            }
+            return screen;
+        }
+
+        public static object Call(object screen, string method, params object[] args)
+        {
+            return screen.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(screen, args);
+        }
+
+        public static object Get(object screen, string field)
+        {
+            return Field(screen, field).GetValue(screen);
+        }
+
+        static FieldInfo Field(object screen, string name)
+        {
+            for (Type t = screen.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null)
+                    return f;
+            }
         }
     }
 }

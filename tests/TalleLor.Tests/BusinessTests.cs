@@ -21,9 +21,6 @@ namespace TalleLor.Tests
         public BusinessTests()
         {
             AccessShop.Ensure();
-            // the site runs at the root; Mono's HttpCookie reads the web configuration of the request's
-            // path, which needs the application's virtual path
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");
         }
 
         /// <summary>A new request carrying the cookie as a browser sends it back.</summary>

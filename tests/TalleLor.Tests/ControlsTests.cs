@@ -53,10 +53,7 @@ namespace TalleLor.Tests
         {
             get
             {
-                string dir = ShopSite.Ensure() + "/";
-                if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
-                    AppDomain.CurrentDomain.SetData(".appVPath", "/");
-                return dir;
+                return ShopSite.Ensure() + "/";
             }
         }
 

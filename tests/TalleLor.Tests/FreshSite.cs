@@ -43,12 +43,7 @@ namespace TalleLor.Tests
             // the newer generation's database, made from the shipped schema as run/start.sh makes it
             string db = Path.Combine(Root, "App_Data/TalleLor.db");
             File.Delete(db);
-            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + db))
-            {
-                conn.Open();
-                using (var cmd = new System.Data.SQLite.SQLiteCommand(File.ReadAllText(Path.Combine(Root, "App_Data/TalleLor.sql")), conn))
-                    cmd.ExecuteNonQuery();
-            }
+            Sql(db, File.ReadAllText(Path.Combine(Root, "App_Data/TalleLor.sql")));
             port = FreePort();
             int fcgi = FreePort();
             string conf = File.ReadAllText(Path.Combine(ShopSite.WebRoot, "../../run/nginx.conf"))

@@ -28,7 +28,6 @@ namespace TalleLor.Tests
         public PayTests()
         {
             string root = ShopSite.Ensure();
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");   // the site's virtual root, which Response.Redirect reads
             gatewayUrl = "http://127.0.0.1:" + FreshSite.FreePort() + "/";
             string config = File.ReadAllText(Path.Combine(ShopSite.WebRoot, "config/pay.config"));
             File.WriteAllText(Path.Combine(root, "config/pay.config"), config.Replace("http://127.0.0.1:8082/", gatewayUrl));

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -40,15 +39,12 @@ namespace TalleLor.Tests
                 Copy("Themes/Default/Theme.Config", dir);
                 Copy("Themes/Default/Theme.xml", dir);
                 AppDomain.CurrentDomain.SetData(".appPath", dir + "/");
-                AppDomain.CurrentDomain.SetData(".appVPath", "/");   // the site's virtual root, which a Page reads its settings by
+                // the site runs at the root: Mono's Page, HttpCookie and Response.Redirect read the web
+                // configuration of the request's path, which needs the application's virtual path
+                AppDomain.CurrentDomain.SetData(".appVPath", "/");
                 string db = Path.Combine(dir, TalleLor.Config.SiteConfig.GetDataPath);
                 Directory.CreateDirectory(Path.GetDirectoryName(db));
-                using (var conn = new SQLiteConnection("Data Source=" + db))
-                {
-                    conn.Open();
-                    using (var cmd = new SQLiteCommand(File.ReadAllText(Path.Combine(WebRoot, "App_Data/TalleLor.sql")), conn))
-                        cmd.ExecuteNonQuery();
-                }
+                FreshSite.Sql(db, File.ReadAllText(Path.Combine(WebRoot, "App_Data/TalleLor.sql")));
                 return root = dir;
             }
         }

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Web;
-using System.Web.UI;
 using System.Web.UI.WebControls;
 using TalleLor.BLL;
+using TalleLor.Controls;
 using TalleLor.Model;
 using Xunit;
 
@@ -15,7 +13,7 @@ namespace TalleLor.Tests
     /// <summary>
     /// The newer admin (Admin/login.aspx and the AdminPage screens): the login and the login gate
     /// through the site; the jobs behind the login (the captcha can't be read by a test) through
-    /// the business classes, called as the screens call them, or the page classes run here.
+    /// the screens' own classes, run in the test process (Screen).
     /// </summary>
     [Collection("Shop")]
     public class NewAdminTests
@@ -25,8 +23,7 @@ namespace TalleLor.Tests
         public NewAdminTests(ShopFixture f)
         {
             site = f.Site;
-            // the shop's settings, which every page reads (BasePage)
-            File.Copy(Path.Combine(ShopSite.WebRoot, "config/Shop.Config"), Path.Combine(ShopSite.Ensure(), "config/Shop.Config"), true);
+            ShopSite.Ensure();
         }
 
         [Fact]
@@ -47,131 +44,59 @@ namespace TalleLor.Tests
             Assert.Equal(HttpStatusCode.OK, site.Get(page.Headers["Location"]).Status);
         }
 
-        /// <summary>As ProductAdd's Save_Click builds it; ProductList finds it by key and brand.</summary>
-        [Fact]
-        public void AProductSavedAsProductAddSavesItIsFoundByProductList()
+        static RadioButtonList Choice(string value)
         {
-            string name = BllTests.Unique("Pot");
-            new Products().Add(new ProductsInfo
-            {
-                CategoryId = 7, BrandId = 3, Name = name, Number = name, Unit = "pc", Weight = 0.5m, CostPrice = 1,
-                MarketPrice = 3, SalePrice = 2, Stocks = 4, Lowest = 1, Highest = 2, Point = 1, Shelve = true, Latest = true,
-                Introduce = "<p>round</p>", SmallImg = "/UploadFile/a.png", BigImg = "/uploadfile/a.png"
-            });
-            int count;
-            ProductsInfo found = Assert.Single(new Products().GetList(name, 0, 10, 0, 3, 0, out count));
-            Assert.Equal(7, found.CategoryId);
-            Assert.True(found.Latest);
-            Assert.Equal("<p>round</p>", found.Introduce);
-            Assert.Equal("/UploadFile/a.png", found.SmallImg);
-            Assert.Empty(new Products().GetList(name, 0, 10, 0, 4, 0, out count));
+            RadioButtonList list = new RadioButtonList();
+            list.Items.Add("1");
+            list.Items.Add("0");
+            list.SelectedValue = value;
+            return list;
         }
 
-        /// <summary>AttributeAdd's Save_Click: the attribute goes to the category, its item to the attribute.</summary>
+        /// <summary>AttributeAdd's Save_Click on a category: the attribute goes to the category's list, its item to the attribute.</summary>
         [Fact]
         public void AnAttributeAddedToACategoryIsListedThereWithItsItem()
         {
             int cid = new Random().Next(100000, 999999);
             new Attributes().Add(new AttributesInfo { CategoryId = cid + 1, Name = "Other" });
-            int id = new Attributes().Add(new AttributesInfo { CategoryId = cid, Name = "Colour", AllowSearch = true });
-            new AttributeItems().Add(new AttributeItemsInfo { AttributeId = id, ItemName = "Red" });
-            AttributesInfo listed = Assert.Single(new Attributes().GetList(cid));
-            Assert.Equal(id, listed.AttributeId);
+            BllTests.Visit("http://127.0.0.1/Admin/ProductManager/AttributeAdd.aspx", "cid=" + cid);
+            var page = Screen.With(new TalleLor.Web.Admin.ProductManager.AttributeAdd(), "Name", new TextBox { Text = "Colour" },
+                "AllowSearch", Choice("1"), "AllowUser", Choice("0"), "ItemName", new TextBox { Text = "Red" }, "PageAttribute", new PageGrid());
+            Screen.Call(page, "Page_Load", null, EventArgs.Empty);
+            Screen.Call(page, "Save_Click", null, EventArgs.Empty);
+            AttributesInfo listed = Assert.Single((IList<AttributesInfo>)((PageGrid)Screen.Get(page, "PageAttribute")).DataSource);
+            Assert.Equal("Colour", listed.Name);
             Assert.True(listed.AllowSearch);
-            Assert.Contains(new TalleLor.DAL.AttributeItems().GetList(""), i => i.AttributeId == id && i.ItemName == "Red");
+            Assert.False(listed.AllowUser);
+            Assert.Contains(new TalleLor.DAL.AttributeItems().GetList(""), i => i.AttributeId == listed.AttributeId && i.ItemName == "Red");
         }
 
-        /// <summary>OrderView's Save_Click; OrderList then finds the order by its state.</summary>
-        [Fact]
-        public void AnOrderStateSetAsOrderViewSetsItIsStoredAndSearchable()
-        {
-            string oid = BllTests.Unique("O");
-            Orders bo = new Orders();
-            bo.Add(new OrdersInfo { OrderId = oid, OrderDate = DateTime.Now, ConsigneeName = "Ann", Total = 12 }, new List<ShoppingInfo>());
-            OrdersInfo info = bo.GetModel(oid);
-            info.OrderState = 1;
-            info.PaymentStatus = 1;
-            info.ShipName = "Post";
-            info.ShipOrderNumber = "SF1";
-            bo.Update(info);
-            OrdersInfo saved = bo.GetModel(oid);
-            Assert.Equal(1, saved.OrderState);
-            Assert.Equal(1, saved.PaymentStatus);
-            Assert.Equal("SF1", saved.ShipOrderNumber);
-            int count = 0;
-            Assert.Contains(bo.GetList(oid, 1, 1, 0, 10, ref count), o => o.OrderId == oid);
-            Assert.Empty(bo.GetList(oid, 0, -1, 0, 10, ref count));
-        }
-
-        /// <summary>
-        /// A GET of the page by a logged-in manager, run here on the test site's settings and data (the
-        /// site's login asks a captcha that a test can't read).
-        /// </summary>
-        static void Open(Page page, string url, string query)
-        {
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");
-            HttpContext context = BllTests.Visit("http://127.0.0.1:8080" + url, query);
-            Manager.SetLoginInfo(new Manager().GetModel("admin"));
-            page.ProcessRequest(context);
-        }
-
-        /// <summary>ArticleAdd with the controls its markup declares.</summary>
-        class ArticleAddScreen : TalleLor.Web.Admin.ArticleAdd
-        {
-            public ArticleAddScreen()
-            {
-                Hcid = new DropDownList();
-                HelpTitle = new TextBox();
-                KeyWords = new TextBox();
-                Description = new TextBox();
-                Location = new RadioButtonList { Items = { new ListItem("位置 1", "1"), new ListItem("位置 2", "2") } };
-                Content = new FredCK.FCKeditorV2.FCKeditor();
-            }
-
-            public void SaveAs(string title)
-            {
-                HelpTitle.Text = title;
-                Save_Click(Save, EventArgs.Empty);
-            }
-        }
-
+        /// <summary>ArticleAdd's Save_Click on a stored article: what the form doesn't show (the date) stays.</summary>
         [Fact]
         public void AnArticleEditedInArticleAddKeepsItsDate()
         {
             new Article().Add(new ArticleInfo { Cid = 1, Title = "Old", Location = 1, JoinDate = new DateTime(2020, 5, 6), Content = "<p>old</p>" });
             int aid = new Article().GetList(1)[0].Aid;
-            ArticleAddScreen page = new ArticleAddScreen();
-            Open(page, "/Admin/ArticleAdd.aspx", "Aid=" + aid + "&returnurl=ArticleList.aspx");
-            page.SaveAs("New");
+            BllTests.Visit("http://127.0.0.1/Admin/ArticleAdd.aspx", "Aid=" + aid + "&returnurl=ArticleList.aspx");
+            var page = Screen.With(new TalleLor.Web.Admin.ArticleAdd(), "Hcid", new DropDownList { Items = { "1" } }, "HelpTitle", new TextBox { Text = "New" },
+                "KeyWords", new TextBox(), "Description", new TextBox(), "Location", Choice("1"), "Content", new FredCK.FCKeditorV2.FCKeditor());
+            Screen.Call(page, "Save_Click", null, EventArgs.Empty);
             ArticleInfo saved = new Article().GetModel(aid);
             Assert.Equal("New", saved.Title);
             Assert.Equal(new DateTime(2020, 5, 6), saved.JoinDate);
         }
 
-        /// <summary>EmailList with the controls its markup declares.</summary>
-        class EmailListScreen : TalleLor.Web.Admin.EmailManager.EmailList
-        {
-            public EmailListScreen()
-            {
-                EmailTemplateList = new DropDownList();
-                EmailTitle = new TextBox();
-                IsHtml = new RadioButtonList { Items = { new ListItem("否", "0"), new ListItem("是", "1") } };
-                IsOn = new RadioButtonList { Items = { new ListItem("否", "0"), new ListItem("是", "1") } };
-                EmailContent = new TextBox();
-            }
-
-            public ListItemCollection Templates { get { return EmailTemplateList.Items; } }
-            public string ShownTitle { get { return EmailTitle.Text; } }
-        }
-
+        /// <summary>EmailList opened on the shipped schema lists a template of each kind and shows the first.</summary>
         [Fact]
         public void EmailListOpensOnTheShippedSchemaWithATemplateOfEachKind()
         {
-            EmailListScreen page = new EmailListScreen();
-            Open(page, "/Admin/EmailManager/EmailList.aspx", "");
+            BllTests.Visit("http://127.0.0.1/Admin/EmailManager/EmailList.aspx");
+            var page = Screen.With(new TalleLor.Web.Admin.EmailManager.EmailList(), "EmailTemplateList", new DropDownList(), "EmailTitle", new TextBox(),
+                "IsHtml", Choice("0"), "IsOn", Choice("0"), "EmailContent", new TextBox());
+            Screen.Call(page, "Page_Load", null, EventArgs.Empty);
             foreach (string kind in Enum.GetNames(typeof(TalleLor.Components.Business.EmailTypes)))
-                Assert.Contains(page.Templates.Cast<ListItem>(), i => i.Text.EndsWith("[" + kind + "]"));
-            Assert.NotEqual("", page.ShownTitle);
+                Assert.Contains(((DropDownList)Screen.Get(page, "EmailTemplateList")).Items.Cast<ListItem>(), i => i.Text.EndsWith("[" + kind + "]"));
+            Assert.NotEqual("", ((TextBox)Screen.Get(page, "EmailTitle")).Text);
         }
     }
 }

@@ -67,6 +67,10 @@ namespace TalleLor.Components.Business
 			}
 			
 			InitData(dataRow);	
+			if(dataRow == null)
+			{
+				this.haveError = true;
+			}
 		}
 
 		public Category(DataRow dr)
@@ -166,7 +170,7 @@ namespace TalleLor.Components.Business
 				target = "_blank";
 			
 			Category c = new Category(classID);
-			string tail= "<a href=" + UrlLink.GetCategoryLink(c.ID.ToString()) + " target=" + target + " >" + c.Name + "</a>"; 
+			string tail= "<a href=" + UrlLink.GetCategoryLink(c.ID.ToString()) + " target=" + target + " >" + HttpUtility.HtmlEncode(c.Name) + "</a>"; 
 
 			DataView dv = c.Provider.GetParentsClasses(c);
 			if (dv != null)
@@ -176,7 +180,7 @@ namespace TalleLor.Components.Business
 					//第一级菜单
 					if(dv.Count == 1)
 					{
-						s = s + "<a href=" + UrlLink.GetCategoryLink(dv.Table.Rows[0]["ClassID"].ToString()) + " target=" + target + " >" + dv.Table.Rows[0]["ClassName"] + "</a> -> ";
+						s = s + "<a href=" + UrlLink.GetCategoryLink(dv.Table.Rows[0]["ClassID"].ToString()) + " target=" + target + " >" + HttpUtility.HtmlEncode(dv.Table.Rows[0]["ClassName"].ToString()) + "</a> -> ";
 					}
 					else
 					{
@@ -191,8 +195,8 @@ namespace TalleLor.Components.Business
 							h=0;
 						}
 						
-						s = s + "<a href=" + UrlLink.GetCategoryLink(dv.Table.Rows[k]["ClassID"].ToString()) + " target=" + target + " >" + dv.Table.Rows[k]["ClassName"] + "</a> -> ";
-						s = s + "<a href=" + UrlLink.GetCategoryLink(dv.Table.Rows[h]["ClassID"].ToString()) + " target=" + target + " >" + dv.Table.Rows[h]["ClassName"] + "</a> -> " ;					
+						s = s + "<a href=" + UrlLink.GetCategoryLink(dv.Table.Rows[k]["ClassID"].ToString()) + " target=" + target + " >" + HttpUtility.HtmlEncode(dv.Table.Rows[k]["ClassName"].ToString()) + "</a> -> ";
+						s = s + "<a href=" + UrlLink.GetCategoryLink(dv.Table.Rows[h]["ClassID"].ToString()) + " target=" + target + " >" + HttpUtility.HtmlEncode(dv.Table.Rows[h]["ClassName"].ToString()) + "</a> -> " ;					
 						
 					}
 				}
@@ -200,7 +204,7 @@ namespace TalleLor.Components.Business
 				//大于2编 递归
 				for(int i=2; i<dv.Count; i++)
 				{
-					s = s + "<a href=" + UrlLink.GetCategoryLink(dv.Table.Rows[i]["ClassID"].ToString()) + " target=" + target + " >" + dv.Table.Rows[i]["ClassName"] + "</a> -> ";
+					s = s + "<a href=" + UrlLink.GetCategoryLink(dv.Table.Rows[i]["ClassID"].ToString()) + " target=" + target + " >" + HttpUtility.HtmlEncode(dv.Table.Rows[i]["ClassName"].ToString()) + "</a> -> ";
 				}
 
 			}
@@ -369,9 +373,9 @@ namespace TalleLor.Components.Business
 	
 			for(int i=0;i<cList.Length;i++)
 			{
-				// Each entry is [id, name, parent, root, child]; names are written between quotes
-				// as they stand.
-				gcList.Append("cList["+(i+1)+"] = [" + cList[i].ID + ",\"" + cList[i].Name + "\"," + cList[i].ParentID + "," + cList[i].RootID + "," + cList[i].Child + "]\n");   
+				// Each entry is [id, name, parent, root, child]; names are escaped and written
+				// between quotes.
+				gcList.Append("cList["+(i+1)+"] = [" + cList[i].ID + ",\"" + HttpUtility.JavaScriptStringEncode(cList[i].Name) + "\"," + cList[i].ParentID + "," + cList[i].RootID + "," + cList[i].Child + "]\n");   
 			}
 
 			string ret = gcList.ToString();
@@ -731,7 +735,7 @@ namespace TalleLor.Components.Business
 				
 				// Commas are stripped from the names because the script string is comma-separated
 				// as name,id pairs.
-				retStr.Append(classes.Items[i].Text.Replace(",","") + "," + classes.Items[i].Value + ",");    
+				retStr.Append(HttpUtility.JavaScriptStringEncode(classes.Items[i].Text.Replace(",","")) + "," + classes.Items[i].Value + ",");    
 			}
 			
 			retStr.Append("\";" + "initgcList()</" + "script>");

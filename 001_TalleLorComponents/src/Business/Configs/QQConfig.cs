@@ -110,6 +110,7 @@ namespace TalleLor.Components.Business.Configs
 			}
 
 			this.QQListString = GetQQListString(this.QQs);
+			qqs = new QQ[0];
 			InitQQs(this.QQListString);
 		}
 

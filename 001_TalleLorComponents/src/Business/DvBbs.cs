@@ -171,6 +171,10 @@ namespace TalleLor.Components.Business
                 if (this.OldUserName == "") { this.OldUserName = u.Email; }
                 this.UserName = u.Email;
                 this.UserPassWord = u.Password;
+                if (this.UserPassWord.Length == 32)
+                {
+                    this.UserPassWord = this.UserPassWord.Substring(8, 16).ToLower();
+                }
                 Provider.UpdateUserInfoToBbsDv(this);
             }
         }

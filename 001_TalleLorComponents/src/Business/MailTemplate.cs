@@ -33,12 +33,21 @@ namespace TalleLor.Components.Business
 		public MailTemplate(int id)
 		{
 			this.mTID = id;
-			InitData(Provider.GetFavorite(id));
+			InitData(FindTemplateRow(id));
 		}
 
 		public MailTemplate(DataRow dr)
 		{
 			InitData(dr);
+		}
+
+		private DataRow FindTemplateRow(int id)
+		{
+			foreach(DataRow dr in GetTemplates().Rows)
+			{
+				if(Convert.ToInt32(dr["mtID"]) == id) return dr;
+			}
+			return null;
 		}
 
 		private void InitData(DataRow dr)

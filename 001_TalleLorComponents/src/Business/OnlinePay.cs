@@ -173,13 +173,13 @@ namespace TalleLor.Components.Business
             string strKey;
             string url = Utils.SiteUrlAndPath;
 
-            // The signed text carries the sum in its default string form, while the amount field
-            // below is formatted as "0.00". The field order merchant_id, orderid, amount,
+            // The signed text carries the sum formatted as "0.00", the same as the amount field
+            // below. The field order merchant_id, orderid, amount,
             // merchant_url, key decides the digest.
             strKey = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile("merchant_id="
                 + this.onlineAccount + "&orderid="
                 + of.Number + "&amount="
-                + ((of.GoodsMoney + of.SendMethodMoney) - of.UsedGCMoney) + "&merchant_url="
+                + ((of.GoodsMoney + of.SendMethodMoney) - of.UsedGCMoney).ToString("0.00") + "&merchant_url="
                 + url + "OnlineReceive.aspx&key="
                 + onlinekey, "md5").ToUpper();
 

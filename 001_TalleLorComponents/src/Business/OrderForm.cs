@@ -384,9 +384,9 @@ namespace TalleLor.Components.Business
                     }
                 }
 
-                // Sent whenever the lookup returns rows, even when no product is low and the list
-                // text is empty.
-                GoosAlertEmail(sb.ToString());
+                // Sent only when at least one product is low.
+                if (sb.Length > 0)
+                    GoosAlertEmail(sb.ToString());
             }
             #endregion
         }

@@ -108,7 +108,7 @@ namespace TalleLor.Components.Business
 				this.goodsIntro=dr["GoodsIntro"].ToString();
 				this.joinDate=Convert.ToDateTime( dr["Joindate"]);
 				this.goodsAlert = Convert.ToBoolean(dr["GoodsAlert"]);
-				this.goodsWeight = Convert.ToInt32(dr["GoodsWeight"]);
+				this.goodsWeight = Convert.ToSingle(dr["GoodsWeight"]);
 				this.AlertCount=Convert.ToInt32( dr["AlertCount"]);
                 this.Updated = Convert.ToBoolean(dr["Updated"]);
 				this.LastUpdateDate = Convert.ToDateTime( dr["LastUpdateDate"]);

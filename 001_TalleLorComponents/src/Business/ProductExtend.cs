@@ -144,11 +144,11 @@ namespace TalleLor.Components.Business
 				if (Name != string.Empty)
 				{
 					ProductExtend extend = new ProductExtend(Name);
-					extend.Update();
 					if (extend.ID != 0)
 					{
 						extend.AddField();
 					}
+					extend.Update();
 				}
 				//清缓存
 				Cache.RemoveCache(cKeys[0]);
@@ -719,7 +719,7 @@ namespace TalleLor.Components.Business
 			StringBuilder sb = new StringBuilder();
             for (int i = 0; i < gClassIDs.Length; i++)
             {
-                sb.Append("GoodsClassIDs = '" + gClassIDs[i] + "'");
+                sb.Append("'|' + GoodsClassIDs + '|' like '%|" + gClassIDs[i] + "|%'");
                 if (i < (gClassIDs.Length - 1))
                 {
                     sb.Append(" or ");

@@ -38,7 +38,7 @@ namespace TalleLor.Components.Business
 		private string smName="";
 		private DateTime fJoinDate=DateTime.Now;
 		private static string[] AllowType={"jpg","bmp","png","gif","swf"};
-		private static string[] ImageType={"jpg","bmp","png","gif"};
+		private static string[] ImageType={"jpg","jpeg","jpe","bmp","png","gif"};
 
 		public static bool IsAddingFile = false;//是否在添加文件、优先级控制、防止因为在此函数执行的时间中停止，但很少情况
 
@@ -2141,7 +2141,7 @@ namespace TalleLor.Components.Business
 		/// <returns></returns>
 		public static ArrayList GetDirectoryFilesList(string path)
 		{
-			return GetDirectoryFilesList(path,new string[]{},new string[]{});
+			return GetDirectoryFilesList(path,new string[]{},null);
 		}
 
 		
@@ -2173,7 +2173,7 @@ namespace TalleLor.Components.Business
 		/// <returns></returns>
 		public static string[] GetDirectoryFilesListString(string path)
 		{
-			return GetDirectoryFilesListString(path,new string[]{},new string[]{});
+			return GetDirectoryFilesListString(path,new string[]{},null);
 		}
 
 		/// <summary>
@@ -2202,7 +2202,7 @@ namespace TalleLor.Components.Business
 		/// <returns></returns>
 		public static string[] GetGetDirectoryFilesListStringForRelative(string path ,string absoPath)
 		{
-			return GetGetDirectoryFilesListStringForRelative(path,absoPath,new string[]{},new string[]{});
+			return GetGetDirectoryFilesListStringForRelative(path,absoPath,new string[]{},null);
 		}
 
 		/// <summary>

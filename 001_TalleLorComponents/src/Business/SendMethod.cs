@@ -375,6 +375,7 @@ namespace TalleLor.Components.Business
 
             if (dataTable != null)
             {
+                dataTable = dataTable.Copy();
                 if (state)
                 {
                     dataTable.DefaultView.RowFilter = "IsDisabled = true";

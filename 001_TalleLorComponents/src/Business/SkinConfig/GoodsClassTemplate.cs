@@ -25,6 +25,8 @@ namespace TalleLor.Components.Business.SkinConfig
                 DataRow[] t = templateList.Select("fileName='" + (classfile ?? "").Replace("'", "''") + "'");
                 if (t.Length > 0)
                 {
+                    templateName = t[0]["templateName"].ToString();
+                    templateFileName = t[0]["fileName"].ToString();
                     showGoodsFileName = t[0]["showGoodsFileName"].ToString();
                 }
             }

@@ -39,15 +39,15 @@ namespace TalleLor.Components.Business.UserHabits
 		/// <param name="id"></param>
 		public UserHabit(int id)
 		{
-			// The cache key is fixed, so one cached row serves every id. The first row loaded is
-			// reused until Update removes it.
-			object obj = Utility.Cache.GetCache(sn);
+			// The cache key includes the id, so each id has its own cached row, reused until
+			// Update removes it.
+			object obj = Utility.Cache.GetCache(sn + id);
 			
 			DataRow dr;
 			if (obj == null)
 			{
 				dr = Provider.GetUserHabit(id);
-				Utility.Cache.AddCache(sn, dr);
+				Utility.Cache.AddCache(sn + id, dr);
 			}
 			else
 			{
@@ -117,7 +117,7 @@ namespace TalleLor.Components.Business.UserHabits
 			// The shared instance and cached row are cleared first, so later reads reload the
 			// saved record instead of the old one.
 			current = null;
-			Utility.Cache.RemoveCache(sn);
+			Utility.Cache.RemoveCache(sn + id);
 			Provider.UserHabitUpdate(this);
 		}
 

@@ -52,6 +52,7 @@ namespace TalleLor.Components.DBProvider
 			//class
 			if (classID != -1)
 			{
+				string str = "";
 				if (isSearchSubClass)//是否搜索子类
 				{
 					//获取所有子类
@@ -67,7 +68,7 @@ namespace TalleLor.Components.DBProvider
 							sb.Append(",");
 						}
 					}
-					string cID = sb.ToString();
+					string cID = cIDs.Length > 0 ? sb.ToString() : classID.ToString();
 					if (cID != String.Empty)//每级类别的子类ID
 					{
 						for (int j = 1;j <= 5;j ++)
@@ -520,7 +521,7 @@ namespace TalleLor.Components.DBProvider
 		/// <returns></returns>
 		public int GetGoodsAlertCount()
 		{
-			this.sql = "Select Count(*) From CYVORIA_Goods Where GoodsAlert = true and (GoodsCount < GoodsAlert)";
+			this.sql = "Select Count(*) From CYVORIA_Goods Where GoodsAlert = true and (GoodsCount < AlertCount)";
 
 			return Convert.ToInt32(AccHelper.ExecuteScalar(sql));
 		}

@@ -375,7 +375,6 @@ namespace TalleLor.Components.DBProvider
             {
                 this.sql = "SELECT Sum(SendMethodMoney) as [SendMethodMoney],Sum(GoodsMoney) as[GoodsMoney] FROM Cyvoria_OrderForm WHERE State = 3 and year(JoinDate) = " + year + " and Month(JoinDate) = " + month;
             }
-            Utils.Current.Response.Write(this.sql);
             DataRow row = null;
             try
             {
@@ -456,10 +455,12 @@ namespace TalleLor.Components.DBProvider
                 string goodsName = row["GoodsName"].ToString();
                 if (Cookie.GetCookieKey(goodsid) != null)
                 {
-                    goodsName = goodsName.Substring(goodsName.LastIndexOf("(") + 1, (goodsName.LastIndexOf(")") - goodsName.LastIndexOf("(")) - 1);
-                    if (Cookie.GetCookie(goodsid, goodsName) != null)
+                    int open = goodsName.LastIndexOf("(");
+                    int close = goodsName.LastIndexOf(")");
+                    string specName = ((open >= 0) && (close > open)) ? goodsName.Substring(open + 1, (close - open) - 1) : goodsName;
+                    if (Cookie.GetCookie(goodsid, specName) != null)
                     {
-                        goodsCount = Convert.ToInt32(Cookie.GetCookie(goodsid, goodsName));
+                        goodsCount = Convert.ToInt32(Cookie.GetCookie(goodsid, specName));
                     }
                     else
                     {

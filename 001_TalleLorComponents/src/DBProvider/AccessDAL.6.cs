@@ -539,7 +539,7 @@ namespace TalleLor.Components.DBProvider
             sql = "Alter Table " + tableName + " alter Column " + columnName + " " + type;
             AccHelper.ExecuteNonQuery(sql);
 
-            result = false;
+            result = true;
 
             return result;
         }

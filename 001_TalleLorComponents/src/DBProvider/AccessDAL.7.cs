@@ -738,7 +738,7 @@ namespace TalleLor.Components.DBProvider
         {
             // Each value passes through Utils.GetFilterSql before being wrapped in quotes; the
             // result of the insert is not checked, so this always returns true unless it throws.
-            sql = "Insert Into CYVORIA_TemplateClass(name,Content,DefaultContent,Backup,Explan) values('" +
+            sql = "Insert Into CYVORIA_MailTemplate(name,Content,DefaultContent,Backup,Explan) values('" +
               Utils.GetFilterSql(mt.Name) + "','" + Utils.GetFilterSql(mt.Content) + "','" +
               Utils.GetFilterSql(mt.DefaultContent) + "','" + Utils.GetFilterSql(mt.Backup) + "','" + Utils.GetFilterSql(mt.Explan) + "')";
 

@@ -63,7 +63,7 @@ namespace TalleLor.Components.DBProvider
 		/// </summary>
 		public bool MailQueueDelete(int mailQueueID)
 		{
-			sql = "Delete From CYVORIA_MailQueue Where MTID=" + mailQueueID;
+			sql = "Delete From CYVORIA_MailQueue Where MailID=" + mailQueueID;
 			AccHelper.ExecuteNonQuery(sql);
 			return true;
 		}

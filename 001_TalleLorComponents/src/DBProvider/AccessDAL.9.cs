@@ -398,8 +398,8 @@ namespace TalleLor.Components.DBProvider
             new OleDbParameter("@ID",spr.ID)
             };
 
-            // The affected row count is ignored, so this method always returns false.
-            AccHelper.ExecuteNonQuery(sql, dbParams);
+            // True only when exactly one row was updated.
+            flag = AccHelper.ExecuteNonQuery(sql, dbParams) == 1;
             return flag;
         }
 

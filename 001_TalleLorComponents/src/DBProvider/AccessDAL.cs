@@ -642,6 +642,9 @@ namespace TalleLor.Components.DBProvider
             #endregion
 
             #region 批量更新子栏目的父栏目字段
+            int newRootID = cClass.RootID;
+            string newParentStr = cClass.ParentStr;
+            int newDepth = cClass.Depth;
             // Wrapping parentstr in commas makes the match exact on whole IDs. For ID 3, a
             // ParentStr of "0,13" becomes ",0,13," and does not contain ",3,", while "0,3,8"
             // becomes ",0,3,8," and does. The or clause adds the moved category itself, giving its
@@ -669,22 +672,32 @@ namespace TalleLor.Components.DBProvider
                 }
                 foreach (DataRow dr in dataTable.Rows)
                 {
-                    if (parentstr == "0" && Convert.ToInt32(dr["ClassID"]) == cClass.ID)
+                    if (gClass.RootID == 0 && Convert.ToInt32(dr["ClassID"]) == cClass.ID)
                     {
                         parentstr = "0";
                     }
                     else
                     {
-                        // Plain substring replace of the old ancestor path by the new one. With
-                        // old ParentStr "0,4" and a new parent 7 whose ParentStr is "0", a
-                        // descendant path "0,4,12" becomes "0,7,12".
-                        parentstr = Convert.ToString(dr["parentstr"]).Replace(cClass.ParentStr, gClass.ParentStr + "," + gClass.ID);
+                        // The path from the moved category's own ID on is kept and the new
+                        // ancestor path is put in front of it; the moved category's own path
+                        // holds no such ID and becomes the new ancestor path alone. Moving 12
+                        // (ParentStr "4") under 7 (ParentStr "0") gives 12 "0,7" and a
+                        // descendant path "4,12,30" becomes "0,7,12,30".
+                        string[] ids = Convert.ToString(dr["parentstr"]).Split(',');
+                        int at = Array.IndexOf(ids, cClass.ID.ToString());
+                        parentstr = gClass.ParentStr + "," + gClass.ID + (at < 0 ? "" : "," + String.Join(",", ids, at, ids.Length - at));
                     }
                     sql = "Update Cyvoria_Class Set parentstr = @ParentStr,depth = depth +" + (depth) + ",rootid=" + rootid + ",templateClass=@TemplateClass WHere classid=" + dr["ClassID"];
 
                     AccHelper.ExecuteNonQuery(sql, new OleDbParameter[] {
                         new OleDbParameter("@ParentStr", parentstr ?? ""),
                         new OleDbParameter("@TemplateClass", template ?? "") });
+                    if (Convert.ToInt32(dr["ClassID"]) == cClass.ID)
+                    {
+                        newRootID = rootid;
+                        newParentStr = parentstr ?? "";
+                        newDepth = Convert.ToInt32(dr["Depth"]) + depth;
+                    }
                 }
             }
             #endregion
@@ -694,11 +707,11 @@ namespace TalleLor.Components.DBProvider
             sql = "Update CYVORIA_Class Set [ClassName] = @ClassName, [ParentID] = @ParentID, [RootID] = @RootID, [ParentStr] = @ParentStr, [Child] = @Child, [Depth] = @Depth, [Hidden] = @Hidden, [Orders] = @Orders, [ArticleClassID] = @ArticleClassID, [TemplateClass] = @TemplateClass, [SPID] = @SPID  Where [ClassID] = @ClassID ";
             OleDbParameter[] parms = new OleDbParameter[12] {
                     new OleDbParameter("@ClassName",cClass.Name),
-                    new OleDbParameter("@ParentID",cClass.ParentID),
-                    new OleDbParameter("@RootID",cClass.RootID),
-                    new OleDbParameter("@ParentStr",cClass.ParentStr),
+                    new OleDbParameter("@ParentID",gClass.RootID == 0 ? 0 : gClass.ID),
+                    new OleDbParameter("@RootID",newRootID),
+                    new OleDbParameter("@ParentStr",newParentStr),
                     new OleDbParameter("@Child",cClass.Child),
-                    new OleDbParameter("@Depth",cClass.Depth),
+                    new OleDbParameter("@Depth",newDepth),
                     new OleDbParameter("@Hidden",cClass.Show),
                     new OleDbParameter("@Orders",cClass.Orders),
                     new OleDbParameter("@ArticleClassID",cClass.ArticleClassID),

@@ -47,6 +47,7 @@ namespace TalleLor.Components.DBProvider
 
             if (classID != -1)
             {
+                str = string.Empty;
                 if (isSearchSubClass)
                 {
                     Category gc = new Category(classID);
@@ -811,7 +812,8 @@ namespace TalleLor.Components.DBProvider
         public DataView GetUserLog(int userID)
         {
             DataTable dt = Db.ExecuteDataTable("CYVORIA_Log_Select",
-                new SqlParameter("@Action", "GetUserLog")
+                new SqlParameter("@Action", "GetUserLog"),
+                new SqlParameter("@UserID", userID)
             );
             if (dt == null) dt = new DataTable();
             return dt.DefaultView;

@@ -736,7 +736,7 @@ namespace TalleLor.Components.DBProvider
         public bool HelpDelete(int helpID)
         {
             return Db.ExecuteNonQuery("CYVORIA_Help_Delete",
-                                 new SqlParameter("@helpID", helpID)) == 0;
+                                 new SqlParameter("@helpID", helpID)) == 1;
         }
         #endregion
 

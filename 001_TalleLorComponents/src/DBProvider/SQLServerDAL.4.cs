@@ -229,7 +229,8 @@ namespace TalleLor.Components.DBProvider
 
             //定义参数
             IDataParameter[] ip = new IDataParameter[]{
-                new SqlParameter("@Action","GetCustomBySMID")
+                new SqlParameter("@Action","GetCustomBySMID"),
+                new SqlParameter("@SendMethodID",sendMethodID)
             };
             return Db.ExecuteDataRow(storeName, ip);
         }
@@ -410,7 +411,8 @@ namespace TalleLor.Components.DBProvider
 
             //定义参数
             IDataParameter[] ip = new IDataParameter[]{
-                 new SqlParameter("@Action","ByOnlineState")
+                 new SqlParameter("@Action","ByOnlineState"),
+                 new SqlParameter("@OnlineState",onlineState)
             };
 
             return Db.ExecuteDataRow(storeName, ip);
@@ -855,7 +857,7 @@ namespace TalleLor.Components.DBProvider
             string storeName = "CYVORIA_Advertisement_Select";
             IDataParameter[] ip = new IDataParameter[] { 
                 new SqlParameter("@Action","ByKeyFlag"),
-                new SqlParameter("@ADID",_keyFlag)
+                new SqlParameter("@KeyFlag",_keyFlag)
             };
             return Db.ExecuteDataTable(storeName, ip);
 

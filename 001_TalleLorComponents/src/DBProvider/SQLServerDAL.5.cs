@@ -69,11 +69,11 @@ namespace TalleLor.Components.DBProvider
 
 				if (Cookie.GetCookieKey(goodsID)!=null)
 				{
-					goodsName = goodsName.Substring(goodsName.IndexOf("(")+1,goodsName.IndexOf(")")-goodsName.IndexOf("(")-1);
+					string specName = goodsName.Substring(goodsName.IndexOf("(")+1,goodsName.IndexOf(")")-goodsName.IndexOf("(")-1);
 
-					if (Cookie.GetCookie(goodsID,goodsName)!=null)
+					if (Cookie.GetCookie(goodsID,specName)!=null)
 					{
-						goodscount = Convert.ToInt32(Cookie.GetCookie(goodsID,goodsName));
+						goodscount = Convert.ToInt32(Cookie.GetCookie(goodsID,specName));
 					}
 					else
 					{
@@ -262,6 +262,7 @@ namespace TalleLor.Components.DBProvider
 				{
 					new SqlParameter("@StartDate",d1.ToString()),
 					new SqlParameter("@EndDate",d2.ToString()),
+					new SqlParameter("@State",state),
 					new SqlParameter("@Action","GetOrderFormMoney")
                     };
 			return Convert.ToDecimal(Db.ExecuteScalar(sqlstr, param));

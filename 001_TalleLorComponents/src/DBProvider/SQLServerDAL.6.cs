@@ -176,7 +176,7 @@ namespace TalleLor.Components.DBProvider
 				throw new Exception("建表时未指定表名.");
 			}
 			bool result = true;
-			this.sql = "Create Table " + dt.TableName + "( " + idName + " Counter";
+			this.sql = "Create Table " + dt.TableName + "( " + idName + " int identity(1,1)";
 			int i =0;
 			foreach(DataColumn dc in dt.Columns)
 			{
@@ -215,8 +215,8 @@ namespace TalleLor.Components.DBProvider
 		}
 
 		/// <summary>
-		/// Unlike its siblings, this lets database exceptions propagate. It returns false even when
-		/// the statement succeeds.
+		/// Unlike its siblings, this lets database exceptions propagate. It returns true once the
+		/// statement has run.
 		/// </summary>
 		public bool AlterTable(string tableName, string columnName, string type)
 		{
@@ -224,7 +224,7 @@ namespace TalleLor.Components.DBProvider
 
 			Db.ExecuteNonQuery(commandText: this.sql);
 
-			return false;
+			return true;
 		}
 
 		/// <summary>
@@ -558,7 +558,7 @@ namespace TalleLor.Components.DBProvider
 
 		public void UserHabitDelete(UserHabit uh)
 		{
-			Db.ExecuteNonQuery(commandText: "CYVORIA_UserHabit_Update", commandParameters: new SqlParameter("@ID", uh.ID));
+			Db.ExecuteNonQuery(commandText: "CYVORIA_UserHabit_Delete", commandParameters: new SqlParameter("@ID", uh.ID));
 		}
 
 		#endregion
@@ -655,7 +655,7 @@ namespace TalleLor.Components.DBProvider
 				commandParameters: new SqlParameter[]
 				{
 					new SqlParameter("@Action","GetUserCountForGroup"),
-					new SqlParameter("@GroupName",groupID),
+					new SqlParameter("@GroupID",groupID),
 				}));
 
 			return (count);

@@ -368,7 +368,7 @@ namespace TalleLor.Components.DBProvider
                                        new SqlParameter("@MailID",mailQueueID)
                                    };
 
-            this.Db.ExecuteNonQuery("CYVORIA_MailQueue_Update", paras);
+            this.Db.ExecuteNonQuery("CYVORIA_MailQueue_Delete", paras);
             return true;
         }
 

@@ -70,7 +70,7 @@ namespace TalleLor.Components.DBProvider
         public bool TemplateClassDelete(int templateClassID)
         {
 
-            this.Db.ExecuteNonQuery("CYVORIA_GoodsProvider_Delete", new SqlParameter("@TemplateID", templateClassID));
+            this.Db.ExecuteNonQuery("CYVORIA_TemplateClass_Delete", new SqlParameter("@TemplateID", templateClassID));
             return true;
         }
 
@@ -83,7 +83,7 @@ namespace TalleLor.Components.DBProvider
         /// <param name="_state">操作状态，启用或禁用</param>
         public bool SwitchTemplateClass(TemplateClass tc, string _state)
         {
-            string _storeProc = "CYVORIA_Bulletin_Update";
+            string _storeProc = "CYVORIA_TemplateClass_Update";
 
             // The @Action string chooses what the call does, so it must match the value the
             // procedure expects.

@@ -635,11 +635,18 @@ namespace TalleLor.Components.DBProvider
                 foreach (DataRow dr in dataTable.Rows)
                 {
                     // In the top-level case, the moved class's own row is written with ParentStr
-                    // "0" while parentstr still holds that value.
-                    if (parentstr == "0" && Convert.ToInt32(dr["ClassID"]) == cClass.ID)
+                    // "0", whatever the row order.
+                    if (gClass.RootID == 0 && Convert.ToInt32(dr["ClassID"]) == cClass.ID)
                         parentstr = "0";
                     else
-                        parentstr = Convert.ToString(dr["parentstr"]).Replace(cClass.ParentStr, gClass.ParentStr + "," + gClass.ID);
+                    {
+                        // Keep the path from the moved class's own ID on and put the new ancestor
+                        // path in front; the moved class's own path holds no such ID and becomes
+                        // the new ancestor path alone.
+                        string[] ids = Convert.ToString(dr["parentstr"]).Split(',');
+                        int at = Array.IndexOf(ids, cClass.ID.ToString());
+                        parentstr = gClass.ParentStr + "," + gClass.ID + (at < 0 ? "" : "," + String.Join(",", ids, at, ids.Length - at));
+                    }
                     // Depth is added as a delta, so each row keeps its level relative to the moved
                     // class. Every row also takes the new root and parentModel as its template.
                     this.sql = "Update Cyvoria_Class Set parentstr = @ParentStr,depth = depth +" + depth + ",rootid=" + rid + ",templateClass=@TemplateClass WHere classid=" + dr["ClassID"];

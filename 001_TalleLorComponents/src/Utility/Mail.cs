@@ -141,12 +141,20 @@ namespace TalleLor.Components.Utility
         {
             // Once the list holds more than 50 entries, the 52nd call starts a fresh list
             // containing only the new mail.
-            if (cuMail.Count > 50 ) cuMail = new ArrayList();
-            cuMail.Add(m);
+            lock (typeof(Mail))
+            {
+                if (cuMail.Count > 50 ) cuMail = new ArrayList();
+                cuMail.Add(m);
+            }
 
-            // The thread sends whatever Mail is last in cuMail when ToSend runs.
-            System.Threading.Thread oThread=new System.Threading.Thread (new ThreadStart (ToSend));
-            oThread.Start();
+            // The thread sends the Mail passed to this call.
+            System.Threading.Thread oThread=new System.Threading.Thread (new ParameterizedThreadStart (ToSendMail));
+            oThread.Start(m);
+        }
+
+        private static void ToSendMail(object o)
+        {
+            ((Mail)o).SendMail ();
         }
 
         /// <summary>

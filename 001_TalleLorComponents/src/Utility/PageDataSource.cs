@@ -40,6 +40,11 @@ namespace TalleLor.Components.Utility
 		/// 是否为空数据
 		/// </summary>
 		public bool NoDate=false;
+		/// <summary>
+		/// 最近一次分页所用的原表及其分页结果
+		/// </summary>
+		private DataTable pagedFrom;
+		private DataTable pagedTo;
 
 		/// <summary>
 		/// 初始化PageDataSource类的新实例
@@ -170,23 +175,28 @@ namespace TalleLor.Components.Utility
 			DataTable dt=new DataTable();
 			if(DataSource==null)
 				return new DataTable();
-			for(int i=0;i<DataSource.Columns.Count;i++)
+			DataTable source = DataSource;
+			if(DataSource == pagedTo && pagedFrom != null)
+				source = pagedFrom;
+			for(int i=0;i<source.Columns.Count;i++)
 			{
 				// Only the caption and data type are copied. Keys, constraints and expressions are
 				// not carried over.
-				dt.Columns.Add(new DataColumn(DataSource.Columns[i].Caption,DataSource.Columns[i].DataType));
+				dt.Columns.Add(new DataColumn(source.Columns[i].Caption,source.Columns[i].DataType));
 			}
-			for(int i=StartItem;i<EndItem&&i<DataSource.Rows.Count;i++)
+			for(int i=StartItem;i<EndItem&&i<source.Rows.Count;i++)
 			{
 				DataRow dr=dt.NewRow();
-				for(int j=0;j<DataSource.Columns.Count;j++)
+				for(int j=0;j<source.Columns.Count;j++)
 				{
-					dr[j]=DataSource.Rows[i].ItemArray[j];
+					dr[j]=source.Rows[i].ItemArray[j];
 				}
 				dt.Rows.Add(dr);
 			}
-			// DataSource is replaced by the page slice. A second call slices that slice again with
-			// the same StartItem, so for pages after the first it returns fewer or no rows.
+			// DataSource is replaced by the page slice. A second call slices the original table
+			// again, so it returns the same rows.
+			pagedFrom=source;
+			pagedTo=dt;
 			DataSource=dt;
 			return dt;
 		}

@@ -66,6 +66,7 @@ namespace TalleLor.Components.Utility
                 InitPageCount(dataTable.Rows.Count, pageSize);
                 // currentPage is still 0 here, so startItem is 0 and the first page is shown.
                 startItem = pageSize * currentPage;
+                endItem = startItem + pageSize;
             }
         }
 
@@ -345,6 +346,7 @@ namespace TalleLor.Components.Utility
                     // startItem is worked out from the requested value even when currentPage was
                     // clamped.
                     startItem = pageSize * value;
+                    endItem = startItem + pageSize;
                 }
             }
         }
@@ -478,8 +480,7 @@ namespace TalleLor.Components.Utility
                 }
 
 
-                // Both bounds are checked, so an endItem left at 0, as after the two-argument
-                // constructor, yields no rows.
+                // Both bounds are checked, so an endItem past the last row yields a short page.
                 for (int i = StartItem; i < EndItem && i < dataTable.Rows.Count; i++)
                 {
                     DataRow newRow = dt.NewRow();
@@ -512,8 +513,9 @@ namespace TalleLor.Components.Utility
             }
 
             // Rows come out in the view's sort and filter order, as a detached copy.
-            foreach (DataRowView drv in dataView)
+            for (int i = startItem; i < endItem && i < dataView.Count; i++)
             {
+                DataRowView drv = dataView[i];
                 DataRow newrow = dt.NewRow();
                 for (int col = 0; col < dataView.Table.Columns.Count; col++)
                 {

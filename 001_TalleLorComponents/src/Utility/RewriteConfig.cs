@@ -39,7 +39,11 @@ namespace TalleLor.Components.Utility
 			{
 				if (rewriteItem==null)
 				{
-					rewriteItem = this.GetOptions();
+					rewriteItem = (Hashtable)Cache.GetCache(CacheNames[1]);
+					if (rewriteItem==null)
+					{
+						this.GetOptions();
+					}
 				}
 				return rewriteItem;
 			}

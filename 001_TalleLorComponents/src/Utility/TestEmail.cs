@@ -440,8 +440,8 @@ namespace TalleLor.Components.Utility
         #endregion
 
         /// <summary>
-        /// Must run once per object; a second SendEmail on the same instance calls Add with the
-        /// same keys again and throws ArgumentException.
+        /// Must run once per object; SendEmail only calls it while the tables are still empty,
+        /// since Add with the same keys again throws ArgumentException.
         /// </summary>
         private void SMTPCodeAdd()
         {
@@ -481,6 +481,13 @@ namespace TalleLor.Components.Utility
             // must describe the same encoding or recipients see garbled text.
             byte[] bstr = Utils.CurrentEncoding.GetBytes(estr);
             return Convert.ToBase64String(bstr);
+        }
+
+        private static string StripLineBreaks(string s)
+        {
+            if (s == null)
+                return s;
+            return s.Replace("\r", "").Replace("\n", "");
         }
 
         private string Base64Decode(string dstr)
@@ -641,7 +648,8 @@ namespace TalleLor.Components.Utility
             }
 
             ns = tc.GetStream();
-            SMTPCodeAdd();
+            if (RightCodeHT.Count == 0)
+                SMTPCodeAdd();
             string str = RecvResponse();
             // The connection is rejected when the greeting code, or whatever part of it arrived,
             // is not a success code.
@@ -729,7 +737,7 @@ namespace TalleLor.Components.Utility
 
             sb.Remove(0, sb.Length);
             sb.Append("From:");
-            sb.Append(FromName);
+            sb.Append(StripLineBreaks(FromName));
             sb.Append("<");
             sb.Append(From);
             sb.Append(">");
@@ -738,14 +746,14 @@ namespace TalleLor.Components.Utility
             if (ReplyTo.Trim() != "")
             {
                 sb.Append("Reply-To: ");
-                sb.Append(ReplyTo);
+                sb.Append(StripLineBreaks(ReplyTo));
                 sb.Append(enter);
             }
 
             // The header To shows only the first recipient with RecipientName. The others go into
             // CC using the address as their display name.
             sb.Append("To:");
-            sb.Append(RecipientName);
+            sb.Append(StripLineBreaks(RecipientName));
             sb.Append("<");
             sb.Append(Recipient[0]);
             sb.Append(">");

@@ -38,15 +38,15 @@ namespace TalleLor.Controls
         /// </summary>
         public static string[][] SnapBar = new string[][] {
         new string[] {"左对齐","左對齊","Justify Left"},
-        new string[] {"右对齐","有對齊","Justify Right"},
+        new string[] {"右对齐","右對齊","Justify Right"},
         new string[] {"居中对齐","居中對齊","Justify Center"},
         new string[] {"两端对齐","兩端對齊","Justify Full"},
         new string[] {"符号项目列表","符號項目列表","Bulled List"},
-        new string[] {"数字项目列表","數字項目類表","Numbered List"},
+        new string[] {"数字项目列表","數字項目列表","Numbered List"},
         new string[] {"增加缩进","增加縮進","Indent"},
         new string[] {"减少缩进","減少縮進","Outdent"},
         new string[] {"添加链接","添加鏈接","Create Link"},
-        new string[] {"删除链接","刪除圖片","Remove Link"},
+        new string[] {"删除链接","刪除鏈接","Remove Link"},
         new string[] {"插入图片","插入圖片","Insert Image"}
         };
         public static string[][] OptionBar = new string[][] {

@@ -216,11 +216,15 @@ namespace TalleLor.DAL
 		/// </summary>
 		public IList<TalleLor.Model.ShippingInfo> GetList(string strWhere)
 		{
-			// Reads every row in the table in storage order. Rows come back unsorted, so ordering
-			// by Sequence is up to the caller.
+			// Reads the rows matching strWhere, or every row when it is empty, in storage order.
+			// Rows come back unsorted, so ordering by Sequence is up to the caller.
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select ShippingId,Name,Weight,AddWeight,Price,AddPrice,Description,Sequence,IsDefault,IsEnable ");
 			strSql.Append(" FROM Js_Shipping ");
+			if(strWhere!=null && strWhere.Trim()!="")
+			{
+				strSql.Append(" where "+strWhere);
+			}
 			IList<TalleLor.Model.ShippingInfo> list=new List<TalleLor.Model.ShippingInfo>();
 			using (SQLiteDataReader sdr=SqliteHelper.ExecuteReader(strSql.ToString()))
 			{

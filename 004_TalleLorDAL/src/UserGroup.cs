@@ -210,6 +210,10 @@ namespace TalleLor.DAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select GroupId,Name,Discount,MoneyByIntegral,AutoUpdate,Integral,Volume,Turnover,IsDefault,Users,Remarks ");
 			strSql.Append(" FROM Js_UserGroup ");
+			if (strWhere != null && strWhere.Trim() != "")
+			{
+				strSql.Append(" where " + strWhere);
+			}
 
             IList<TalleLor.Model.UserGroupInfo> modelList = new List<TalleLor.Model.UserGroupInfo>();
             using (SQLiteDataReader sdr = SqliteHelper.ExecuteReader(strSql.ToString()))

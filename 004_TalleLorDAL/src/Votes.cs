@@ -163,7 +163,12 @@ namespace TalleLor.DAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Vid,Name,IsShow,Multi,VoteCount,StartTime,EndTime,JoinDate ");
             // Rows come back with the newest Vid first, for example 12, 11, 7.
-            strSql.Append(" FROM Js_Votes order by Vid desc ");
+            strSql.Append(" FROM Js_Votes ");
+            if (strWhere != null && strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            strSql.Append(" order by Vid desc ");
             IList<VotesInfo> list = new List<VotesInfo>();
 
             using (SQLiteDataReader sdr = SqliteHelper.ExecuteReader(strSql.ToString()))

@@ -87,9 +87,13 @@ namespace TalleLor.UrlRewriter
 			{
 				CheckShopIsOpening();
 			}
+			catch (System.Threading.ThreadAbortException)
+			{
+				throw;
+			}
 			catch
 			{
-				// Any failure in the open/closed check is taken to mean the schema is out of date,
+				// Any other failure in the open/closed check is taken to mean the schema is out of date,
 				// and an upgrade is run.
 				Components.Utils.UpdateDataBase();
 			}

@@ -41,7 +41,7 @@ namespace TalleLor.Web.Admin
 						}
 					}
 
-					else Hidden.SelectedIndex=0;
+					else if (!IsPostBack) Hidden.SelectedIndex=0;
 					if (!IsPostBack)
 					{
 						Category gc=new Category(classID);

@@ -23,6 +23,8 @@ namespace TalleLor.Web.Admin
 		{
 			// Data is reloaded on every request, postbacks too, since view state is turned off for
 			// the grid in LoadData.
+			if (ViewState["PageIndex"] != null)
+				ListData.CurrentPageIndex = (int)ViewState["PageIndex"];
 			LoadData();			
 		}
 
@@ -67,6 +69,7 @@ namespace TalleLor.Web.Admin
 			ListData.EnableViewState = false;
 			// The page index is kept in range after deletes shrink the list.
 			ListData.CurrentPageIndex = Utils.GetCurrentPage(ListData,Dt);
+			ViewState["PageIndex"] = ListData.CurrentPageIndex;
 			ListData.DataSource =Dt;
 			ListData.DataBind();      			
 		}

@@ -123,7 +123,7 @@ namespace TalleLor.Web.Admin
 				
 				// The pager counts rows of the table loaded in LoadData, so dt must be set before
 				// the grid binds.
-				p.TotalRecord = dt.DefaultView.Count;
+				p.TotalRecord = dt == null ? 0 : dt.DefaultView.Count;
 				// The pager is 1-based while the grid index is 0-based; grid page 0 shows as page
 				// 1.
 				p.CurrentPageIndex = dataGrid.CurrentPageIndex + 1;
@@ -230,9 +230,8 @@ namespace TalleLor.Web.Admin
 			System.Text.StringBuilder sb=new System.Text.StringBuilder();
 			sb.Append("<script>var con = new Array();");
 			sb.Append("con['feederID'] = '"+feederID+"';");
-			// Names go into a single-quoted script string without escaping, so a name that
-			// contains a quote breaks the script.
-			sb.Append("con['feederString'] = '"+getFeederString()+"';");
+			// Names go into a single-quoted script string, so special characters are escaped.
+			sb.Append("con['feederString'] = '"+HttpUtility.JavaScriptStringEncode(getFeederString())+"';");
 			sb.Append("</script>");
 			this.RegisterStartupScript("con",sb.ToString());
 		}

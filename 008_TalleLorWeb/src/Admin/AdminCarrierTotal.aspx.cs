@@ -87,7 +87,7 @@ namespace TalleLor.Web.Admin
 			StringBuilder cyvoria=new StringBuilder();
 			cyvoria.Append("<script>var con = new Array();\n");
 			cyvoria.Append("con['feederID'] = '" + this.feederID + "';");
-			cyvoria.Append("con['feederString'] = '" + this.getFeederString() + "';");
+			cyvoria.Append("con['feederString'] = '" + HttpUtility.JavaScriptStringEncode(this.getFeederString()) + "';");
 			cyvoria.Append("</script>");
 			this.RegisterStartupScript("con",cyvoria.ToString());
 

@@ -166,7 +166,8 @@ namespace TalleLor.Web.Admin
                 }
 
                 //计算商品显示比列
-                percent = 400.0f / (float)maxVlaue;
+                if (maxVlaue > 0)
+                    percent = 400.0f / (float)maxVlaue;
                 dataGrid.Columns[1].HeaderText = getHeaderText() + " &nbsp;(<b>成交商品金额</b> / <b>成交商品数量</b>：<font color=red>" + Utils.GetMoneyString(Convert.ToDecimal(orderGoodsMoney)) + "</font> / <font color=red>" + GoodsSum + "</font>)";
 
                 //绑定数据

@@ -307,11 +307,12 @@ namespace TalleLor.Web.Admin
 		private void ListOrder_UpdateCommand(object source, DataGridCommandEventArgs e)
 		{
 			Business.OrderForm OrderForm = new Business.OrderForm(Convert.ToInt32(ListOrder.DataKeys[e.Item.ItemIndex]));
+			int previousState = OrderForm.State;
 			OrderForm.State = Convert.ToInt32(((DropDownList)e.Item.FindControl("LState")).SelectedValue);
 			OrderForm.Update();
 			// 如果选择了确认订单
 			OrderForm.GetOrderFormGoods(OrderForm);
-			if(OrderForm.State == 3)
+			if(OrderForm.State == 3 && previousState != 3)
 			{
 				// 给订单用户增加积分
 				Business.User User = new Business.User(OrderForm.UserID);

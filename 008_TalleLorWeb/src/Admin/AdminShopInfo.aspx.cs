@@ -132,8 +132,8 @@ namespace TalleLor.Web.Admin
 			{
 				DataRowView rowv = (DataRowView)e.Item.DataItem;
 				HtmlAnchor a = (HtmlAnchor)e.Item.FindControl("MemberName");
-				a.InnerHtml = rowv["Email"].ToString();
-				a.HRef="AdminUser.aspx?key="+rowv["Email"].ToString();
+				a.InnerText = rowv["Email"].ToString();
+				a.HRef="AdminUser.aspx?key="+HttpUtility.UrlEncode(rowv["Email"].ToString());
 				a.Title="查看更多信息";
 				HtmlTableCell b = (HtmlTableCell)e.Item.FindControl("JoinDate");
 				b.InnerText = rowv["JoinDate"].ToString();

@@ -83,7 +83,7 @@ namespace TalleLor.Web.Admin
         {
             // Redirects rather than binding directly, so the filter ends up in the URL and
             // survives paging and back links.
-            Response.Redirect("ArticleList.aspx?page=" + base.GetPage() + "&keywords=" + Server.UrlEncode(Keywords.Text)+"&cid="+Hcid.SelectedValue);
+            Response.Redirect("ArticleList.aspx?page=1&keywords=" + Server.UrlEncode(Keywords.Text)+"&cid="+Hcid.SelectedValue);
         }
     }
 }

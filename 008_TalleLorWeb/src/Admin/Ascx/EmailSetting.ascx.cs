@@ -36,6 +36,8 @@ namespace TalleLor.Web.Admin.Ascx
 		{
 			if(!IsPostBack)
 			{
+				emailJmail.Checked=Convert.ToString(Config.Current.BasicInfo[BasicConfigNames.UseJmail])=="1";
+				emailDefault.Checked=!emailJmail.Checked;
 				InitData();
 			}
 		}

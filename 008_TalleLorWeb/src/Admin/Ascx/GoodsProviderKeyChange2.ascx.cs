@@ -85,18 +85,18 @@ namespace TalleLor.Web.Admin.Ascx {
 
 				GoodsProvider g = new GoodsProvider(((DataRowView)e.Item.DataItem).Row,1);
 
-				e.Item.Cells[0].Text = g.RealName;
+				e.Item.Cells[0].Text = HttpUtility.HtmlEncode(g.RealName);
 
 				if ( e.Item.Cells[1].Text == "&nbsp;" ) {
 					e.Item.Cells[1].Text = " - ";
 				}
 				else {
-					e.Item.Cells[1].Text = g.Tel;
+					e.Item.Cells[1].Text = HttpUtility.HtmlEncode(g.Tel);
 				}
-				if( e.Item.Cells[2].Text == "&nbsp;") e.Item.Cells[2].Text = " - " ; else e.Item.Cells[2].Text = g.QQ;
-				if( e.Item.Cells[3].Text == "&nbsp;") e.Item.Cells[3].Text = " - " ; else e.Item.Cells[3].Text = g.MSN;
-				if( e.Item.Cells[4].Text == "&nbsp;") e.Item.Cells[4].Text = " - " ; else e.Item.Cells[4].Text = g.EMail;
-				if( e.Item.Cells[5].Text == "&nbsp;") e.Item.Cells[5].Text = " - " ; else e.Item.Cells[5].Text = g.HomePage;
+				if( e.Item.Cells[2].Text == "&nbsp;") e.Item.Cells[2].Text = " - " ; else e.Item.Cells[2].Text = HttpUtility.HtmlEncode(g.QQ);
+				if( e.Item.Cells[3].Text == "&nbsp;") e.Item.Cells[3].Text = " - " ; else e.Item.Cells[3].Text = HttpUtility.HtmlEncode(g.MSN);
+				if( e.Item.Cells[4].Text == "&nbsp;") e.Item.Cells[4].Text = " - " ; else e.Item.Cells[4].Text = HttpUtility.HtmlEncode(g.EMail);
+				if( e.Item.Cells[5].Text == "&nbsp;") e.Item.Cells[5].Text = " - " ; else e.Item.Cells[5].Text = HttpUtility.HtmlEncode(g.HomePage);
 
 			}
 

@@ -48,7 +48,15 @@ namespace TalleLor.Web.Admin.Ascx {
 			}
 
 			string[] get = (Request.QueryString["key"]+"").Split('_');
-			get.CopyTo(keys,0);
+			if (get.Length > keys.Length)
+			{
+				// A folder name may itself hold '_': the parts between the first and the last are the folder.
+				keys[0] = get[0];
+				keys[1] = string.Join("_", get, 1, get.Length - 2);
+				keys[2] = get[get.Length - 1];
+			}
+			else
+				get.CopyTo(keys,0);
 
 			if( !IsPostBack ) {
 				dirs = SFile.GetDirDropDownList(dirs);
@@ -68,7 +76,7 @@ namespace TalleLor.Web.Admin.Ascx {
 												
 				InitData();
 			}
-			location.Text = SFile.UploadFilePathForAbsolute + "/" + keys[1];
+			location.Text = Server.HtmlEncode(SFile.UploadFilePathForAbsolute + "/" + keys[1]);
 			InitScript();
 		}
 		private void CreateSmallImage(string _path) {
@@ -87,7 +95,7 @@ namespace TalleLor.Web.Admin.Ascx {
 			return fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
 		}
 		private void InitScript() {
-			string str = "<script>var k = \"" + string.Join("_",keys) + "\";\n";
+			string str = "<script>var k = \"" + HttpUtility.JavaScriptStringEncode(string.Join("_",keys)) + "\";\n";
 
 			str += "page = \"" + Utils.GetPageIndex() + "\";\nvar key = k.split(\"_\");</script>";
 			Page.RegisterStartupScript("key",str);
@@ -106,7 +114,7 @@ namespace TalleLor.Web.Admin.Ascx {
 			PageDataSource ds = SFile.ReturnFilesByPaged(keys[0],keys[1],30,page);
 
 			Pagin clsPa = new Pagin( true, ds.PageCount, ds.CurrentPage, ds.RecordCount, ds.PageSize );
-			Pager.Text = clsPa.GetFooter("ImagesManage.aspx?page=$CPage$&key="+string.Join("_",keys),"");
+			Pager.Text = clsPa.GetFooter("ImagesManage.aspx?page=$CPage$&key="+HttpUtility.UrlEncode(string.Join("_",keys)),"");
 			
 			DLImageList.DataSource = ds.DataSource;
 			DLImageList.DataBind();

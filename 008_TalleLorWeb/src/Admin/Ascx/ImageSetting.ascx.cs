@@ -145,6 +145,7 @@ namespace TalleLor.Web.Admin.Ascx
 			}
 			GoodsPhotoHeight.Value = wmc.GoodsPhotoHeight.ToString();
 			GoodsPhotoWidth.Value = wmc.GoodsPhotoWidth.ToString();
+			IsFillPhoto.Checked = wmc.IsFillPhoto;
 			photoFillColor.Text = wmc.FillPhotoColor;
 			photoFillColor.Attributes["style"] = "color:" + photoFillColor.Text + ";";
 			//显示目录下拉列表

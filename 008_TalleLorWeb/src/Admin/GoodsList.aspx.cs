@@ -114,7 +114,7 @@ namespace TalleLor.Web.Admin
 			if (e.Item.ItemType == ListItemType.Pager)
 			{
 				Pagination pager = new Pagination();
-				pager.PagingTemplate = "ViewGoods.aspx?Page=$Page$&ps="+PageSize.ToString();
+				pager.PagingTemplate = "ViewGoods.aspx?Page=$Page$&ps="+PageSize.ToString()+"&classID="+classID.ToString()+"&spid="+Utils.GetID(Request.QueryString["spid"]).ToString();
 				pager.ButtonType = TalleLor.Controls.ButtonType.PreviousNext;
 				if(pds!=null)
 					pager.TotalRecord = pds.RecordCount;

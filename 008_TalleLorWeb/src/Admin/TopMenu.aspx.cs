@@ -35,14 +35,14 @@ namespace TalleLor.Web.Admin
 				if (location == null) location = "";
 				Cookie.SetCookie("CuMLocation", location);
 
-				Utils.Write(location);
+				Utils.Write(HttpUtility.HtmlEncode(location));
 			}
            
 			string oldLocation = Cookie.GetCookie("CuMLocation");
 			//如果上一次访问记录了用户的位置，则进行相应的调整
 			if(oldLocation != null && oldLocation != "") 
 			{
-				RegisterClientScriptBlock("sd1", "<script language=JavaScript>initLocation(\"" + oldLocation + "\");</script>");
+				RegisterClientScriptBlock("sd1", "<script language=JavaScript>initLocation(\"" + HttpUtility.JavaScriptStringEncode(oldLocation) + "\");</script>");
 			}
 
 			if(Request.QueryString["sc"] != null)

@@ -53,7 +53,6 @@ namespace TalleLor.Web.Admin
         private void save_ServerClick(object sender, EventArgs e)
         {
             this.u.Email = this.email.Value;
-            this.u.JoinDate = DateTime.Now;
             this.u.Update();
             MessageBox.Show(base.Page, "修改成功！");
         }

@@ -18,8 +18,8 @@ namespace TalleLor.Web.Admin
 		#region Events
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			string pageIndex=Request.QueryString["Page"].ToString();
-			string key=Request.QueryString["key"].ToString();
+			string pageIndex=Request.QueryString["Page"];
+			string key=Request.QueryString["key"];
 			if(!IsPostBack)
 			{
 				InitData();
@@ -100,7 +100,7 @@ namespace TalleLor.Web.Admin
 			if(e.Item.ItemType==ListItemType.Pager)
 			{
 				Controls.Pagination pg=new Controls.Pagination();
-				pg.TotalRecord=Dt.DefaultView.Count;
+				pg.TotalRecord=Dt == null ? 0 : Dt.DefaultView.Count;
 				//set pager index to datagrid index +1
 				pg.CurrentPageIndex=li.CurrentPageIndex+1;
 				pg.PageSize=li.PageSize;

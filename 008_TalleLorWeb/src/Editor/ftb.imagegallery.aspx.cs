@@ -148,6 +148,12 @@ namespace TalleLor.Web.Editor
 			string cHead = SFile.UploadFilePathForAbsolute.ToLower() + "/";
 			string filePath = FileToDelete.Value.ToLower().Replace(cHead, "").Replace("\\", "/");
 			string fileFullPath = Utils.SiteRootFolder + cHead + filePath;
+			string rootFullPath = Path.GetFullPath(Utils.SiteRootFolder + cHead);
+			if(!Path.GetFullPath(fileFullPath).StartsWith(rootFullPath, StringComparison.OrdinalIgnoreCase))
+			{
+				DisplayImages();
+				return;
+			}
 			if(isFile.Value == "false")//删除文件夹
 			{
 				string result = SFile.DeleteDir(filePath);
@@ -263,7 +269,8 @@ namespace TalleLor.Web.Editor
 		{
 			//显示文件
 			PageDataSource pds = SFile.ReturnFilesByPaged("1", CurrentImagesFolder.Value, PageSize, CurrentPage);
-			if(pds.NoDate)
+			string[] subDirs = SFile.ReturnDirectoriesArray(CurrentImagesFolder.Value);
+			if(pds.NoDate && (subDirs == null || subDirs.Length == 0))
 			{
 				CurrentImagesFolder.Value = DefaultImageFolder;
 			}
@@ -274,7 +281,7 @@ namespace TalleLor.Web.Editor
 				CurrentImagesFolder.Value = SFile.UploadFilePathForAbsolute + "/";
 
 			location.Controls.Clear();
-			location.Controls.Add(new LiteralControl("当前目录：" + SFile.UploadFilePathForAbsolute + "/" + CurrentImagesFolder.Value.ToLower().Replace(SFile.UploadFilePathForAbsolute.ToLower() + "/", "")));
+			location.Controls.Add(new LiteralControl("当前目录：" + SFile.UploadFilePathForAbsolute + "/" + HttpUtility.HtmlEncode(CurrentImagesFolder.Value.ToLower().Replace(SFile.UploadFilePathForAbsolute.ToLower() + "/", ""))));
 
 			AppUrl="";
 			if (Utils.CurrentRunFolder!=RunFolder.Root)
@@ -326,7 +333,7 @@ namespace TalleLor.Web.Editor
 					divGallery.CssClass = "imageholder";
 					divGallery.Attributes["unselectable"] = "on";
 					divGallery.Attributes["onclick"] = "divClick(this,'');";
-					divGallery.Attributes["ondblclick"] = "gotoFolder('" + RootImagesFolder.Value+ "','" + cpath.Replace("\\","\\\\") + "');";
+					divGallery.Attributes["ondblclick"] = "gotoFolder('" + HttpUtility.JavaScriptStringEncode(RootImagesFolder.Value) + "','" + HttpUtility.JavaScriptStringEncode(cpath) + "');";
 					divGallery.Controls.Add(imgFolder);
 			
 					Panel divBorder = new Panel();
@@ -357,8 +364,8 @@ namespace TalleLor.Web.Editor
 						Panel divGallery = new Panel();
 						divGallery.CssClass = "imageholder";
 						divGallery.Attributes["unselectable"] = "on";
-						divGallery.Attributes["onclick"] = "divClick(this,'" + CurrentImagesFolder.Value + fullpath +"');";
-						divGallery.Attributes["ondblclick"] = "gotoFolder('" + RootImagesFolder.Value+ "','" + CurrentImagesFolder.Value.ToLower().Replace(SFile.UploadFilePathForAbsolute.ToLower() + "/", "") + fullpath.Replace(ApplicationRootPath,"").Replace("\\","\\\\") + "');";
+						divGallery.Attributes["onclick"] = "divClick(this,'" + HttpUtility.JavaScriptStringEncode(CurrentImagesFolder.Value + fullpath) +"');";
+						divGallery.Attributes["ondblclick"] = "gotoFolder('" + HttpUtility.JavaScriptStringEncode(RootImagesFolder.Value) + "','" + HttpUtility.JavaScriptStringEncode(CurrentImagesFolder.Value.ToLower().Replace(SFile.UploadFilePathForAbsolute.ToLower() + "/", "") + fullpath.Replace(ApplicationRootPath,"")) + "');";
 						divGallery.Controls.Add(img);
 			
 						Panel divBorder = new Panel();
@@ -385,9 +392,12 @@ namespace TalleLor.Web.Editor
 
 				//从数据源中取出数据，生成相应的图片和目录界面
 				//显示文件
-				foreach(DataRow dr in pds.DataSource.Rows)
+				if(pds.DataSource != null)
 				{
-					AddImage(new SFile(dr));
+					foreach(DataRow dr in pds.DataSource.Rows)
+					{
+						AddImage(new SFile(dr));
+					}
 				}
 				gallerymessage.Text = "";
 			}

@@ -105,7 +105,7 @@ namespace TalleLor.Web.Setup.Controls
 				this.result.Text=sqlpath;
 				return false;
 			}
-			string[] sqls=Regex.Split(content,"[\n ]{1,}go[\n ]{1,}",RegexOptions.IgnoreCase);
+			string[] sqls=Regex.Split(content,"[\r\n\t ]{1,}go[\r\n\t ]{1,}",RegexOptions.IgnoreCase);
 			for(int i=0;i<sqls.Length;i++)
 			{
 				content=sqls[i];

@@ -58,6 +58,7 @@ namespace TalleLor.Web.Skin
 			Add.Value = Language.Member_EditConsignee_EditButtonText;
 
 			Consignee consignee = new Consignee(Convert.ToInt32(Request.QueryString["cid"]));
+			if(consignee.UserID != Convert.ToInt32(User.GetUserCookie(0))) return;
 			
 			Name.Value = consignee.Name;
 			Address.Value = consignee.Address;
@@ -103,6 +104,7 @@ namespace TalleLor.Web.Skin
 				else
 				{
 					consignee = new Consignee(Convert.ToInt32(Request.QueryString["cid"]));
+					if(consignee.UserID != Convert.ToInt32(User.GetUserCookie(0))) return;
 					
 					consignee.Name = Name.Value;
 					consignee.Email = Email.Value;

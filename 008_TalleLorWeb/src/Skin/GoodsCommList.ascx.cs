@@ -375,7 +375,7 @@ namespace TalleLor.Web.Skin
         }
 
         /// <summary>
-        /// Returns the assigned Pagination, or a fresh one on each read when none has been set.
+        /// Returns the assigned Pagination, or creates one on first read when none has been set.
         /// </summary>
         public Pagination Pagin
         {
@@ -383,7 +383,7 @@ namespace TalleLor.Web.Skin
             {
                 if (this.pagin == null)
                 {
-                    return new Pagination();
+                    this.pagin = new Pagination();
                 }
                 return this.pagin;
             }

@@ -233,6 +233,7 @@ namespace TalleLor.Web.Skin
 					a.SubTextCount = subTextCount;
 					a.IntroTextCount = IntroTextCount;
 					pl.Controls.Add(a);
+					frontCountIndex++;
 				}
 				else
 				{
@@ -280,6 +281,7 @@ namespace TalleLor.Web.Skin
 					a.SubTextCount = subTextCount;
 					a.IntroTextCount = IntroTextCount;
 					pl.Controls.Add(a);
+					frontCountIndex++;
 
 				}
 				else

@@ -73,7 +73,7 @@ namespace TalleLor.Web.Skin
 		{
 			if(this.Request.QueryString["Url"] != null)
 			{
-				BinderHtmlAnchor(this.RegisterLink,"../../Register.aspx?Url="+this.Request.QueryString["Url"],false);
+				BinderHtmlAnchor(this.RegisterLink,"../../Register.aspx?Url="+HttpUtility.UrlEncode(this.Request.QueryString["Url"]),false);
 			}
 			else
 			{
@@ -155,7 +155,7 @@ namespace TalleLor.Web.Skin
 						u.LoginCount += 1;
 						u.LastLoginTime = DateTime.Now;
 						u.Update();
-						if(this.Request.QueryString["Url"] != null)
+						if(this.Request.QueryString["Url"] != null && IsLocalUrl(this.Request.QueryString["Url"]))
 						{
 							Utils.ResponseJavascript("window.location = '"+HttpUtility.JavaScriptStringEncode(this.Request.QueryString["Url"])+"'");
 						}
@@ -183,6 +183,21 @@ namespace TalleLor.Web.Skin
 		private void UserInfoFromBbs(string email)
 		{
 			BbsBase.Current.GetBbsToUserInfo(email);
+		}
+
+		/// <summary>
+		/// 判断地址是否为本站相对地址
+		/// </summary>
+		internal static bool IsLocalUrl(string url)
+		{
+			string u = url.Trim().Replace("\t","").Replace("\r","").Replace("\n","");
+			if(u.Length == 0 || u.StartsWith("//") || u.StartsWith("/\\") || u.StartsWith("\\"))
+			{
+				return false;
+			}
+			int end = u.IndexOfAny(new char[]{'/','?','#'});
+			string head = end >= 0 ? u.Substring(0,end) : u;
+			return head.IndexOf(':') < 0;
 		}
 	}
 }

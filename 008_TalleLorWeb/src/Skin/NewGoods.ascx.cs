@@ -256,6 +256,7 @@ namespace TalleLor.Web.Skin
 					if(frontCountIndex<FrontCount)
 					{
 						mode=this.FrontShowMode;
+						frontCountIndex++;
 					}
 				}
 

@@ -180,7 +180,7 @@ namespace TalleLor.Web.Skin
 					{
 						isDefaultChecked = Convert.ToInt32(Request.Form["SendMethodID"]) == Convert.ToInt32(drv["SendMethodID"]);
 					}
-					if(Cookie.GetCookie(consigneeName,"SendMethodID") != null)
+					if(Request.Form["SendMethodID"] == null)
 					{
 						isDefaultChecked = Convert.ToInt32(Cookie.GetCookie(consigneeName,"SendMethodID")) == Convert.ToInt32(drv["SendMethodID"]);
 					}
@@ -229,7 +229,7 @@ namespace TalleLor.Web.Skin
 						{
 							isDefaultChecked = Convert.ToInt32(Request.Form["PayMentID"]) == Convert.ToInt32(drv["PayMentID"]);
 						}
-						if(Cookie.GetCookie(consigneeName,"PayMentID") != null)
+						if(Request.Form["PayMentID"] == null)
 						{
 							isDefaultChecked = Convert.ToInt32(Cookie.GetCookie(consigneeName,"PayMentID")) == Convert.ToInt32(drv["PayMentID"]);
 						}

@@ -162,7 +162,7 @@ namespace TalleLor.Web.Skin
 		protected void Submit_ServerClick(object sender, System.EventArgs e)
 		{
 
-			if(IsValidate())
+			if(this.Page.IsValid && IsValidate())
 			{
 			
 				string email = this.Email.Text.Trim();

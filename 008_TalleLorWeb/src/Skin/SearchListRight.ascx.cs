@@ -99,6 +99,14 @@ namespace TalleLor.Web.Skin
             if (Request.QueryString["keys"] != null && Request.QueryString["keys"] != "")
             {
                 this._keys = Request.QueryString["keys"].Split('_');
+                if (this._keys.Length > 8)
+                {
+                    string[] parts = this._keys;
+                    this._keys = new string[8];
+                    this._keys[0] = parts[0];
+                    this._keys[1] = String.Join("_", parts, 1, parts.Length - 7);
+                    Array.Copy(parts, parts.Length - 6, this._keys, 2, 6);
+                }
                 key_tmp = _keys[1];
             }
             if (Request.QueryString["key"] != null)
@@ -161,7 +169,8 @@ namespace TalleLor.Web.Skin
                 amount = Request.QueryString["a"];
                 if (Request.QueryString["mi"] != null)
                 {
-                    minPrice = Convert.ToInt64(Request.QueryString["mi"]);
+                    if (!long.TryParse(Request.QueryString["mi"], out minPrice))
+                        minPrice = -1;
                 }
                 else
                 {
@@ -170,7 +179,8 @@ namespace TalleLor.Web.Skin
 
                 if (Request.QueryString["mx"] != null)
                 {
-                    maxPrice = Convert.ToInt64(Request.QueryString["mx"]);
+                    if (!long.TryParse(Request.QueryString["mx"], out maxPrice))
+                        maxPrice = -1;
                 }
                 else
                 {

@@ -524,7 +524,7 @@ namespace TalleLor.Web.Skin{
 		                       						drv["AppendGoodsMoney"],
 		                       						money.ToString(),
 		                       						drv["PresentMode"],
-		                       						drv["GoodsName"],
+		                       						drv["GoodsName"].ToString().Replace("\\", "\\\\").Replace("'", "\\'"),
 													qty)); 
 												 
 				this.promotionIDs.Append(string.Format("promotionIds[{0}] = {1};",(this.i ++).ToString(),drv["ID"]));

@@ -86,13 +86,15 @@ namespace TalleLor.Web.Skin
 				{
 					CheckBoxList.Visible=false;
 					RadioButtonList.Visible=true;
-					BinderRadioButtonList(rs.ShowedItems);
+					if(!Page.IsPostBack)
+						BinderRadioButtonList(rs.ShowedItems);
 				}
 				else
 				{
 					RadioButtonList.Visible=false;
 					CheckBoxList.Visible=true;
-					BinderCheckBoxList(rs.ShowedItems);
+					if(!Page.IsPostBack)
+						BinderCheckBoxList(rs.ShowedItems);
 				}
 			}
 			else 

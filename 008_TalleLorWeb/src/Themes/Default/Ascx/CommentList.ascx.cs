@@ -37,7 +37,7 @@ namespace TalleLor.Web.Themes.Default.Ascx
                 #region 评论列表
                 cInfo = (CommentInfo)e.Item.DataItem;
                 lr = (Literal)e.Item.FindControl("Content");
-                lr.Text = string.Format(lr.Text, HttpUtility.HtmlEncode(cInfo.Content), HttpUtility.HtmlEncode(cInfo.Email.Substring(0, cInfo.Email.IndexOf("@"))) + "***", TalleLor.BLL.Products.GetLink(cInfo.ProductId) + "#C");
+                lr.Text = string.Format(lr.Text, HttpUtility.HtmlEncode(cInfo.Content), HttpUtility.HtmlEncode(cInfo.Email.Substring(0, Math.Max(0, cInfo.Email.IndexOf("@")))) + "***", TalleLor.BLL.Products.GetLink(cInfo.ProductId) + "#C");
                 #endregion
             }
         }

@@ -33,7 +33,7 @@ namespace TalleLor.Web.Themes.Default.Ascx
 
                 if (pagesize != 0)
                     pagecount = GetPageCount(record, pagesize);
-                SetHeader(key + "-" + Shop.GetShopInfo().ShopName, key, key);
+                SetHeader(HttpUtility.HtmlEncode(key) + "-" + Shop.GetShopInfo().ShopName, key, key);
             }
         }
 
@@ -41,7 +41,7 @@ namespace TalleLor.Web.Themes.Default.Ascx
         {
             if (page > pagecount)
                 page = pagecount;
-            return "search.aspx?cid=" + categoryid + "&key=" + key + "&page=" + page;
+            return "search.aspx?cid=" + categoryid + "&key=" + HttpUtility.UrlEncode(key) + "&page=" + page;
         }
     }
 }

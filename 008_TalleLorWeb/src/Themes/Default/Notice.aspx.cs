@@ -32,8 +32,8 @@ namespace TalleLor.Web.Themes.Default
         void LoadData()
         {
             noticesInfo = new TalleLor.BLL.Notice().GetList("");
-            // If several notices share nid the last one wins; if none match, noticeInfo stays null
-            // and the header line throws.
+            // If several notices share nid the last one wins; if none match, no header is set and
+            // an empty notice is shown.
             foreach (TalleLor.Model.NoticeInfo model in noticesInfo)
             {
                 if (model.Nid == base.GetIntPara("nid"))
@@ -42,7 +42,10 @@ namespace TalleLor.Web.Themes.Default
                 }
             }
             // The notice title also serves as the keywords and the description.
-            base.SetHeader(noticeInfo.Title + "-" + TalleLor.BLL.Shop.GetShopInfo().ShopName, noticeInfo.Title, noticeInfo.Title);
+            if (noticeInfo != null)
+                base.SetHeader(noticeInfo.Title + "-" + TalleLor.BLL.Shop.GetShopInfo().ShopName, noticeInfo.Title, noticeInfo.Title);
+            else
+                noticeInfo = new TalleLor.Model.NoticeInfo { Title = "", Content = "" };
         }
     }
 }

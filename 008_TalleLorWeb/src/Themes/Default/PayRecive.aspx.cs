@@ -24,7 +24,7 @@ namespace TalleLor.Web.Themes.Default
             //取出当前订单操作状态
             if (Request.QueryString["oid"] != null)
             {
-                SetLitreal(OrderId, Request.QueryString["oid"].ToString());
+                SetLitreal(OrderId, Server.HtmlEncode(Request.QueryString["oid"].ToString()));
                 SetLitreal(Total, ThemeConfig.GetMoneySign(new Orders().GetModel(Request.QueryString["oid"].ToString()).Total));
                 SetLitreal(PayDate, DateTime.Now.ToString("yyyy年MM月dd日"));
             }

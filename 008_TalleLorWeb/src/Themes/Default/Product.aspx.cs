@@ -78,7 +78,7 @@ namespace TalleLor.Web.Themes.Default
                 #region 评论列表
                 commentInfo = (CommentInfo)e.Item.DataItem;
                 lr = (Literal)e.Item.FindControl("Email");
-                lr.Text = string.Format(lr.Text, HttpUtility.HtmlEncode(commentInfo.Email.Substring(0, commentInfo.Email.IndexOf("@"))) + "***", commentInfo.JoinDate);
+                lr.Text = string.Format(lr.Text, HttpUtility.HtmlEncode(commentInfo.Email.Substring(0, Math.Max(0, commentInfo.Email.IndexOf("@")))) + "***", commentInfo.JoinDate);
                 lr = (Literal)e.Item.FindControl("Content");
                 lr.Text = HttpUtility.HtmlEncode(commentInfo.Content);
                 lr = (Literal)e.Item.FindControl("Reply");

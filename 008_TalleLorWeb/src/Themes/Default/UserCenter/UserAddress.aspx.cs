@@ -81,6 +81,11 @@ namespace TalleLor.Web.Themes.Default.UserCenter
             uaInfo.UserId = loginInfo.UserId;
             if (aid > 0)
             {
+                if (new TalleLor.BLL.UserAddress().GetModel(aid).UserId != loginInfo.UserId)
+                {
+                    Response.Redirect(url);
+                    return;
+                }
                 uaInfo.AddressId = aid;
                 new TalleLor.BLL.UserAddress().Update(uaInfo);
                 MessageBox.ShowAndRedirect(this.Page, "修改成功", "UserAddress.aspx");

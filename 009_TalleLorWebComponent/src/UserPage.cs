@@ -30,12 +30,12 @@ namespace TalleLor.Web.Component
         {
             loginInfo = TalleLor.BLL.User.GetLoginInfo();
             // A UserId of 0 means no customer is logged in. The current raw URL is passed as
-            // returnurl without encoding, so its own query string merges into the reg.aspx query.
+            // returnurl URL-encoded, so its own query string stays within that one parameter.
             if (loginInfo.UserId == 0)
             {
                 // Redirect with endResponse true ends the request here, so the page code does not
                 // run for anonymous visitors.
-                Response.Redirect("~/reg.aspx?returnurl=" + Request.RawUrl);
+                Response.Redirect("~/reg.aspx?returnurl=" + HttpUtility.UrlEncode(Request.RawUrl));
             }
         }
     }

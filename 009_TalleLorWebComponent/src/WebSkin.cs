@@ -27,9 +27,9 @@ namespace TalleLor.Web.Component
              get
              {
                  int i;
-                 // Casts the ViewState entry straight to int, so reading it before anything sets
-                 // it throws NullReferenceException.
-                 i = (int)ViewState["showid"];
+                 // Casts the ViewState entry to int, returning 0 when nothing has set it yet.
+                 object o = ViewState["showid"];
+                 i = o == null ? 0 : (int)o;
                  return i;
              }
              set

@@ -234,9 +234,9 @@ namespace TalleLor.Web.Admin
             {
                 //Create Pagination Control
                 Pagination pg = new Pagination();
-                // The total count comes from Dt, which is why InitDataSource has to run before the
-                // grid builds its pager.
-                pg.TotalRecord = Dt.DefaultView.Count;
+                // The total count comes from Dt; on a postback the grid builds its pager from view state
+                // before InitDataSource has run, and counts 0 until then.
+                pg.TotalRecord = Dt == null ? 0 : Dt.DefaultView.Count;
                 pg.CurrentPageIndex = li.CurrentPageIndex + 1;
                 pg.PageSize = li.PageSize;
 

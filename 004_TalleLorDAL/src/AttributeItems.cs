@@ -121,11 +121,16 @@ namespace TalleLor.DAL
 		/// </summary>
 		public IList<TalleLor.Model.AttributeItemsInfo> GetList(string strWhere)
 		{
-			// Every row of Js_AttributeItems is read. Each row is mapped through InitData, so the
+			// The rows of Js_AttributeItems matching strWhere, or every row when it is empty, are
+			// read. Each row is mapped through InitData, so the
 			// select must keep the ItemId, AttributeId and ItemName columns.
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select ItemId,AttributeId,ItemName ");
 			strSql.Append(" FROM Js_AttributeItems ");
+			if (strWhere != null && strWhere.Trim() != "")
+			{
+				strSql.Append(" where " + strWhere);
+			}
 	
 			IList<TalleLor.Model.AttributeItemsInfo> AttributeItemss = new List<TalleLor.Model.AttributeItemsInfo>();
 			using (SQLiteDataReader sdr = SqliteHelper.ExecuteReader(strSql.ToString()))

@@ -180,11 +180,14 @@ namespace TalleLor.DAL
 		/// </summary>
 		public IList<TalleLor.Model.AttributesInfo> GetList(string strWhere)
 		{
-			// strWhere is not used. All attributes for every category are returned in no specified
-			// order.
+			// The attributes matching strWhere, or all of them when it is empty, in no specified order.
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select AttributeId,CategoryId,Name,Help,AllowSearch,AllowUser,AllowMulti ");
 			strSql.Append(" FROM Js_Attributes ");
+			if (strWhere != null && strWhere.Trim() != "")
+			{
+				strSql.Append(" where " + strWhere);
+			}
 			IList<TalleLor.Model.AttributesInfo> list = new List<TalleLor.Model.AttributesInfo>();
 			using ( SQLiteDataReader sdr = SqliteHelper.ExecuteReader(strSql.ToString())){
 				while(sdr.Read())

@@ -279,12 +279,16 @@ namespace TalleLor.DAL
 		/// </summary>
 		public IList<TalleLor.Model.PayMentInfo> GetList(string strWhere)
 		{
-			// strWhere is ignored, so this always returns every row.
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select PayMentid,Name,Email,Account,Keys,SecondKeys,Password,Partner,Description,Gateway,Sequence,Charge,IsPercent,IsDefault,IsEnable ");
 			// Higher Sequence values are listed first. Ties are broken by the newest id first, for
 			// example (Sequence 5, id 2) comes before (5, id 1), which comes before (3, id 9).
-			strSql.Append(" FROM Js_PayMent  Order by Sequence desc,PayMentid desc");
+			strSql.Append(" FROM Js_PayMent ");
+			if (strWhere != null && strWhere.Trim() != "")
+			{
+				strSql.Append(" where " + strWhere);
+			}
+			strSql.Append(" Order by Sequence desc,PayMentid desc");
 			IList<TalleLor.Model.PayMentInfo> list = new List<TalleLor.Model.PayMentInfo>();
 			// The reader is disposed when the loop ends, so the list is fully built before it is
 			// returned. An empty table gives an empty list, never null.

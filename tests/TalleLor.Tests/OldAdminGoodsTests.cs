@@ -32,6 +32,7 @@ namespace TalleLor.Tests
             p.GoodsNumber = name;
             p.GoodsUnit = "件";
             p.GoodsCount = 10;
+            p.GoodsWeight = 1.5f;
             p.GoodsState = true;
             p.MarketPrice = 12m;
             p.MemberPrice = 10m;
@@ -66,6 +67,59 @@ namespace TalleLor.Tests
 
             DataTable listed = new Category().GetChildGoods(classID, 20, 1).DataSource;
             Assert.Equal(new[] { goodsID }, listed.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["GoodsID"])).ToArray());
+            Assert.Equal(1.5f, new Product(goodsID).GoodsWeight);
+        }
+
+        /// <summary>A category saved as AddClass saves it: a child takes its parent's path, less the leading "0,".</summary>
+        static int AddClass(string name, int parentID)
+        {
+            Category category = new Category(parentID);
+            category.ParentID = parentID;
+            if (parentID != 0)
+            {
+                category.Depth = category.Depth + 1;
+                category.ParentStr = (category.ParentStr + "," + category.ID).Replace("0,", "");
+                category.Child = 0;
+            }
+            category.Show = true;
+            category.Name = name;
+            category.Insert();
+            return Convert.ToInt32(new Category().GetClassesByTable().Select("ClassName = '" + name + "'")[0]["ClassID"]);
+        }
+
+        // AddClass's edit: a top-level category with a subtree moved under another one takes its subtree along.
+        [Fact]
+        public void ACategoryMovedUnderAnotherTakesItsSubtreeAlong()
+        {
+            int moved = AddClass(NewName("moved-"), 0), target = AddClass(NewName("target-"), 0);
+            int child = AddClass(NewName("child-"), moved);
+            int grandchild = AddClass(NewName("grandchild-"), child);
+            int goodsID = AddGoods(NewName("goods-"), grandchild);
+
+            new Category(moved).Update(new Category(target));
+
+            Category stored = new Category(moved);
+            Assert.Equal(target, stored.ParentID);
+            Assert.Equal(target, stored.RootID);
+            Assert.Equal(1, stored.Depth);
+            Assert.Equal("0," + target + "," + moved + "," + child, new Category(grandchild).ParentStr);
+            Assert.Equal(3, new Category(grandchild).Depth);
+            DataTable listed = new Category().GetChildGoods(target, 20, 1).DataSource;
+            Assert.Equal(new[] { goodsID }, listed.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["GoodsID"])).ToArray());
+        }
+
+        // An extend of the date type gets its own column in the goods extend table.
+        [Fact]
+        public void ADateExtendGetsItsColumn()
+        {
+            ProductExtend extend = new ProductExtend();
+            extend.Name = NewName("made-");
+            extend.ValueType = ExtendValueType.DateTime;
+            extend.Insert();
+
+            int id = new ProductExtend(extend.Name).ID;
+            Assert.NotEqual(0, id);
+            Assert.NotNull(AccHelper.ExecuteDataRow("select count(a" + id + ") from CYVORIA_GoodsExtend"));
         }
 
         [Fact]
@@ -149,6 +203,36 @@ namespace TalleLor.Tests
             order.Update();
 
             Assert.Equal(4, new OrderForm(id).State);
+        }
+
+        // Shipping an order (state 4, as AdminOrderForm saves it) takes its goods from stock and mails the owner
+        // only about goods that fall below their alert level; the admin home counts those goods.
+        [Fact]
+        public void AShippedOrderAlertsOnlyAboutGoodsBelowTheirAlertLevel()
+        {
+            int low = AddGoods(NewName("low-"), 0), plenty = AddGoods(NewName("plenty-"), 0);
+            AccHelper.ExecuteNonQuery("update CYVORIA_Goods set GoodsAlert = true, AlertCount = 5 where GoodsID = @low or GoodsID = @plenty",
+                new OleDbParameter("@low", low), new OleDbParameter("@plenty", plenty));
+            int lowCount = Product.GetGoodsAlertCount();
+            Func<int> alerts = () => Convert.ToInt32(AccHelper.ExecuteDataRow("select count(*) from CYVORIA_MailQueue where Subject = @Subject",
+                new OleDbParameter("@Subject", "您的商品库存不足！"))[0]);
+            Action<int, int> ship = (goodsID, count) =>
+            {
+                string number = NewName("ship-");
+                OrderForm order = new OrderForm(AddOrder(number, DateTime.Now, 10m, 0m, 3));
+                AccHelper.ExecuteNonQuery("Insert Into CYVORIA_OrderFormDetail([OrderFormNum], [GoodsID], [GoodsCount]) values(@OrderFormNum, @GoodsID, @GoodsCount)",
+                    new OleDbParameter("@OrderFormNum", number), new OleDbParameter("@GoodsID", goodsID), new OleDbParameter("@GoodsCount", count));
+                order.State = 4;
+                order.GetOrderFormGoods(order);
+            };
+            int sent = alerts();
+
+            ship(plenty, 1);
+            Assert.Equal(sent, alerts());
+
+            ship(low, 8);
+            Assert.Equal(sent + 1, alerts());
+            Assert.Equal(lowCount + 1, Product.GetGoodsAlertCount());
         }
 
         [Fact]

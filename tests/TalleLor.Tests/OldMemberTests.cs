@@ -156,6 +156,10 @@ namespace TalleLor.Tests
             SitePage request = site.Submit(complete, "OnlinePay");
             Assert.Contains("action='http://127.0.0.1:8082/", request.Body);
             Assert.Contains("value='" + number + "'", request.Body);
+            // the signed text carries the amount as posted
+            Func<string, string> field = name => System.Text.RegularExpressions.Regex.Match(request.Body, "name='" + name + "' value='([^']*)'").Groups[1].Value;
+            Assert.Equal(System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile("merchant_id=" + field("merchant_id") + "&orderid=" + number + "&amount=" + field("amount")
+                + "&merchant_url=" + field("merchant_url") + "&key=" + Sql("select OnlineKey from CYVORIA_OnlinePay where OnlinePayID = 1"), "md5"), field("mac"));
 
             SitePage answer = site.Get("/OnlineReceive.aspx?orderid=" + number + "&amount=38.00&succeed=N&mac=unpaid");
             Assert.Contains("支付失败", answer.Body);

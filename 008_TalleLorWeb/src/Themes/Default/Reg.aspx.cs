@@ -73,7 +73,7 @@ namespace TalleLor.Web.Themes.Default
                     uInfo.LastLogin = DateTime.Now;
 
                     SetLoginInfo(uInfo);
-                    Response.Redirect(GetStringPara("returnurl"));
+                    Response.Redirect(Skin.Login.IsLocalUrl(GetStringPara("returnurl")) ? GetStringPara("returnurl") : "~/");
                 }
             }
         }

@@ -151,11 +151,11 @@ namespace TalleLor.UrlRewriter
 				{
 					// The incoming query is added after the rewritten one, so keys from the rule
 					// come first.
-					sendToUrl = sendToUrl + "&" + context.Request.QueryString.ToString();
+					sendToUrl = sendToUrl + "&" + context.Request.Url.Query.Substring(1);
 				}
 				else
 				{
-					sendToUrl = sendToUrl + "?" + context.Request.QueryString.ToString();
+					sendToUrl = sendToUrl + "?" + context.Request.Url.Query.Substring(1);
 				}
 			}
 

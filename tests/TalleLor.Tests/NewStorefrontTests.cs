@@ -93,6 +93,9 @@ namespace TalleLor.Tests
             SitePage refused = site.Submit(page, "AddComment", "Email", "buyer@example.com", "Code", "abcd", "Content", "nice pot");
             Assert.Contains("验证码错误", refused.Body);
             Assert.Equal(0L, (long)Sql("select count(*) from Js_Comment where ProductId=@p0", pid));
+            // a stored comment whose e-mail has no @ is listed
+            Sql("insert into Js_Comment (ProductId,UserId,Email,Content,Reply,IsShow,IsIndex,JoinDate) values (@p0,0,'noat','fine pot','',1,1,'2026-12-01')", pid);
+            Assert.Contains("fine pot", site.Get("/Product." + pid + ".aspx").Body);
         }
 
         /// <summary>The product page's comment form, run in the test process with the code the captcha page kept in the session.</summary>
@@ -123,7 +126,7 @@ namespace TalleLor.Tests
         public void RegisterLogOutAndLogInBackToTheReturnUrlWhileAWrongPasswordIsRefused()
         {
             SitePage away = site.Get("/UserCenter/OrderList.aspx");
-            Assert.Equal("/reg.aspx?returnurl=/UserCenter/OrderList.aspx", Location(away));
+            Assert.Equal("/reg.aspx?returnurl=%2fUserCenter%2fOrderList.aspx", Location(away));
             string email = Register();
             Assert.Contains(email, site.Get("/UserCenter/OrderList.aspx").Body);
             SitePage home = site.Get("/Themes/Default/Index.aspx");
@@ -133,6 +136,11 @@ namespace TalleLor.Tests
             SitePage reg = site.Get("/reg.aspx?returnurl=/UserCenter/OrderList.aspx");
             Assert.Contains("密码错误", site.Submit(reg, "Login", "LUserName", email, "LPassWord", "wrong").Body);
             Assert.Equal("/UserCenter/OrderList.aspx", Location(site.Submit(reg, "Login", "LUserName", email, "LPassWord", "pw123")));
+
+            // a return address with a query of its own comes back whole
+            site.Submit(site.Get("/Themes/Default/Index.aspx"), "LoginOut");
+            reg = site.Get(Location(site.Get("/UserCenter/OrderList.aspx?page=1&x=1")));
+            Assert.Equal("/UserCenter/OrderList.aspx?page=1&x=1", Location(site.Submit(reg, "Login", "LUserName", email, "LPassWord", "pw123")));
         }
 
         [Fact]
@@ -213,6 +221,7 @@ namespace TalleLor.Tests
             Assert.Contains("<p>pay help</p>", site.Get("/Help." + hid + ".aspx").Body);
             int nid = Convert.ToInt32(Sql("insert into Js_Notice (Title,Content,Sequence) values (@p0,'<p>notice body</p>',1)", BllTests.Unique("Notice")));
             Assert.Contains("<p>notice body</p>", site.Get("/Notice.aspx?nid=" + nid).Body);
+            Assert.Equal(HttpStatusCode.OK, site.Get("/Notice.aspx?nid=" + (nid + 1000)).Status);
         }
 
         [Fact]

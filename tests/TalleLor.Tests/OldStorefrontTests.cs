@@ -121,6 +121,20 @@ namespace TalleLor.Tests
             SitePage found = Until("/SearchList.aspx?gc=" + c + "&key=findable", "OST findable goods");
             Assert.Contains("OST findable goods", found.Body);
             Assert.Contains("没有找到商品", site.Get("/SearchList.aspx?gc=" + c + "&key=nothingmatches").Body);
+            // a price bound with decimals is no bound; a removed class finds nothing
+            Assert.Contains("OST findable goods", site.Get("/SearchList.aspx?gc=" + c + "&key=findable&mi=1.5").Body);
+            Assert.Contains("没有找到商品", site.Get("/SearchList.aspx?gc=987654&key=findable").Body);
+        }
+
+        [Fact]
+        public void ASearchedKeyWithAnUnderscoreStaysWholeOnPageTwo()
+        {
+            long c = Class("OST underscore class");
+            Goods("OST under_score one", c, false);
+            Goods("OST under_score two", c, false);
+            string first = Until("/SearchList.aspx?gc=" + c + "&key=under_score&pageSize=1", "OST under_score").Body;
+            string two = WebUtility.HtmlDecode(Regex.Match(first, "<a href=\"([^\"]*)\">\\[2\\]</a>").Groups[1].Value);
+            Assert.Contains("OST under_score", site.Get("/" + two).Body);
         }
 
         [Fact]

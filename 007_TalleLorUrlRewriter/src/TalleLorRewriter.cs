@@ -87,9 +87,13 @@ namespace TalleLor.UrlRewriter
 			{
 				CheckShopIsOpening();
 			}
+			catch (System.Threading.ThreadAbortException)
+			{
+				throw;
+			}
 			catch
 			{
-				// Any failure in the open/closed check is taken to mean the schema is out of date,
+				// Any other failure in the open/closed check is taken to mean the schema is out of date,
 				// and an upgrade is run.
 				Components.Utils.UpdateDataBase();
 			}
@@ -147,11 +151,11 @@ namespace TalleLor.UrlRewriter
 				{
 					// The incoming query is added after the rewritten one, so keys from the rule
 					// come first.
-					sendToUrl = sendToUrl + "&" + context.Request.QueryString.ToString();
+					sendToUrl = sendToUrl + "&" + context.Request.Url.Query.Substring(1);
 				}
 				else
 				{
-					sendToUrl = sendToUrl + "?" + context.Request.QueryString.ToString();
+					sendToUrl = sendToUrl + "?" + context.Request.Url.Query.Substring(1);
 				}
 			}
 

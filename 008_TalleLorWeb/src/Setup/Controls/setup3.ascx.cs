@@ -1,39 +1,38 @@
 using System;
 using System.Web;
-using System.Web.UI;
-using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using TalleLor.Components;
+using TalleLor.Components.Business;
+using TalleLor.Components.Utility;
 
 namespace TalleLor.Web.Setup.Controls
 {
-	/// <summary>
-	///		setup 的摘要说明。
-	/// </summary>
-	public partial class setup_over : System.Web.UI.UserControl
+	public class setup3 : System.Web.UI.UserControl
 	{
 
-		/// <summary>
-		/// Shows the closing step of the setup; all of its content is in the markup.
-		/// </summary>
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 		}
 
 		#region Web 窗体设计器生成的代码
-		protected override void OnInit(EventArgs e)
+
+		override protected void OnInit(EventArgs e)
 		{
+			//
 			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
 			InitializeComponent();
 			base.OnInit(e);
 		}
-		
+
 		/// <summary>
 		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
 		/// 此方法的内容。
 		/// </summary>
 		private void InitializeComponent()
-		{
-	
+		{    
+
 		}
 		#endregion
 	}

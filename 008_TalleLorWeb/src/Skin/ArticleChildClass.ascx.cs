@@ -9,7 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using TalleLor.Components;
 namespace TalleLor.Web.Skin {
     /// <summary>
-    /// 配合S_ArticleChildClass.ascx使用表示才子文章专题
+    /// 配合ArticleChildClass.ascx使用表示才子文章专题
     /// </summary>
     public class ArticleChildClass : TalleLor.Components.WebBase.CalveLiaControl {
         /// <summary>

@@ -187,21 +187,21 @@ namespace TalleLor.DAL
                 // Rows sharing the same Sequence are skipped by the strict comparison.
                 strSql = "SELECT Cid,Name,keywords,description,Sequence,Icon,Location,JoinDate  FROM Js_ArticleCategory Where Sequence<" + model.Sequence + " Order by Sequence Desc  limit 1";
             }
-            ArticleCategoryInfo model1 = new ArticleCategoryInfo();
+            ArticleCategoryInfo neighbour = new ArticleCategoryInfo();
             using (SQLiteDataReader sdr = SqliteHelper.ExecuteReader(strSql))
             {
-                if (sdr.Read()) model1 = InitData(sdr);
+                if (sdr.Read()) neighbour = InitData(sdr);
             }
             // A neighbour was found only if Cid is above zero; at the top or bottom end nothing is
             // changed.
-            if (model1.Cid > 0)
+            if (neighbour.Cid > 0)
             {
                 // Swap the two sort orders. Example: current 3, neighbour 5 on "up" gives current
                 // 5, neighbour 3. Both rows are written by separate Update calls, so a failure
                 // after the first leaves two rows with the same Sequence.
-                int sequence = model1.Sequence;
-                model1.Sequence = model.Sequence;
-                Update(model1);
+                int sequence = neighbour.Sequence;
+                neighbour.Sequence = model.Sequence;
+                Update(neighbour);
                 model.Sequence = sequence;
                 Update(model);
             }

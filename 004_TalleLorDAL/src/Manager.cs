@@ -196,17 +196,17 @@ namespace TalleLor.DAL
 		{
 			ManagerInfo model = new ManagerInfo();
 			
-			SQLiteDataReader samplerReader = SqliteHelper.ExecuteReader(strSql,para);
+			SQLiteDataReader reader = SqliteHelper.ExecuteReader(strSql,para);
             try
             {
-                if (samplerReader.Read())
+                if (reader.Read())
                 {
-                    model = InitData(samplerReader);
+                    model = InitData(reader);
                 }
             }
             finally
             {
-                if (samplerReader != null) samplerReader.Dispose();
+                if (reader != null) reader.Dispose();
             }
 			return model;
 		}

@@ -574,11 +574,11 @@ namespace TalleLor.DAL
         /// <param name="page">页面</param>
         /// <param name="pageSize">页面条数</param>
         /// <param name="CategoryId">分类Id</param>
-        /// <param name="bandId">品牌Id</param>
+        /// <param name="brandId">品牌Id</param>
         /// <param name="productType">商品类型1普通2实体2虚拟</param>
         /// <param name="recordCount">总记录数</param>
         /// <returns></returns>
-        public IList<ProductsInfo> GetList(string key, int page, int pageSize, int CategoryId, int bandId, int productType, ref int recordCount)
+        public IList<ProductsInfo> GetList(string key, int page, int pageSize, int CategoryId, int brandId, int productType, ref int recordCount)
         {
             // Starts with an always-true condition so every optional filter below can be appended
             // as " and ..." without tracking whether it is the first. The productType argument is
@@ -599,9 +599,9 @@ namespace TalleLor.DAL
                 // the query's shape.
                 strWhere += " and  CategoryId in(select CategoryId From Js_Category  where CategoryId IN (SELECT  CategoryId  FROM     Js_Category  WHERE  (Path LIKE '%," + CategoryId + ",%' OR CategoryId = " + CategoryId + ")))";
             }
-            if (bandId > 0)//品牌
+            if (brandId > 0)//品牌
             {
-                strWhere += " and  BrandId=" + bandId;
+                strWhere += " and  BrandId=" + brandId;
             }
             // The count runs on the filters alone, before ordering and limit are appended, so
             // recordCount is the total across all pages rather than the size of this page.

@@ -179,10 +179,10 @@ namespace TalleLor.UrlRewriter
 		{
 			if (TalleLor.Components.Business.Config.DataBaseIsInited())
 			{
-				TalleLor.Components.Configs.OtherConfig otherConfg = new TalleLor.Components.Configs.OtherConfig();
-				if (otherConfg.ShopOnOff == "0")
+				TalleLor.Components.Configs.OtherConfig otherConfig = new TalleLor.Components.Configs.OtherConfig();
+				if (otherConfig.ShopOnOff == "0")
 				{
-					HttpContext.Current.Response.Write("<h1 align='center'>" + otherConfg.OffReason + "</h1>");
+					HttpContext.Current.Response.Write("<h1 align='center'>" + otherConfig.OffReason + "</h1>");
 					// End stops the request here, so the page never runs while the shop is closed.
 					HttpContext.Current.Response.End();
 				}

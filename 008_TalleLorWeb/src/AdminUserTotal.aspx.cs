@@ -111,7 +111,7 @@ namespace TalleLor.Web
 		/// Scale for the bar widths: the largest count maps to 400 pixels, so with a maximum of 80
 		/// each member is 5 pixels wide.
 		/// </summary>
-		private float maxVlaue = 0;
+		private float maxValue = 0;
 		private float percent = 1;
 
 		private void LoadData()
@@ -127,14 +127,14 @@ namespace TalleLor.Web
 					// The total is taken from the raw rows before gap filling; filled rows add
 					// zero, so it doesn't change.
 					UserSum += (int)c;
-					if(c > maxVlaue)maxVlaue = c;
+					if(c > maxValue)maxValue = c;
 				}
 
 				dt = checkedData(dt);
 				// If every count is zero, percent stays 1 and no division by zero happens.
-				if(maxVlaue > 0)
+				if(maxValue > 0)
 				{
-					percent = 400/maxVlaue;
+					percent = 400/maxValue;
 				}
 				dataGrid.Columns[1].HeaderText = getHeaderText() + "(注册会员：" + UserSum.ToString() + "个)";
 				dataGrid.DataSource = dt;

@@ -25,15 +25,15 @@ namespace TalleLor.Web
 			
 				if(id != 0)
 				{	
-					TalleLor.Components.Business.Product drugListInfo = new TalleLor.Components.Business.Product(id);
+					TalleLor.Components.Business.Product goods = new TalleLor.Components.Business.Product(id);
 
-					TalleLor.Components.Business.Category drugClass = new TalleLor.Components.Business.Category(drugListInfo.ClassID1);
+					TalleLor.Components.Business.Category goodsClass = new TalleLor.Components.Business.Category(goods.ClassID1);
 					
-					TalleLor.Components.Business.SkinConfig.GoodsClassTemplate tClass = new TalleLor.Components.Business.SkinConfig.GoodsClassTemplate(drugClass.TemplateClass);
+					TalleLor.Components.Business.SkinConfig.GoodsClassTemplate tClass = new TalleLor.Components.Business.SkinConfig.GoodsClassTemplate(goodsClass.TemplateClass);
 
 					filename = tClass.ShowGoodsFileName;
 
-					TalleLor.Components.Utility.Cache.AddCurrent("ShowGoods",drugListInfo);
+					TalleLor.Components.Utility.Cache.AddCurrent("ShowGoods",goods);
 				}
 				control = TalleLor.Components.Utils.GetSkinControl(this,filename);
 			}

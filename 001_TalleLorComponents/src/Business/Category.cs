@@ -725,8 +725,8 @@ namespace TalleLor.Components.Business
 		public static string  GetClassesForScript()
 		{
 			DropDownList classes = new DropDownList();
-			Category prozClass = new Category();
-			prozClass.GetListClass(classes,prozClass.GetClassesByTable(),0);
+			Category category = new Category();
+			category.GetListClass(classes,category.GetClassesByTable(),0);
 			StringBuilder retStr = new StringBuilder();
 			retStr.Append("<script language=javascript>var gcList = \"");
 			

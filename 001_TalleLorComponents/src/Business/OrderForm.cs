@@ -386,7 +386,7 @@ namespace TalleLor.Components.Business
 
                 // Sent only when at least one product is low.
                 if (sb.Length > 0)
-                    GoosAlertEmail(sb.ToString());
+                    GoodsAlertEmail(sb.ToString());
             }
             #endregion
         }
@@ -394,7 +394,7 @@ namespace TalleLor.Components.Business
         /// 商品库存不足发邮件给管理员
         /// </summary>
         /// <param name="str"></param>
-        private void GoosAlertEmail(string str)
+        private void GoodsAlertEmail(string str)
         {
             TalleLor.Components.Configs.BasicConfig bas = new TalleLor.Components.Configs.BasicConfig();
             TalleLor.Components.Configs.OtherConfig config = new TalleLor.Components.Configs.OtherConfig();

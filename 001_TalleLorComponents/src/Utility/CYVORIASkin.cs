@@ -37,11 +37,11 @@ namespace TalleLor.Components.Utility {
             if (!CheckSkinExist(TemplatePath)) {
                 haveError = true;
             }
-            InitXMLFileConifg();
+            InitXmlFileConfig();
         }
 
 
-        private void InitXMLFileConifg() {
+        private void InitXmlFileConfig() {
             string a = ConfigFileFullPath;
             //检测配置文件
             if (SFile.ExistsFile(a)) {

@@ -41,7 +41,7 @@ namespace TalleLor.Web.Admin
 	
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			LoadAttring();
+			LoadAttributes();
 			if(!IsPostBack)
 			{
 				if (Utils.GetID()!=0)
@@ -193,7 +193,7 @@ namespace TalleLor.Web.Admin
 		#endregion
 
 		#region 加入属性
-		private void LoadAttring()
+		private void LoadAttributes()
 		{
 
 			Utils.RegInputFloat(SendMethodMoney1);

@@ -31,7 +31,7 @@ namespace TalleLor.Web.Admin
         protected System.Web.UI.WebControls.DataGrid dataGrid;
         protected System.Web.UI.WebControls.Label errorMessage;
         int GoodsSum = 0;
-        float maxVlaue = 0;
+        float maxValue = 0;
         float percent = 1;
         float orderGoodsMoney = 0;
 
@@ -160,14 +160,14 @@ namespace TalleLor.Web.Admin
                     GoodsSum = GoodsSum + (int)temp;
                     if (method != 0)
                         temp = Convert.ToSingle(dr["orderGoodsMoney"]);
-                    if (temp > maxVlaue)
-                        maxVlaue = temp;
+                    if (temp > maxValue)
+                        maxValue = temp;
                     orderGoodsMoney = orderGoodsMoney + Convert.ToSingle(dr["orderGoodsMoney"]);
                 }
 
                 //计算商品显示比列
-                if (maxVlaue > 0)
-                    percent = 400.0f / (float)maxVlaue;
+                if (maxValue > 0)
+                    percent = 400.0f / (float)maxValue;
                 dataGrid.Columns[1].HeaderText = getHeaderText() + " &nbsp;(<b>成交商品金额</b> / <b>成交商品数量</b>：<font color=red>" + Utils.GetMoneyString(Convert.ToDecimal(orderGoodsMoney)) + "</font> / <font color=red>" + GoodsSum + "</font>)";
 
                 //绑定数据

@@ -33,7 +33,7 @@ namespace TalleLor.Web.Admin
         private int OrderFormMonth;
         private int State;
 		private int method;
-        private float maxVlaue = 0;
+        private float maxValue = 0;
         private float percent = 1;
         private float sendMethodMoney = 0;
         private float goodsMoney = 0;
@@ -145,7 +145,7 @@ namespace TalleLor.Web.Admin
                     float t = Convert.ToSingle(dr["Count"]);
                     orderSum += (int)t;
 
-					// In money mode the bar value is the row's total amount, so maxVlaue becomes
+					// In money mode the bar value is the row's total amount, so maxValue becomes
 					// the largest daily, monthly or yearly amount.
 					if (method!=(int)MyEnums.ShowChart.OrderCount)
 						t = Convert.ToSingle(dr["sendMethodMoney"]) + Convert.ToSingle(dr["goodsMoney"]);
@@ -154,9 +154,9 @@ namespace TalleLor.Web.Admin
 					// turnover.
 					goodsMoney+= Convert.ToSingle(dr["GoodsMoney"]);
 					sendMethodMoney+= Convert.ToSingle(dr["SendMethodMoney"]);
-                    if (t > maxVlaue)
+                    if (t > maxValue)
                     {
-                        maxVlaue = t;
+                        maxValue = t;
                     }
                 }
                 // Fills in empty months or days so the chart has no gaps. This happens after
@@ -166,9 +166,9 @@ namespace TalleLor.Web.Admin
 
                 // Scales bars to at most 400 px. For example, a maximum of 80 gives percent 5, so
                 // a value of 20 is drawn 100 px wide. If every value is 0, percent stays 1.
-                if (maxVlaue > 0)
+                if (maxValue > 0)
                 {
-                    percent = 400 / maxVlaue;
+                    percent = 400 / maxValue;
                 }
                 // tmp is always empty here and adds nothing to the header.
                 string tmp="";

@@ -28,7 +28,7 @@ namespace TalleLor.Web.Admin
         {
             if (!IsPostBack)
             {
-                IninData();
+                InitData();
             }
         }
 
@@ -36,7 +36,7 @@ namespace TalleLor.Web.Admin
         /// Fills the category filter and the grid from the query string, so Search_Click only needs
         /// to redirect.
         /// </summary>
-        void IninData()
+        void InitData()
         {
             // {0} is the page-number placeholder; keyword and cid are carried along so paging
             // keeps the filter.

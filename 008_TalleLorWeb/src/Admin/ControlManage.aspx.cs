@@ -10,10 +10,10 @@ namespace TalleLor.Web.Admin
 	public class ControlManage : System.Web.UI.Page
 	{
 		protected void Page_Load(object sender, System.EventArgs e) {
-			LocadControl();
+			LoadOpControl();
 		}
 
-		private void LocadControl() {
+		private void LoadOpControl() {
 
 			string ControlName = "Ascx/ControlList.ascx";
 			string op = Request.QueryString["op"];

@@ -9,10 +9,10 @@ namespace TalleLor.Web.Setup
 	{
 		private void Page_Load(object sender, EventArgs e)
 		{
-			MLoadControl();
+			LoadStepControl();
 		}
 		
-		private void MLoadControl()
+		private void LoadStepControl()
 		{
 			string Url;
 			System.Web.UI.Control control;

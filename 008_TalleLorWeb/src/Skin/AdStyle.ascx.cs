@@ -17,11 +17,11 @@ namespace TalleLor.Web.Skin
 		protected System.Web.UI.WebControls.Literal CustomLiteral;
 		protected TalleLor.Components.Business.Advertisement ad;
 
-		private int Asdid = 0;
+		private int adID = 0;
 		public int AdID
 		{
-			get{return Asdid;}
-			set{Asdid = value;}
+			get{return adID;}
+			set{adID = value;}
 		}
 
 		private string flag = "";

@@ -348,7 +348,7 @@ namespace TalleLor.Web.Skin
 			{
 				if (ShowGC.Visible)
 				{
-					of.UsedGCMoney = GetUseedGCMoney();
+					of.UsedGCMoney = GetUsedGCMoney();
 					//如果所使用的购物券金额大于订单总金额+配送费，直接＝订单总金额+配送费
 					if (of.UsedGCMoney > of.GoodsMoney + of.SendMethodMoney)
 					{
@@ -420,7 +420,7 @@ namespace TalleLor.Web.Skin
 		/// <summary>
 		/// 获得这次使用购物券的总金额
 		/// </summary>
-		private decimal GetUseedGCMoney()
+		private decimal GetUsedGCMoney()
 		{
 			decimal usedGCMoney = 0;
 			GiftCertificate gc;

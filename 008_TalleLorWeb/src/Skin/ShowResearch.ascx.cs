@@ -28,7 +28,7 @@ namespace TalleLor.Web.Skin
 
 		Research rs = null;
 		int ChooseSum = 0;
-		float maxVlaue = 0f;
+		float maxValue = 0f;
 		float percent=1f;
 		float pers = 100f;
 		private int imageWidth = 50;
@@ -121,14 +121,14 @@ namespace TalleLor.Web.Skin
 					ChooseSum +=(int)selectValue;
 					
 					//求最大值
-					if(selectValue>maxVlaue)
-						maxVlaue = selectValue;
+					if(selectValue>maxValue)
+						maxValue = selectValue;
 				}
 
 				//防止除0溢出
-				if(maxVlaue>0)
+				if(maxValue>0)
 				{
-					percent = ImageWidth/maxVlaue;
+					percent = ImageWidth/maxValue;
 					pers = 100f/ChooseSum; 
 				}
 				

@@ -20,7 +20,7 @@ namespace TalleLor.Components.Utility.SkinLanguage
 		private Hashtable messages = null;		
 
 		/// <summary>
-		/// Every field is filled by IntitMessage. The empty initial values stay only until the
+		/// Every field is filled by InitMessage. The empty initial values stay only until the
 		/// constructor finishes.
 		/// </summary>
 		public string Login_Inexistent_Email = "";
@@ -124,7 +124,7 @@ namespace TalleLor.Components.Utility.SkinLanguage
 			// The skin must be set before loading, because ConfigFileFullPath reads
 			// CurrentSkin.TemplatePath.
 			currentSkin = new CYVORIASkin(skinName);
-			InitXMLFileConifg();
+			InitXmlFileConfig();
 		}
 
 		/// <summary>
@@ -141,7 +141,7 @@ namespace TalleLor.Components.Utility.SkinLanguage
 		/// <summary>
 		/// 初始化模板中使用的语言。
 		/// </summary>
-		private void InitXMLFileConifg()
+		private void InitXmlFileConfig()
 		{
 			string configFile = this.ConfigFileFullPath;
 			// Built-in defaults go in first so that any message in the theme's file overwrites
@@ -201,7 +201,7 @@ namespace TalleLor.Components.Utility.SkinLanguage
 			// Runs whether or not the file loaded. Every key read there must already exist in the
 			// table, or ToString on null throws, so each new field needs a default in
 			// InitDefaultMessage.
-			IntitMessage(messages);
+			InitMessage(messages);
 		}
 
 		/// <summary>
@@ -316,7 +316,7 @@ namespace TalleLor.Components.Utility.SkinLanguage
 		/// <summary>
 		/// 初始化语言项。
 		/// </summary>
-		private void IntitMessage(Hashtable ht)
+		private void InitMessage(Hashtable ht)
 		{
 			Login_Inexistent_Email = ht[ LanguageKeys.Login_Inexistent_Email.ToString() ].ToString();
 			Login_Error_Password = ht[ LanguageKeys.Login_Error_Password.ToString() ].ToString();
@@ -460,7 +460,7 @@ namespace TalleLor.Components.Utility.SkinLanguage
 			messages[ "Member_RepossessPassword_EmailTitle" ] = "取回密码";
 			messages[ "Member_RepossessPassword_EmailBody" ] = "您的密码是：";
 			// Some entries use literal key strings and others use LanguageKeys names. Each literal
-			// must match the enum member name exactly, or IntitMessage finds no value.
+			// must match the enum member name exactly, or InitMessage finds no value.
 			messages[LanguageKeys.Member_GiftCertificate_NumberError.ToString()] = "输入礼券号码或验证码错误,请重新输入!";
 			messages[LanguageKeys.Member_GiftCertificate_Activation.ToString()] = "激活成功!";
 			messages[LanguageKeys.Member_GiftCertificate_NoActivation.ToString()] = "此礼券已激活!";

@@ -182,8 +182,8 @@ namespace TalleLor.Web.Admin.Ascx
 			{
 				// Relies on CheckBoxList giving its items the client IDs ClientID_0, ClientID_1
 				// and so on.
-				string cliduy = authority.ClientID + "_" + i.ToString();
-				scriptSb.Append(string.Format("con[{0}]=document.getElementById('{1}');\n",i,cliduy));
+				string itemClientID = authority.ClientID + "_" + i.ToString();
+				scriptSb.Append(string.Format("con[{0}]=document.getElementById('{1}');\n",i,itemClientID));
 			}
 			scriptSb.Append("</script>");
 			this.Page.RegisterStartupScript("checkbox",scriptSb.ToString());

@@ -113,27 +113,27 @@ namespace TalleLor.Web.Admin.Ascx
 			Save();
 			InitData();
 
-			CyvoriaMail jmail=new CyvoriaMail();
-			jmail.From=SmtpAcount.Value ;
-			jmail.FromName="邮件测试";
-			jmail.AddRecipient(EmailTest.Text);
-			jmail.RecipientName="极速网店邮件测试";
-			jmail.Subject="极速网店邮件测试";
-			jmail.Body="您好:收到此邮件,说明您的极速网店邮件设置没有问题,您的用户完全可以收到您发送的邮件!";
+			CyvoriaMail testMail=new CyvoriaMail();
+			testMail.From=SmtpAcount.Value ;
+			testMail.FromName="邮件测试";
+			testMail.AddRecipient(EmailTest.Text);
+			testMail.RecipientName="极速网店邮件测试";
+			testMail.Subject="极速网店邮件测试";
+			testMail.Body="您好:收到此邮件,说明您的极速网店邮件设置没有问题,您的用户完全可以收到您发送的邮件!";
 				
-			jmail.IsHtml=false;
-			jmail.SmtpServerUserName =SmtpAcount.Value ;
-			jmail.SmtpServerPassword =SmtpPassword.Value ;
-			jmail.SmtpServer =SmtpServer.Value ;
-			if(jmail.Send())
+			testMail.IsHtml=false;
+			testMail.SmtpServerUserName =SmtpAcount.Value ;
+			testMail.SmtpServerPassword =SmtpPassword.Value ;
+			testMail.SmtpServer =SmtpServer.Value ;
+			if(testMail.Send())
 			{
 				ErrorMessage.Text="邮件已发送成功，请到您的信箱里查收！";
 			}
 			else
 			{
-				ErrorMessage.Text=jmail.ErrorMessage;
+				ErrorMessage.Text=testMail.ErrorMessage;
 			}
-			test.Text = jmail.Logs;
+			test.Text = testMail.Logs;
 		}
 		#endregion
 	}

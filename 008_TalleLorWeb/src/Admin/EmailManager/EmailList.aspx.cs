@@ -31,7 +31,7 @@ namespace TalleLor.Web.Admin.EmailManager
         {
             if (!IsPostBack)
             {
-                InitEmaiList();
+                InitEmailList();
                 InitEmailInfo();
             }
         }
@@ -49,7 +49,7 @@ namespace TalleLor.Web.Admin.EmailManager
         /// <summary>
         /// 初始化email列表
         /// </summary>
-        void InitEmaiList()
+        void InitEmailList()
         {
             TalleLor.BLL.EmailTemplate bll = new TalleLor.BLL.EmailTemplate();
             IList<EmailTemplateInfo> emailList = bll.GetList();

@@ -28,14 +28,14 @@ namespace TalleLor.Web.Admin.ProductManager
 
         private void LoadBrand()
         { 
-            int bandId=base.GetIntPara("bandId");
+            int brandId=base.GetIntPara("bandId");
             IList<TalleLor.Model.BrandInfo> bif = new TalleLor.BLL.Brand().GetList();
             BrandId.Items.Add(new ListItem("全部", "0"));
             ListItem li = null;
             foreach (TalleLor.Model.BrandInfo cif in bif)
             {
                 li = new ListItem(cif.Name, cif.BrandId.ToString());
-                if (cif.BrandId == bandId)
+                if (cif.BrandId == brandId)
                     li.Selected = true;
                 BrandId.Items.Add(li);
             }

@@ -15,10 +15,10 @@ namespace TalleLor.Web.Admin.ProductManager
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
-                IninData();
+                InitData();
         }
 
-        private void IninData()
+        private void InitData()
         {
             // Both loading and submitting read the comment id from the query string, so it has to
             // stay in the URL across the postback.

@@ -12,9 +12,7 @@ namespace TalleLor.Config
         {
 
             // Each call reloads config/Service.Config; callers get a fresh object.
-            CustomerServiceInfo sci = (CustomerServiceInfo)(object)SerializableHelper.Load(typeof(CustomerServiceInfo), SitePath.GetCurrentPath() + "config/Service.Config");
-
-            return sci;
+            return (CustomerServiceInfo)SerializableHelper.Load(typeof(CustomerServiceInfo), SitePath.GetCurrentPath() + "config/Service.Config");
         }
         /// <summary>
         /// 设置参数

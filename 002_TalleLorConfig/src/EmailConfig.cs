@@ -9,9 +9,7 @@ namespace TalleLor.Config
         {
 
             // Each call reloads config/Email.Config from disk.
-            SmtpMail sci = (SmtpMail)(object)SerializableHelper.Load(typeof(SmtpMail), SitePath.GetCurrentPath() + "config/Email.Config");
-
-            return sci;
+            return (SmtpMail)SerializableHelper.Load(typeof(SmtpMail), SitePath.GetCurrentPath() + "config/Email.Config");
         }
         /// <summary>
         /// 设置参数

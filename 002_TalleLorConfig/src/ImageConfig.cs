@@ -12,9 +12,7 @@ namespace TalleLor.Config
         {
 
             // The file is read on every call, with no caching.
-            ImagesInfo sci = (ImagesInfo)(object)SerializableHelper.Load(typeof(ImagesInfo), SitePath.GetCurrentPath() + "config/Image.Config");
-
-            return sci;
+            return (ImagesInfo)SerializableHelper.Load(typeof(ImagesInfo), SitePath.GetCurrentPath() + "config/Image.Config");
         }
         /// <summary>
         /// 设置参数

@@ -17,8 +17,7 @@ namespace TalleLor.Config {
             }
         }
         public static SiteConfigInfo GetConfig() {
-            SiteConfigInfo sci = (SiteConfigInfo)(object)SerializableHelper.Load(typeof(SiteConfigInfo), SitePath.GetCurrentPath() + "config/TalleLor.Config");
-            return sci;
+            return (SiteConfigInfo)SerializableHelper.Load(typeof(SiteConfigInfo), SitePath.GetCurrentPath() + "config/TalleLor.Config");
         }
         /// <summary>
         /// 设置参数

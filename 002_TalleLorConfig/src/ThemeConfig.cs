@@ -32,7 +32,7 @@ namespace TalleLor.Config
             string[] str = Files.GetFolders(SitePath.GetCurrentPath() + "Themes");
             foreach (string temp in str)
             {
-                tcInfo.Add((ThemeInfo)(object)SerializableHelper.Load(typeof(ThemeInfo), temp + "\\"
+                tcInfo.Add((ThemeInfo)SerializableHelper.Load(typeof(ThemeInfo), temp + "\\"
                     + "Theme.Config"));
             }
 

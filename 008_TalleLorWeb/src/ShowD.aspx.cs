@@ -16,14 +16,14 @@ namespace TalleLor.Web
 	{
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			long id = Utils.GetID();
+			int id = Utils.GetID();
 			if (id == 0)
 			{
 				this.Response.StatusCode=404;
 			}
 			else
 			{
-				TalleLor.Components.Business.Advertisement ad=new TalleLor.Components.Business.Advertisement((int)id);
+				TalleLor.Components.Business.Advertisement ad=new TalleLor.Components.Business.Advertisement(id);
 				if(ad.IsShow&&ad.StartTime<DateTime.Now&&ad.EndTime>DateTime.Now&&ad.ADMode==1)
 				{
 					if(ad.ADType==0)//图片类型的广告

@@ -10,7 +10,7 @@ using Xunit;
 namespace TalleLor.Tests
 {
     /// <summary>
-    /// The jobs of the older admin's member, content and system screens (issue 17), through the business
+    /// The jobs of the older admin's member, content and system screens, through the business
     /// classes those screens call, on the Access path. The screens themselves stand behind the licence gate.
     /// </summary>
     public class OldAdminContentTests

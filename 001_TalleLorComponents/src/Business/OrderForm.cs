@@ -178,7 +178,7 @@ namespace TalleLor.Components.Business
                 this.isSuccess = Convert.ToInt32(dr["IsSuccess"]);
                 this.joinDate = Convert.ToDateTime(dr["JoinDate"]);
                 this.payMentType = dr["PayMentType"].ToString();
-                this.gcID = (int)Utils.GetID(dr["GCID"]);
+                this.gcID = Utils.GetID(dr["GCID"]);
                 this.usedGCMoney = Convert.ToDecimal(dr["UsedGCMoney"]);
                 this.orderKey = dr["OrderKey"].ToString();
                 #region 防止手工更改数据库订单信息

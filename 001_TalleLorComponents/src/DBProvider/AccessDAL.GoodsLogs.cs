@@ -652,7 +652,7 @@ namespace TalleLor.Components.DBProvider
 
 			if (o != null)
 			{
-                maxID = (int)Utils.GetID(o);
+                maxID = Utils.GetID(o);
 			}
 
 			return maxID;

@@ -680,7 +680,7 @@ namespace TalleLor.Components.DBProvider
             int goodsID = 0;
             if (o != null)
             {
-                goodsID = (int)Utils.GetID(o);
+                goodsID = Utils.GetID(o);
             }
             return goodsID;
         }

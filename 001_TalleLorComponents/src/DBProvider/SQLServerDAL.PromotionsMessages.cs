@@ -240,7 +240,7 @@ namespace TalleLor.Components.DBProvider
             bool result = false;
             // Looks for an existing link between this card and this member before writing one.
             this.sql = "select * from CYVORIA_GCUser where GCID=" + gcid + " and UserID=" + userID;
-            this.dataTable = (DataTable)this.Db.ExecuteDataTable(this.sql);
+            this.dataTable = this.Db.ExecuteDataTable(this.sql);
             // The insert runs only when ExecuteDataTable returns null; any non-null table, even
             // one with no rows, takes the else branch.
             if (this.dataTable == null)
@@ -276,7 +276,7 @@ namespace TalleLor.Components.DBProvider
             // The inner join returns only cards that have a CYVORIA_GCUser row for this user. A row
             // whose gcCount has reached 0 is still returned, because gcCount is not filtered.
             this.sql = "select gc.*,gcCount from CYVORIA_GiftCertificate as gc inner join CYVORIA_GCUser as gcu on gc.GCID = gcu.GCID where UserID=" + userID;
-            this.dataTable = (DataTable)this.Db.ExecuteDataTable(this.sql);
+            this.dataTable = this.Db.ExecuteDataTable(this.sql);
             return this.dataTable;
         }
 

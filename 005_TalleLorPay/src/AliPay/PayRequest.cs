@@ -77,10 +77,10 @@ namespace TalleLor.Pay.AliPay
             if (POSTsign == getsign && responseTxt == "true"
                 && string.Equals(OrderId, orders.OrderId, StringComparison.Ordinal)
                 && decimal.TryParse(totalmoney, NumberStyles.Number, CultureInfo.InvariantCulture, out paidAmount)
-                && paidAmount == Convert.ToDecimal(orders.Amount))
+                && paidAmount == orders.Amount)
             {
-                orders.PaymentStatus = 1;
-                orders.OrderState = 2;
+                orders.PaymentStatus = (int)PaymentStatus.GetPaymentOrders;
+                orders.OrderState = (int)PaymentStatus.Paymented;
                 new Orders().Update(orders);
                 SitePath.Current.Response.Redirect(SitePath.GetDomain() + "/" + returnurl + "?oid=" + OrderId + "&totalmoney=" + totalmoney);
             }

@@ -78,7 +78,7 @@ namespace TalleLor.Web.Admin
 		#region 初始化URL传来的数据
 		private void InitQueryString()
 		{
-			this.feederID=(int)Utils.GetID(Request.QueryString["FeederID"],-1);
+			this.feederID=Utils.GetID(Request.QueryString["FeederID"],-1);
 		}
 		#endregion
 		#region  向页面注册客户端所用到的数据脚本

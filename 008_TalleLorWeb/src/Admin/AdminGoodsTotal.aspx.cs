@@ -71,11 +71,11 @@ namespace TalleLor.Web.Admin
         private void InitQueryString()
         {
             // The defaults passed are today's month, year and day, 10 rows, and method 0.
-            GoodsMonth = (int)Utils.GetID(Request.QueryString["GoodsMonth"], DateTime.Now.Month);
-            GoodsYear = (int)Utils.GetID(Request.QueryString["GoodsYear"], DateTime.Now.Year);
-            GoodsDay = (int)Utils.GetID(Request.QueryString["GoodsDay"], DateTime.Now.Day);
-            countList= (int)Utils.GetID(Request.QueryString["countList"], 10);
-            method= (int)Utils.GetID(Request.QueryString["method"], 0);
+            GoodsMonth = Utils.GetID(Request.QueryString["GoodsMonth"], DateTime.Now.Month);
+            GoodsYear = Utils.GetID(Request.QueryString["GoodsYear"], DateTime.Now.Year);
+            GoodsDay = Utils.GetID(Request.QueryString["GoodsDay"], DateTime.Now.Day);
+            countList= Utils.GetID(Request.QueryString["countList"], 10);
+            method= Utils.GetID(Request.QueryString["method"], 0);
         }
         #endregion
 
@@ -167,7 +167,7 @@ namespace TalleLor.Web.Admin
 
                 //计算商品显示比列
                 if (maxValue > 0)
-                    percent = 400.0f / (float)maxValue;
+                    percent = 400.0f / maxValue;
                 dataGrid.Columns[1].HeaderText = getHeaderText() + " &nbsp;(<b>成交商品金额</b> / <b>成交商品数量</b>：<font color=red>" + Utils.GetMoneyString(Convert.ToDecimal(orderGoodsMoney)) + "</font> / <font color=red>" + GoodsSum + "</font>)";
 
                 //绑定数据

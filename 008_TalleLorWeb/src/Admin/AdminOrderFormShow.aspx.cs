@@ -138,7 +138,7 @@ namespace TalleLor.Web.Admin
 				BinderLiteral((System.Web.UI.WebControls.Literal)e.Item.FindControl("MarketPrice"), Utils.GetMoneyString(Convert.ToDecimal(Drv["MarketPrice"])));
 				BinderLiteral((System.Web.UI.WebControls.Literal)e.Item.FindControl("MemberPrice"), Utils.GetMoneyString(Convert.ToDecimal(Drv["MemberPrice"])));
 				Literal GoodsCountMoney = (System.Web.UI.WebControls.Literal)e.Item.FindControl("GoodsCountMoney");
-				int Discount=(int)Utils.GetID(Drv["Discount"], 100);
+				int Discount=Utils.GetID(Drv["Discount"], 100);
 				decimal TotalMoney= Convert.ToInt32(Drv["GoodsCount"]) * Convert.ToDecimal(Drv["MemberPrice"])*Discount/100;
 				BinderLiteral(GoodsCountMoney, Utils.GetMoneyString(TotalMoney));
 				if(Discount != 100)

@@ -51,11 +51,11 @@ namespace TalleLor.Web.Admin
         {
             // A month of 0 asks for the whole year, and a year of 0 as well asks for all years.
             // Missing parameters default to the current month and year.
-            OrderFormMonth = (int)Utils.GetID(Request.QueryString["OrderFormMonth"], DateTime.Now.Month);
-            OrderFormYear = (int)Utils.GetID(Request.QueryString["OrderFormYear"],DateTime.Now.Year);
+            OrderFormMonth = Utils.GetID(Request.QueryString["OrderFormMonth"], DateTime.Now.Month);
+            OrderFormYear = Utils.GetID(Request.QueryString["OrderFormYear"],DateTime.Now.Year);
 			// method chooses what the bars measure: order count, or goods plus shipping money.
-			method = (int)Utils.GetID(Request.QueryString["method"],(int)MyEnums.ShowChart.OrderCount);
-            State = (int)Utils.GetID(Request.QueryString["OrderState"],(int)MyEnums.OrderState.All);
+			method = Utils.GetID(Request.QueryString["method"],(int)MyEnums.ShowChart.OrderCount);
+            State = Utils.GetID(Request.QueryString["OrderState"],(int)MyEnums.OrderState.All);
         }
 
         #region OnInit事件

@@ -69,7 +69,7 @@ namespace TalleLor.Web.Admin
 
   private void InitData()
   {
-   id=(int)Utils.GetID();
+   id=Utils.GetID();
    if(Request.QueryString["ty"]=="del")
    {
     //delete this id;
@@ -152,7 +152,7 @@ namespace TalleLor.Web.Admin
   private void submit_Click(object sender, System.EventArgs e)
   {
    ad=new Advertisement();
-   id=(int)Utils.GetID();
+   id=Utils.GetID();
    if(id!=0)
     ad=new Advertisement(id);
    ad.ADType=adType0.Checked?0:1;
@@ -165,11 +165,11 @@ namespace TalleLor.Web.Admin
    ad.LinkUrl=linkUrl.Text;
    ad.IsShow=show.Checked;
    ad.Content=content.Text;
-   ad.Left=(int)Utils.GetID(left.Text);
+   ad.Left=Utils.GetID(left.Text);
    ad.KeyFlag=keyFlag.Text;
-   ad.Top=(int)Utils.GetID(top.Text);
-   ad.Width=(int)Utils.GetID(width.Text);
-   ad.Height=(int)Utils.GetID(height.Text);
+   ad.Top=Utils.GetID(top.Text);
+   ad.Width=Utils.GetID(width.Text);
+   ad.Height=Utils.GetID(height.Text);
    if(Utils.IsDate(startTime.Text))
     ad.StartTime=Convert.ToDateTime(startTime.Text);
    if(Utils.IsDate(endTime.Text))

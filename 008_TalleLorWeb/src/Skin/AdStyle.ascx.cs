@@ -48,7 +48,7 @@ namespace TalleLor.Web.Skin
 			}
 			if(ad.Enabled&& ! ad.HaveError)
 			{
-				if (ad.ADMode==4)
+				if (ad.ADMode==(int)MyEnums.ADMode.PopGoods)
 				{
 					CustomLink.Visible = true;
 					if (ad.ADType==0)

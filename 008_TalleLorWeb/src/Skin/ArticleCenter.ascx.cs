@@ -28,7 +28,7 @@ namespace TalleLor.Web.Skin
 
 		void InitData()
 		{
-			int nid = (int)Utils.GetID(Request.QueryString["acid"]);
+			int nid = Utils.GetID(Request.QueryString["acid"]);
 
 			if(nid != 0)
 			{

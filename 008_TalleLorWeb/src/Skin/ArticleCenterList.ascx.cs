@@ -120,7 +120,7 @@ namespace TalleLor.Web.Skin
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			//寻找当前子栏目
-			classID = (int)Utils.GetID(Request.QueryString["acid"]);
+			classID = Utils.GetID(Request.QueryString["acid"]);
 			if(!IsPostBack)
 			{
 				LoadData();

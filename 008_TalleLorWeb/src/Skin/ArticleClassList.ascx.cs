@@ -80,7 +80,7 @@ namespace TalleLor.Web.Skin
 		
 		protected void Page_Load(object sender, System.EventArgs e)
 		{			
-			classID = (int)Utils.GetID(Request.QueryString["acid"]);
+			classID = Utils.GetID(Request.QueryString["acid"]);
 			if(classID != 0)
 			{
 				TalleLor.Components.Business.NewsCategory articleClass = 

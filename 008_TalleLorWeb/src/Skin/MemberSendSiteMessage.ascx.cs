@@ -34,7 +34,7 @@ namespace TalleLor.Web.Skin
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			Page.SmartNavigation = false;
-			this.id = (int)Utils.GetID(Request.QueryString["messageID"]);
+			this.id = Utils.GetID(Request.QueryString["messageID"]);
 			if(!IsPostBack)
 			{
 				InitData();

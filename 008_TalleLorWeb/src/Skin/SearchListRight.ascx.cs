@@ -117,7 +117,7 @@ namespace TalleLor.Web.Skin
 
             if (Request.QueryString["pageSize"] != null)
             {
-                pageSize = (int)Utils.GetID(Request.QueryString["pageSize"]);
+                pageSize = Utils.GetID(Request.QueryString["pageSize"]);
                 if (pageSize < 1)
                     pageSize = 5;
             }

@@ -62,7 +62,7 @@ namespace TalleLor.Web.Admin.Ascx
 		{
 			// An id of 0 means a new account. Any other id loads that admin and makes the password
 			// optional.
-			id = (int)Utils.GetID(Request.QueryString["id"]);
+			id = Utils.GetID(Request.QueryString["id"]);
 			if(id == 0)
 			{
 				ad = new Admin();

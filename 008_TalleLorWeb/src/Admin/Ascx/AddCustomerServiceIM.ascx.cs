@@ -28,7 +28,7 @@ namespace TalleLor.Web.Admin.Ascx {
 		private IM csIM;
 
 		protected void Page_Load(object sender, EventArgs e) {
-			int id = (int)Utils.GetID(Request.QueryString["id"]);
+			int id = Utils.GetID(Request.QueryString["id"]);
 			if(id != 0) {
 				csIM = new IM(id);
 			}

@@ -42,7 +42,7 @@ namespace TalleLor.Web.Admin.Ascx
         {
              this.Page.SmartNavigation=false;
             // A missing or non-numeric gcid is treated as 0, which means add mode.
-            id = (int)Utils.GetID(Request.QueryString["gcid"]);
+            id = Utils.GetID(Request.QueryString["gcid"]);
             InitCalendar();
             // Fields are filled only on the first load so a postback keeps what the user typed.
             if(!IsPostBack)

@@ -60,7 +60,7 @@ namespace TalleLor.Web.Admin.Ascx
 		/// </summary>
 		private void InitRS()
 		{
-			int id=(int)Utils.GetID(Request.QueryString["id"]);
+			int id=Utils.GetID(Request.QueryString["id"]);
 			if(id==0)
 			{
 				rs=new Research();

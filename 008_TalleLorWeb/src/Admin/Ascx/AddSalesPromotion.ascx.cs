@@ -50,7 +50,7 @@ namespace TalleLor.Web.Admin.Ascx
 		private void InitSalesPromotion()
 		{
 			//获取传过的值
-			int Id = (int)Utils.GetID(Request.QueryString["spid"]);
+			int Id = Utils.GetID(Request.QueryString["spid"]);
 			//如果coupon的id为0则执行插入操作，否则执行更新操作
 			if (Id == 0)
 			{

@@ -57,7 +57,7 @@ namespace TalleLor.Web.Admin.Ascx
 
 		private void InitUG()
         {
-            int id = (int)Utils.GetID(Request.QueryString["id"]);
+            int id = Utils.GetID(Request.QueryString["id"]);
 
             if (id == 0)
             {

@@ -18,7 +18,7 @@ namespace TalleLor.Web.Admin.Ascx
 		private TalleLor.Components.Business.Control.UserControl UC;
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			UC = new TalleLor.Components.Business.Control.UserControl((int)Utils.GetID());
+			UC = new TalleLor.Components.Business.Control.UserControl(Utils.GetID());
 			InitDataSource();
 
 		}

@@ -31,7 +31,7 @@ namespace TalleLor.Web.Admin.Ascx
 		{
 			// Rebuilt on every request, postbacks included, so the command handlers work on fresh
 			// data and bind again through InitData.
-			UC = new UserControl((int)Utils.GetID());
+			UC = new UserControl(Utils.GetID());
 			InitData();
 
 		}
@@ -157,7 +157,7 @@ namespace TalleLor.Web.Admin.Ascx
 					// user control instead of updated.
 					if(attr.ID == 0)
 					{
-						attr.UserControlID = (int)Utils.GetID();
+						attr.UserControlID = Utils.GetID();
 						attr.Insert();
 					}
 					else
@@ -240,7 +240,7 @@ namespace TalleLor.Web.Admin.Ascx
 					bc.Explan = ((TextBox)e.Item.Cells[2].Controls[0]).Text;
 					if(bc.ID == 0)
 					{
-						bc.UserControlID = (int)Utils.GetID();
+						bc.UserControlID = Utils.GetID();
 						bc.Insert();
 					}
 					else

@@ -47,7 +47,7 @@ namespace TalleLor.Web.Admin.Ascx {
 		/// 初始化GE
 		/// </summary>
 		private void InitGE() {
-			int id = (int)Utils.GetID(Request.QueryString["id"]);
+			int id = Utils.GetID(Request.QueryString["id"]);
 			if (id == 0) {
 				ge = new ProductExtend();
 			}

@@ -69,7 +69,7 @@ namespace TalleLor.Web.Admin.Ascx {
 						dirs.SelectedIndex = i;
 					}
 				}
-				CurrentPage = (int)Utils.GetID(Request.QueryString["page"]);
+				CurrentPage = Utils.GetID(Request.QueryString["page"]);
 				if(CurrentPage == 0) CurrentPage = 1;
 
 				dirName.Text = DateTime.Now.ToShortDateString();

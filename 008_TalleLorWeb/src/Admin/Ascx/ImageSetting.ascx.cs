@@ -204,7 +204,7 @@ namespace TalleLor.Web.Admin.Ascx
 			wmc.StringPosition=WaterPosition.SelectedValue;
 			wmc.WaterImage=WaterImage.Text;
 			wmc.ImagePosition=WaterPosition.SelectedValue;
-			wmc.WaterSize=(int)Utils.GetID(textSize.Text);
+			wmc.WaterSize=Utils.GetID(textSize.Text);
 			wmc.WaterFont=textFont.Text;
 			wmc.WaterTransparence=Transparence.SelectedIndex+1;
 			try

@@ -127,7 +127,7 @@ namespace TalleLor.Web.Admin.Ascx
             {
                 if (id == 0)
                 {
-                    id = (int)Utils.GetID(Request.QueryString["groupID"]);
+                    id = Utils.GetID(Request.QueryString["groupID"]);
                 }
                 if (id == -1)
                 {

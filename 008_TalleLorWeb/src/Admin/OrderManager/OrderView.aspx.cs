@@ -66,8 +66,8 @@ namespace TalleLor.Web.Admin.OrderManager
         {
             TalleLor.BLL.Orders bo = new BLL.Orders();
             OrdersInfo info = bo.GetModel(base.GetStringPara("oid"));
-            info.OrderState = Convert.ToInt32(OrderState.SelectedIndex);
-            info.PaymentStatus = Convert.ToInt32(PaymentStatus.SelectedIndex);
+            info.OrderState = OrderState.SelectedIndex;
+            info.PaymentStatus = PaymentStatus.SelectedIndex;
             info.ShipName = ShipName.Text;
             info.ShipOrderNumber =ShipOrderNumber.Text;
             bo.Update(info);

@@ -8,11 +8,6 @@ namespace TalleLor.Components.DBProvider
 
     public partial class AccessDAL : IDataProvider
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public bool AddFile(SFile sf, bool isCheck)
         {
             bool added = false;
@@ -86,7 +81,7 @@ namespace TalleLor.Components.DBProvider
             this.dataTable = this.GetAllAdmins();
             if (this.dataTable != null)
             {
-                this.dataRows = this.dataTable.Select("UserName='" + EscapeSql(name) + "'");
+                this.dataRows = this.dataTable.Select("UserName='" + SqlQuote(name) + "'");
                 int length = this.dataRows.Length;
                 if (length > 0)
                 {
@@ -180,7 +175,7 @@ namespace TalleLor.Components.DBProvider
             this.dataTable = this.GetAllAdmins();
             if (this.dataTable != null)
             {
-                this.dataRows = this.dataTable.Select("UserName='" + EscapeSql(name) + "'");
+                this.dataRows = this.dataTable.Select("UserName='" + SqlQuote(name) + "'");
                 if (this.dataRows.Length > 0)
                 {
                     this.dataRow = this.dataRows[0];
@@ -244,7 +239,7 @@ namespace TalleLor.Components.DBProvider
 
         public DataRow GetOrderForm(string orderNumber)
         {
-            this.sql = "Select * From Cyvoria_OrderForm Where OrderFormNum = '" + EscapeSql(orderNumber) + "'";
+            this.sql = "Select * From Cyvoria_OrderForm Where OrderFormNum = '" + SqlQuote(orderNumber) + "'";
             this.dataRow = AccHelper.ExecuteDataRow(this.sql);
             return this.dataRow;
         }
@@ -263,13 +258,13 @@ namespace TalleLor.Components.DBProvider
 
         public DataTable GetOrderFormDetail(string OrderFormNum)
         {
-            this.sql = "Select * FROM Cyvoria_OrderFormDetail Where OrderFormNum = '" + EscapeSql(OrderFormNum) + "'";
+            this.sql = "Select * FROM Cyvoria_OrderFormDetail Where OrderFormNum = '" + SqlQuote(OrderFormNum) + "'";
             return AccHelper.ExecuteDataTable(this.sql);
         }
 
         public DataTable GetOrderFormDetailAndGoodsProvider(string OrderFormNum)
         {
-            this.sql = "Select * FROM Cyvoria_OrderFormDetail as OD Left Join CYVORIA_GoodsProvider as GP On GP.ID = OD.FeederID Where OrderFormNum = '" + EscapeSql(OrderFormNum) + "'";
+            this.sql = "Select * FROM Cyvoria_OrderFormDetail as OD Left Join CYVORIA_GoodsProvider as GP On GP.ID = OD.FeederID Where OrderFormNum = '" + SqlQuote(OrderFormNum) + "'";
             return AccHelper.ExecuteDataTable(this.sql);
         }
 
@@ -396,7 +391,7 @@ namespace TalleLor.Components.DBProvider
             }
             if (of.Number != "")
             {
-                condition = condition + " and OrderFormNum = '" + EscapeSql(of.Number) + "'";
+                condition = condition + " and OrderFormNum = '" + SqlQuote(of.Number) + "'";
             }
             if ((of.SearchStartDate != null) && (of.SearchEndDate != null) && Utils.IsDate(of.SearchStartDate) && Utils.IsDate(of.SearchEndDate))
             {
@@ -416,7 +411,7 @@ namespace TalleLor.Components.DBProvider
             }
             if (orderForm.Number != "")
             {
-                condition = condition + " and OrderFormNum = '" + EscapeSql(orderForm.Number) + "'";
+                condition = condition + " and OrderFormNum = '" + SqlQuote(orderForm.Number) + "'";
             }
             if (((orderForm.SearchStartDate != null) && (orderForm.SearchEndDate != null)) && (Utils.IsDate(orderForm.SearchStartDate) && Utils.IsDate(orderForm.SearchEndDate)))
             {
@@ -431,7 +426,7 @@ namespace TalleLor.Components.DBProvider
         {
             this.sql = "Delete * From Cyvoria_OrderForm where OrderFormID = " + of.ID;
             AccHelper.ExecuteNonQuery(this.sql);
-            this.sql = "Delete * From CYVORIA_OrderFormDetail Where OrderFormNum = '" + EscapeSql(of.Number) + "'";
+            this.sql = "Delete * From CYVORIA_OrderFormDetail Where OrderFormNum = '" + SqlQuote(of.Number) + "'";
             AccHelper.ExecuteNonQuery(this.sql);
             return true;
         }
@@ -494,7 +489,7 @@ namespace TalleLor.Components.DBProvider
 
         public bool OrderFormUpdate(OrderForm of)
         {
-            this.sql = "Update Cyvoria_OrderForm Set State = " + of.State + ",IsSuccess = " + of.IsSuccess + ",orderkey='" + EscapeSql(of.OrderKey) + "' Where OrderFormID=" + of.ID;
+            this.sql = "Update Cyvoria_OrderForm Set State = " + of.State + ",IsSuccess = " + of.IsSuccess + ",orderkey='" + SqlQuote(of.OrderKey) + "' Where OrderFormID=" + of.ID;
             AccHelper.ExecuteNonQuery(this.sql);
             return true;
         }

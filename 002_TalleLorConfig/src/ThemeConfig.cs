@@ -81,8 +81,7 @@ namespace TalleLor.Config
         /// </summary>
         public static string GetControlPath(string controlName)
         {
-            string str = "Ascx\\" + controlName;
-            return str;
+            return "Ascx\\" + controlName;
         } 
 
         /// <summary>

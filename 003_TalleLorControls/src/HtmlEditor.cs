@@ -645,8 +645,7 @@ namespace TalleLor.Controls
                     "                             </tr>\r\n                                    </table>\r\n                                </td>\r\n                               " +
                     " <td>\r\n                                    <img src=\"$Location$/editor/$Style$/toolbar.horizontal.end.gif\" border=\"0\" unselectable=\"on\" align=\"center\" /></td>\r\n                            " +
                     "</tr>\r\n                        </table>");
-            string ReTxt = GetReplacedText(CommStyleBar.ToString(), LanguageText.CommStyleBar);
-            return ReTxt;
+            return GetReplacedText(CommStyleBar.ToString(), LanguageText.CommStyleBar);
         }
         /// <summary>
         /// This template uses tokens up to "$FontBar10$", so LanguageText.SnapBar needs eleven
@@ -685,8 +684,7 @@ namespace TalleLor.Controls
                     "                                 </tr>\r\n                                    </table>\r\n                                </td>\r\n     " +
                     "                           <td>\r\n                                    <img src=\"$Location$/editor/$Style$/toolbar.horizontal.end.gif\" border=\"0\" unselectable=\"on\" align=\"center\" /></td>\r\n               " +
                     "         </tr>\r\n                        </table>");
-            string ReTxt = GetReplacedText(SnapBar.ToString(), LanguageText.SnapBar);
-            return ReTxt;
+            return GetReplacedText(SnapBar.ToString(), LanguageText.SnapBar);
         }
         public String GetOptionBar()
         {
@@ -711,8 +709,7 @@ namespace TalleLor.Controls
                     "               </tr>\r\n                                    </table>\r\n                                </td>\r\n                                <td>\r\n                                    " +
                     "<img src=\"$Location$/editor/$Style$/toolbar.horizontal.end.gif\" border=\"0\" unselectable=\"on\" align=\"center\" /></td>\r\n                            </tr>\r\n       " +
                     "                 </table>");
-            string ReTxt = GetReplacedText(OptionBar.ToString(), LanguageText.OptionBar);
-            return ReTxt;
+            return GetReplacedText(OptionBar.ToString(), LanguageText.OptionBar);
         }
         /// <summary>
         /// The symbol values are double-encoded ("&amp;amp;#8364;"). The option value therefore
@@ -778,8 +775,7 @@ namespace TalleLor.Controls
                     "</table>\r\n                                </td>\r\n                                <td>\r\n                                    " +
                     "<img src=\"$Location$/editor/$Style$/toolbar.horizontal.end.gif\" border=\"0\" unselectable=\"on\" align=\"center\" /></td>\r\n                            " +
                     "</tr>\r\n                        </table>");
-            string ReTxt =GetReplacedText(SpecialCharBar.ToString(), LanguageText.SpecialCharBar);
-            return ReTxt;
+            return GetReplacedText(SpecialCharBar.ToString(), LanguageText.SpecialCharBar);
         }
         public String GetInsertBar()
         {
@@ -796,8 +792,7 @@ namespace TalleLor.Controls
                     "                                 </tr>\r\n                                    </table>\r\n                                </td>\r\n                               " +
                     " <td>\r\n                                    <img src=\"$Location$/editor/$Style$/toolbar.horizontal.end.gif\" border=\"0\" unselectable=\"on\" align=\"center\" /></td>\r\n                            " +
                     "</tr>\r\n                        </table>");
-            string ReTxt = GetReplacedText(InsertBar.ToString(), LanguageText.InsertBar);
-            return ReTxt;
+            return GetReplacedText(InsertBar.ToString(), LanguageText.InsertBar);
         }
         public String GetTableBar()
         {
@@ -829,8 +824,7 @@ namespace TalleLor.Controls
                     "                                        </tr>\r\n                                    </table>\r\n                                </td>\r\n       " +
                     "                         <td>\r\n                                    <img src=\"$Location$/editor/$Style$/toolbar.horizontal.end.gif\" border=\"0\" unselectable=\"on\" align=\"center\" /></td>\r\n            " +
                     "                </tr>\r\n                        </table>");
-            string ReTxt = GetReplacedText(TableBar.ToString(), LanguageText.TableBar);
-            return ReTxt;
+            return GetReplacedText(TableBar.ToString(), LanguageText.TableBar);
         }
         /// <summary>
         /// The form-field buttons are enabled on the client only while the caret is inside a form,
@@ -861,8 +855,7 @@ namespace TalleLor.Controls
                     "                                                    width=\"21\" height=\"20\" tabindex=\"-1\" style=\"margin: 0px; padding: 0px;\" align=\"center\" /></td>\r\n" +
                     "                                        </tr>\r\n                                    </table>\r\n                                </td>\r\n" +
                     "                                <td>\r\n                                    <img src=\"$Location$/editor/$Style$/toolbar.horizontal.end.gif\" border=\"0\" unselectable=\"on\" align=\"center\" /></td>\r\n                            </tr>\r\n                        </table>");
-            string ReTxt = GetReplacedText(FormBa.ToString(), LanguageText.FormBar);
-            return ReTxt;
+            return GetReplacedText(FormBa.ToString(), LanguageText.FormBar);
         }
         /// <summary>
         /// The markup is rendered only when OtherOptionBar is true, but its buttons are registered
@@ -890,8 +883,7 @@ namespace TalleLor.Controls
                     "                                  </tr>\r\n                                    </table>\r\n                                </td>\r\n" +
                     "                                <td>\r\n                                    <img src=\"$Location$/editor/$Style$/toolbar.horizontal.end.gif\" border=\"0\" unselectable=\"on\" align=\"center\" /></td>\r\n " +
                     "                           </tr>\r\n                        </table>");
-            string ReTxt = GetReplacedText(OtherOptionBar.ToString(), LanguageText.OtherOptionBar);
-            return ReTxt;
+            return GetReplacedText(OtherOptionBar.ToString(), LanguageText.OtherOptionBar);
 
         }
         /// <summary>

@@ -65,8 +65,7 @@ namespace TalleLor.DAL
 			parameters[7].Value = model.Content;
 
 		    // The return value is the number of rows inserted, normally 1, and not the new Hid.
-		    int rows = SqliteHelper.ExecuteNonQuery(strSql.ToString(), parameters);
-		    return rows;
+		    return SqliteHelper.ExecuteNonQuery(strSql.ToString(), parameters);
 		}
 
 		/// <summary>

@@ -70,8 +70,7 @@ namespace TalleLor.DAL
 			parameters[9].Value = model.Remarks;
             // The return value is the number of rows inserted, normally 1, and not the GroupId the
             // database assigns to the new row.
-            int rows = SqliteHelper.ExecuteNonQuery(strSql.ToString(),parameters);
-		    return rows;
+            return SqliteHelper.ExecuteNonQuery(strSql.ToString(),parameters);
         }
 
 		/// <summary>

@@ -292,8 +292,7 @@ namespace TalleLor.Components.Business
 			// A parent of 0 keeps the current ClassIDStr as the filter. Any other parent replaces
 			// ClassIDStr with that category's ids.
 			string		idStr	= GetClassIDStr( _parentID );
-			PageDataSource	nsgTable	= Provider.GetArticles( _title, idStr, topNumber, currentPage );
-			return nsgTable;
+			return Provider.GetArticles( _title, idStr, topNumber, currentPage );
 		}
 		public PageDataSource GetArticle( string _title, int topNumber, int currentPage )
 		{

@@ -547,8 +547,7 @@ namespace TalleLor.Components.Business
         }
         public DataTable GetCarriersHistoryDetailInfo(int _feederID, DateTime carrierTime)
         {
-            DataTable dt = Provider.GetCarrierHistoryDetail(_feederID, carrierTime);
-            return dt;
+            return Provider.GetCarrierHistoryDetail(_feederID, carrierTime);
         }
         /// <summary>
         /// 获取订单的编号

@@ -339,8 +339,7 @@ namespace TalleLor.Components.Business
 			if(sortString==null || sortString=="") {
 				sortString="g.GoodsID DESC";
 			}
-			PageDataSource ds = this.Provider.GetGoodsByPaged(this.rowFilter, sortString, pageSize, currentPage);
-			return ds;
+			return this.Provider.GetGoodsByPaged(this.rowFilter, sortString, pageSize, currentPage);
 		}
 
 		/// <summary>
@@ -802,8 +801,7 @@ namespace TalleLor.Components.Business
 		}
 		
 		private string[] InitBigImages(string bigImagesStr) {
-			string[] sArray=bigImagesStr.Split('|');
-			return sArray;
+			return bigImagesStr.Split('|');
 		}
 
 		public void InitImageString() {

@@ -109,8 +109,7 @@ namespace TalleLor.Components.Business
         {
             dataTable = gs.GetChildGoods(acid, 10);
             string resultXml = GetGoodsListXML(dataTable);
-            string strXml = GetHeadAndFootXML(resultXml);
-            return strXml;
+            return GetHeadAndFootXML(resultXml);
         }
 
         public string GetArticleDataXML(int gcid)
@@ -118,8 +117,7 @@ namespace TalleLor.Components.Business
             PageDataSource pds = article.GetArticle(null, gcid, 10, 1);
             dataTable = pds.DataSource;
             string resultXml = GetArticleListXML(dataTable);
-            string strXml = GetHeadAndFootXML(resultXml);
-            return strXml;
+            return GetHeadAndFootXML(resultXml);
         }
         /// <summary>
         /// 得到推荐商品数据XML
@@ -137,8 +135,7 @@ namespace TalleLor.Components.Business
             {
                 resultXml = "";
             }
-            string strXml = GetHeadAndFootXML(resultXml);
-            return strXml;
+            return GetHeadAndFootXML(resultXml);
         }
 
         /// <summary>
@@ -157,8 +154,7 @@ namespace TalleLor.Components.Business
             {
                 resultXml = "";
             }
-            string strXml = GetHeadAndFootXML(resultXml);
-            return strXml;
+            return GetHeadAndFootXML(resultXml);
         }
 
 

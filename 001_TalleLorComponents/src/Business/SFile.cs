@@ -1247,8 +1247,7 @@ namespace TalleLor.Components.Business
 		public static double GetImagesFileSize()
 		{
 			SFile sf=new SFile();
-			double s=sf.Provider.GetFilesSize();
-			return s;
+			return sf.Provider.GetFilesSize();
 		}
 
 		/// <summary>
@@ -1828,8 +1827,7 @@ namespace TalleLor.Components.Business
 		/// <returns></returns>
 		public static FileInfo GetFileInfo(string fullPath)
 		{
-			FileInfo file=new FileInfo(fullPath);
-			return file;
+			return new FileInfo(fullPath);
 		}
 
 		/// <summary>

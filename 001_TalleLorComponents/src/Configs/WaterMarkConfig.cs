@@ -406,8 +406,7 @@ namespace TalleLor.Components.Configs
         /// </summary>
         public string GetColorToHTML(Color c)
         {
-            string html = System.Drawing.ColorTranslator.ToHtml(c);
-            return html;
+            return System.Drawing.ColorTranslator.ToHtml(c);
         }
 
         /// <summary>

@@ -475,8 +475,7 @@ namespace TalleLor.Components.DBProvider
         public DataRow GetUserControl(int id)
         {
             sql = "select * from CYVORIA_UserControl where ID = " + id;
-            DataRow dr = AccHelper.ExecuteDataRow(sql);
-            return dr;
+            return AccHelper.ExecuteDataRow(sql);
         }
 
         /// <summary>
@@ -485,8 +484,7 @@ namespace TalleLor.Components.DBProvider
         public DataTable GetUserControls()
         {
             sql = "select * from CYVORIA_UserControl";
-            DataTable dt = AccHelper.ExecuteDataTable(sql);
-            return dt;
+            return AccHelper.ExecuteDataTable(sql);
         }
 
         /// <summary>
@@ -565,8 +563,7 @@ namespace TalleLor.Components.DBProvider
         public DataRow GetUserControlAttribute(int attributeID)
         {
             sql = "select * from CYVORIA_Attribute where ID = " + attributeID;
-            DataRow dr = AccHelper.ExecuteDataRow(sql);
-            return dr;
+            return AccHelper.ExecuteDataRow(sql);
         }
 
         /// <summary>
@@ -575,8 +572,7 @@ namespace TalleLor.Components.DBProvider
         public DataTable GetUserControlAttributes(int userControlID)
         {
             sql = "select * from CYVORIA_Attribute Where UserControlID = " + userControlID;
-            DataTable dt = AccHelper.ExecuteDataTable(sql);
-            return dt;
+            return AccHelper.ExecuteDataTable(sql);
         }
 
         /// <summary>
@@ -585,8 +581,7 @@ namespace TalleLor.Components.DBProvider
         public DataTable GetUserControlAttributes()
         {
             sql = "select * from CYVORIA_Attribute ";
-            DataTable dt = AccHelper.ExecuteDataTable(sql);
-            return dt;
+            return AccHelper.ExecuteDataTable(sql);
         }
 
         /// <summary>
@@ -656,23 +651,20 @@ namespace TalleLor.Components.DBProvider
         public DataRow GetControlOfUserControl(int controlID)
         {
             sql = "select * from CYVORIA_Control where ID = " + controlID;
-            DataRow dr = AccHelper.ExecuteDataRow(sql);
-            return dr;
+            return AccHelper.ExecuteDataRow(sql);
         }
 
         public DataTable GetControlsOfUserControl(int userControlID)
         {
             sql = "select * from CYVORIA_Control Where UserControlID = " + userControlID;
-            DataTable dt = AccHelper.ExecuteDataTable(sql);
-            return dt;
+            return AccHelper.ExecuteDataTable(sql);
         }
 
 
         public DataTable GetControlsOfUserControl()
         {
             sql = "select * from CYVORIA_Control ";
-            DataTable dt = AccHelper.ExecuteDataTable(sql);
-            return dt;
+            return AccHelper.ExecuteDataTable(sql);
         }
 
         public bool ControlOfUserControlInsert(BasicControl uc)

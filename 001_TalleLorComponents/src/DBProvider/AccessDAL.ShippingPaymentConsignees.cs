@@ -537,8 +537,7 @@ namespace TalleLor.Components.DBProvider
 			{
 				sql=" select * from CYVORIA_Advertisement ";
 			}
-			DataTable dt=AccHelper.ExecuteDataTable(sql);
-			return dt;
+			return AccHelper.ExecuteDataTable(sql);
 		}
 		public void AdvertisementSwitchIsShow(int adID)
 		{
@@ -550,8 +549,7 @@ namespace TalleLor.Components.DBProvider
 		public DataRow InitAdvertisementInfo(int id)
 		{
 			sql=" select * from CYVORIA_Advertisement Where ADID = "+id.ToString();
-			DataRow dr=AccHelper.ExecuteDataRow(sql);
-			return dr;
+			return AccHelper.ExecuteDataRow(sql);
 		}
 		public DataTable InitAdvertisementInfo(string _keyFlag)
 		{
@@ -560,8 +558,7 @@ namespace TalleLor.Components.DBProvider
 			{
 				new OleDbParameter("@keyFlag",_keyFlag)
 			};
-			DataTable dt=AccHelper.ExecuteDataTable(sql,parms);
-			return dt;
+			return AccHelper.ExecuteDataTable(sql,parms);
 		}
 		public bool AdvertisementInsert(Advertisement ad)
 		{

@@ -107,8 +107,7 @@ namespace TalleLor.Components.DBProvider
 		{
 			sql = "select count(*) from CYVORIA_ResearchItem where ResearchID=" + _ID.ToString();
 			// Gives the number of options a survey has. A survey with no options gives 0.
-			int count = Convert.ToInt32(AccHelper.ExecuteScalar(sql));
-			return count;
+			return Convert.ToInt32(AccHelper.ExecuteScalar(sql));
 		}
 
 		/// <summary>
@@ -426,8 +425,7 @@ namespace TalleLor.Components.DBProvider
 			parm[4] = new OleDbParameter("@IsSend", ef.IsSend);
 			parm[5] = new OleDbParameter("@ID", ef.ID);
 			// Returns true only when exactly one row was changed. An unknown ID gives false.
-			bool result = AccHelper.ExecuteNonQuery("Update CYVORIA_EmailFormat Set [EmailType] = @EmailType, [EmailTitle] = @EmailTitle, [EmailTemplate] = @EmailTemplate, [ExplainInfo] = @ExplainInfo, [IsSend] = @IsSend  Where [ID] = @ID ",parm).ToString()=="1";
-			return result;
+			return AccHelper.ExecuteNonQuery("Update CYVORIA_EmailFormat Set [EmailType] = @EmailType, [EmailTitle] = @EmailTitle, [EmailTemplate] = @EmailTemplate, [ExplainInfo] = @ExplainInfo, [IsSend] = @IsSend  Where [ID] = @ID ",parm).ToString()=="1";
 		}
 		#endregion
 		#endregion
@@ -718,8 +716,7 @@ namespace TalleLor.Components.DBProvider
 			parm[9] = new OleDbParameter("@MinConsumeMoney", gc.MinConsumeMoney);
 
 			// Returns true only when exactly one row was inserted.
-			bool result = AccHelper.ExecuteNonQuery("Insert Into CYVORIA_GiftCertificate([GCName],[GCNumber],[IdentifyingCode],[GCMoney],[StartTime],[EndTime],[GCExplain],[UserIDs],[UsedUserIDs],[MinConsumeMoney]) values(@GCName,@GCNumber,@IdentifyingCode,@GCMoney,@StartTime,@EndTime,@GCExplain,@UserIDs,@UsedUserIDs,@MinConsumeMoney)",parm).ToString()=="1";
-			return result;
+			return AccHelper.ExecuteNonQuery("Insert Into CYVORIA_GiftCertificate([GCName],[GCNumber],[IdentifyingCode],[GCMoney],[StartTime],[EndTime],[GCExplain],[UserIDs],[UsedUserIDs],[MinConsumeMoney]) values(@GCName,@GCNumber,@IdentifyingCode,@GCMoney,@StartTime,@EndTime,@GCExplain,@UserIDs,@UsedUserIDs,@MinConsumeMoney)",parm).ToString()=="1";
 		}
 
 		/// <summary>
@@ -741,8 +738,7 @@ namespace TalleLor.Components.DBProvider
 			parm[9] = new OleDbParameter("@MinConsumeMoney", gc.MinConsumeMoney);
 			parm[10] = new OleDbParameter("@GCID", gc.ID);
 			// Returns true only when exactly one certificate matched GCID.
-			bool result = AccHelper.ExecuteNonQuery("Update CYVORIA_GiftCertificate Set [GCName] = @GCName, [GCNumber] = @GCNumber, [IdentifyingCode] = @IdentifyingCode, [GCMoney] = @GCMoney, [StartTime] = @StartTime, [EndTime] = @EndTime, [GCExplain] = @GCExplain, [UserIDs] = @UserIDs, [UsedUserIDs] = @UsedUserIDs, [MinConsumeMoney] = @MinConsumeMoney  Where [GCID] = @GCID ",parm).ToString()=="1";
-			return result;
+			return AccHelper.ExecuteNonQuery("Update CYVORIA_GiftCertificate Set [GCName] = @GCName, [GCNumber] = @GCNumber, [IdentifyingCode] = @IdentifyingCode, [GCMoney] = @GCMoney, [StartTime] = @StartTime, [EndTime] = @EndTime, [GCExplain] = @GCExplain, [UserIDs] = @UserIDs, [UsedUserIDs] = @UsedUserIDs, [MinConsumeMoney] = @MinConsumeMoney  Where [GCID] = @GCID ",parm).ToString()=="1";
 		}
 
 		/// <summary>

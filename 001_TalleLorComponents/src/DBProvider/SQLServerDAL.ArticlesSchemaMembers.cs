@@ -783,15 +783,13 @@ namespace TalleLor.Components.DBProvider
         {
             // id is an int, so only digits can reach the statement text.
             sql = "select * from CYVORIA_UserControl where ID = " + id;
-            DataRow dr = Db.ExecuteDataRow(commandText: sql);
-            return dr;
+            return Db.ExecuteDataRow(commandText: sql);
         }
 
         public DataTable GetUserControls()
         {
             sql = "select * from CYVORIA_UserControl";
-            DataTable dt = Db.ExecuteDataTable(commandText: sql);
-            return dt;
+            return Db.ExecuteDataTable(commandText: sql);
         }
 
         /// <summary>

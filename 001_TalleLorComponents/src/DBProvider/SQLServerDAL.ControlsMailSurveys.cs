@@ -78,8 +78,7 @@ namespace TalleLor.Components.DBProvider
         public DataRow GetUserControlAttribute(int attributeID)
         {
             sql = "select * from CYVORIA_Attribute where ID = " + attributeID;
-            DataRow dr = this.Db.ExecuteDataRow(sql);
-            return dr;
+            return this.Db.ExecuteDataRow(sql);
         }
 
         /// <summary>
@@ -90,8 +89,7 @@ namespace TalleLor.Components.DBProvider
         public DataTable GetUserControlAttributes(int userControlID)
         {
             sql = "select * from CYVORIA_Attribute Where UserControlID = " + userControlID;
-            DataTable dt = this.Db.ExecuteDataTable(sql);
-            return dt;
+            return this.Db.ExecuteDataTable(sql);
         }
 
         /// <summary>
@@ -101,8 +99,7 @@ namespace TalleLor.Components.DBProvider
         public DataTable GetUserControlAttributes() 
         {
             sql = "select * from CYVORIA_Attribute "  ;
-            DataTable dt = this.Db.ExecuteDataTable(sql);
-            return dt;
+            return this.Db.ExecuteDataTable(sql);
         }
 
         /// <summary>
@@ -183,8 +180,7 @@ namespace TalleLor.Components.DBProvider
         public DataRow GetControlOfUserControl(int controlID)
         {
             sql = "select * from CYVORIA_Control where ID = " + controlID;
-            DataRow dr = this.Db.ExecuteDataRow(sql);
-            return dr;
+            return this.Db.ExecuteDataRow(sql);
         }
 
         /// <summary>
@@ -195,8 +191,7 @@ namespace TalleLor.Components.DBProvider
         public DataTable GetControlsOfUserControl(int userControlID)
         {
             sql = "select * from CYVORIA_Control Where UserControlID = " + userControlID;
-            DataTable dt = this.Db.ExecuteDataTable(sql);
-            return dt;
+            return this.Db.ExecuteDataTable(sql);
         }
 
         /// <summary>
@@ -206,8 +201,7 @@ namespace TalleLor.Components.DBProvider
         public DataTable GetControlsOfUserControl()
         {
             sql = "select * from CYVORIA_Control ";
-            DataTable dt = this.Db.ExecuteDataTable(sql);
-            return dt;
+            return this.Db.ExecuteDataTable(sql);
         }
 
         /// <summary>
@@ -410,8 +404,7 @@ namespace TalleLor.Components.DBProvider
 
             // Convert.ToInt32 returns 0 for a null scalar, so an empty result reads as zero. A
             // DBNull value throws InvalidCastException instead.
-            int result = Convert.ToInt32(this.Db.ExecuteScalar("CYVORIA_Research_Select", paras));
-            return result;
+            return Convert.ToInt32(this.Db.ExecuteScalar("CYVORIA_Research_Select", paras));
         }
         
 

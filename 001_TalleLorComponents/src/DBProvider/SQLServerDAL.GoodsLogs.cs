@@ -153,8 +153,7 @@ namespace TalleLor.Components.DBProvider
                 , new SqlParameter("@Page", currentPage)
                 );
 
-            PageDataSource ps = new PageDataSource(ds);
-            return ps;
+            return new PageDataSource(ds);
         }
 
         #endregion
@@ -253,8 +252,7 @@ namespace TalleLor.Components.DBProvider
                 , new SqlParameter("@Page", currentPage)
                 );
 
-            PageDataSource ps = new PageDataSource(ds);
-            return ps;
+            return new PageDataSource(ds);
         }
 
         /// <summary>

@@ -656,8 +656,7 @@ namespace TalleLor.Components.DBProvider
 				    new SqlParameter("@OrderBy", orderBy)
                 };
             DataSet dataSet = Db.ExecuteDataSet(sqlstr, param);
-			PageDataSource page = new PageDataSource(dataSet); 
-			return page; 
+			return new PageDataSource(dataSet); 
 		}
 
 		/// <summary>

@@ -44,8 +44,7 @@ namespace TalleLor.Components.DBProvider
             parms[1].Value = _group;
             parms[2].Value = month;
             parms[3].Value = year;
-            DataTable dt = Db.ExecuteDataTable(storedProcName, parms);
-            return dt;
+            return Db.ExecuteDataTable(storedProcName, parms);
         }
 
         /// <summary>
@@ -150,8 +149,7 @@ namespace TalleLor.Components.DBProvider
                  new SqlParameter("@Action",SqlDbType.NVarChar,50)
             };
             parms[0].Value = "GetAllUser";
-            DataTable dataTable = Db.ExecuteDataTable(storedProcName, parms);
-            return dataTable;
+            return Db.ExecuteDataTable(storedProcName, parms);
         }
 
         /// <summary>
@@ -165,8 +163,7 @@ namespace TalleLor.Components.DBProvider
                   new SqlParameter("@Action", SqlDbType.NVarChar, 50)
             };
             parms[0].Value = "GetAllUserAndGroup";
-            DataTable dataTable = Db.ExecuteDataTable(storedProcName, parms);
-            return dataTable;
+            return Db.ExecuteDataTable(storedProcName, parms);
         }
         
         public DataTable GetUsers(string userIDs)
@@ -210,8 +207,7 @@ namespace TalleLor.Components.DBProvider
             };
             parms[0].Value = "Search";
             parms[1].Value = Utils.GetFilterSql(key);
-            DataTable dataTable = Db.ExecuteDataTable(storedProcName, parms);
-            return dataTable;
+            return Db.ExecuteDataTable(storedProcName, parms);
         }
         
         /// <summary>
@@ -227,8 +223,7 @@ namespace TalleLor.Components.DBProvider
             // Only @UserID is sent, with no @Action, so the procedure's default action decides the
             // lookup.
             parms[0].Value = userID;
-            DataRow dataRow = Db.ExecuteDataRow(storedProcName, parms);
-            return dataRow;
+            return Db.ExecuteDataRow(storedProcName, parms);
         }
 
         public DataRow GetUser(string email)
@@ -291,8 +286,7 @@ namespace TalleLor.Components.DBProvider
                  new SqlParameter("@Action"    , SqlDbType.NVarChar  , 50)
             };
             parms[0].Value = "GetAllBulletin";
-            DataTable dt = Db.ExecuteDataTable(storedProcName, parms);
-            return dt;
+            return Db.ExecuteDataTable(storedProcName, parms);
         }
 
         /// <summary>
@@ -786,8 +780,7 @@ namespace TalleLor.Components.DBProvider
                  new SqlParameter("@Action", SqlDbType.NVarChar, 50)
             };
             parms[0].Value = "AllGoodsAndExtend";
-            DataTable dt = Db.ExecuteDataTable(storedProcName, parms);
-            return dt;
+            return Db.ExecuteDataTable(storedProcName, parms);
         }
 
         /// <summary>
@@ -806,8 +799,7 @@ namespace TalleLor.Components.DBProvider
             };
             parms[0].Value = "GetGoodsByIDs";
             parms[1].Value = String.Join(",", goodsIDs);
-            DataTable dt = Db.ExecuteDataTable(storedProcName, parms);
-            return dt;
+            return Db.ExecuteDataTable(storedProcName, parms);
         }
 
         #endregion

@@ -100,8 +100,7 @@ namespace TalleLor.Components.WebBase
 		/// </summary>
 		protected virtual Hashtable GetSortHashtable()
 		{
-			Hashtable ht = new Hashtable();
-			return ht;
+			return new Hashtable();
 		}
 
 		protected string GetStringFromHashTable(string key)

@@ -39,8 +39,7 @@ namespace TalleLor.Components.Business.Configs
 			// zero when the date has passed, and Days truncates partial days.
 			int randomPeriods = Submit.GetRandomOfPeriods(periods);
 			TimeSpan timeSpan = lastDate.AddDays(randomPeriods) - DateTime.Now;
-			int days =(timeSpan.Days>0)?( timeSpan.Days ):0;
-			return days;
+			return (timeSpan.Days>0)?( timeSpan.Days ):0;
 		}
 	}
 }

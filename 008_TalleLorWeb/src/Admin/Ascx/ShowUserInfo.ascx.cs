@@ -109,8 +109,7 @@ namespace TalleLor.Web.Admin.Ascx
 		private DataTable GetGroupList()
 		{
 			UserGroup ug=new UserGroup();
-			DataTable dt=ug.GetAllUserGroupsInfo();
-			return dt;
+			return ug.GetAllUserGroupsInfo();
 		}
 		#region Web 窗体设计器生成的代码
 		override protected void OnInit(EventArgs e)

@@ -247,9 +247,9 @@ namespace TalleLor.Components.Utility
             InitPageOther();
         }
 
-        public Pagin(SqlDataReader dt, int pageSize, int currentPage)
+        public Pagin(SqlDataReader reader, int pageSize, int currentPage)
         {
-            this.dt = dt;
+            this.reader = reader;
             this.pageSize = pageSize;
             this.currentPage = currentPage;
             // The page is trusted as given, with no clamping; requesting page 0 gives a negative
@@ -258,16 +258,16 @@ namespace TalleLor.Components.Utility
             endItem = startItem + PageSize;
             prePage = this.currentPage - 1;
 
-            DataTable dt1 = new DataTable();
+            DataTable pageTable = new DataTable();
 
-            for (int i = 0; i < this.dt.FieldCount; i++)
+            for (int i = 0; i < this.reader.FieldCount; i++)
             {
-                dt1.Columns.Add(new DataColumn(dt.GetName(i), dt.GetFieldType(i)));
+                pageTable.Columns.Add(new DataColumn(reader.GetName(i), reader.GetFieldType(i)));
             }
 
             // Every row is read to count them all, but only the rows of the requested page are
-            // copied into dt1.
-            while (dt.Read())
+            // copied into pageTable.
+            while (reader.Read())
             {
                 // pageCount counts the pages already filled while reading, so the current row
                 // belongs to page pageCount + 1.
@@ -280,33 +280,33 @@ namespace TalleLor.Components.Utility
                 currentRecord++;
                 if (this.currentPage == pageCount + 1)
                 {
-                    DataRow newRow = dt1.NewRow();
-                    for (int i = 0; i < dt.FieldCount; i++)
+                    DataRow newRow = pageTable.NewRow();
+                    for (int i = 0; i < reader.FieldCount; i++)
                     {
-                        newRow[i] = dt.GetValue(i);
+                        newRow[i] = reader.GetValue(i);
                     }
-                    dt1.Rows.Add(newRow);
+                    pageTable.Rows.Add(newRow);
                 }
             }
             // The reader is closed here, so the caller must not reuse it after construction.
-            dt.Close();
+            reader.Close();
 
             // Recomputed from the total, because the running counter above ends one short.
             pageCount = (recordCount - 1) / this.pageSize + 1;
 
             // GetData(true) returns this table as it is, because it already holds only the current
             // page.
-            dataTable = dt1;
+            dataTable = pageTable;
         }
 
-        private void InitData(SqlDataReader dt1)
+        private void InitData(SqlDataReader reader)
         {
             // Column names must match these exactly; this method reads the current row without
             // advancing the reader.
-            pageCount = Convert.ToInt32(dt1["PageCount"]);
-            currentPage = Convert.ToInt32(dt1["CurrentPage"]);
-            recordCount = Convert.ToInt32(dt1["recordCount"]);
-            pageSize = Convert.ToInt32(dt1["pageSize"]);
+            pageCount = Convert.ToInt32(reader["PageCount"]);
+            currentPage = Convert.ToInt32(reader["CurrentPage"]);
+            recordCount = Convert.ToInt32(reader["recordCount"]);
+            pageSize = Convert.ToInt32(reader["pageSize"]);
 
             InitPageOther();
         }
@@ -848,14 +848,14 @@ namespace TalleLor.Components.Utility
             // the table constructors.
             if (dataTable != null)
                 dataTable.Dispose();
-            dt = null;
+            reader = null;
             Arr = null;
         }
         #endregion
 
         #region 自定义分页方法
 
-        private System.Data.SqlClient.SqlDataReader dt;
+        private System.Data.SqlClient.SqlDataReader reader;
 
         public string NumberOfDescription
         {

@@ -6,7 +6,7 @@ export MONO_IOMAP=all
 PORT=${PORT:-8080}
 FCGIPORT=${FCGIPORT:-9000}
 TMP=$PWD/run/tmp
-WEBROOT=$PWD/008_TalleLorWeb/src
+WEBROOT=$PWD/TalleLor.Web/src
 mkdir -p "$TMP"
 # The newer generation's SQLite database (config/TalleLor.Config names it) is made from the shipped schema when missing.
 DB=$WEBROOT/$(sed -n 's#.*<MainConnectstring>\(.*\)</MainConnectstring>.*#\1#p' "$WEBROOT/config/TalleLor.Config"); [ -f "$DB" ] || sqlite3 "$DB" < "$WEBROOT/App_Data/TalleLor.sql"

@@ -20,7 +20,7 @@ namespace TalleLor.Tests
 
         public static string WebRoot
         {
-            get { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ShopSite).Assembly.Location), "../../../008_TalleLorWeb/src")); }
+            get { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ShopSite).Assembly.Location), "../../../TalleLor.Web/src")); }
         }
 
         public static string Ensure()

@@ -124,6 +124,34 @@ namespace TalleLor.Tests
             Assert.Contains(name, site.Get(added.Headers["Location"]).Body);
         }
 
+        // MemberShip.aspx?c=14 shows a message of the member's inbox (os=0) or sent box (os=1), marks a
+        // received one read, and deletes it; another member's message is neither shown nor touched.
+        [Fact]
+        public void AMemberReadsAndDeletesOnlyTheirOwnSiteMessages()
+        {
+            string email = NewName("inbox-") + "@x.com";
+            int owner = LogIn(email);
+            string subject = NewName("subject-");
+            int message = Convert.ToInt32(Sql("insert into CYVORIA_SiteMessage (ParentID, SenderUserID, RecipientUserID, Subject, Content, JoinTime) values (0, -1, @p0, @p1, 'hello', '2026-12-01 00:00:00')", owner, subject));
+            string url = "/MemberShip.aspx?c=14&os=0&messageID=" + message;
+
+            site.Cookies = new CookieContainer();
+            LogIn(NewName("other-") + "@x.com");
+            SitePage foreign = site.Get(url);
+            Assert.DoesNotContain(subject, foreign.Body);
+            site.Submit(foreign, "Del");
+            Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from CYVORIA_SiteMessage where MessageID = @p0 and (IsRead or IsRecipientDelete)", message)));
+
+            site.Cookies = new CookieContainer();
+            Uri root = new Uri(site.Get("/Login.aspx").Uri, "/");
+            site.Cookies.Add(root, new Cookie("UserInfo", "UserID=" + owner + "&Email=" + WebUtility.UrlEncode(email) + "&BEmail="));
+            SitePage own = site.Get(url);
+            Assert.Contains(subject, own.Body);
+            Assert.True(Convert.ToBoolean(Sql("select IsRead from CYVORIA_SiteMessage where MessageID = @p0", message)));
+            site.Submit(own, "Del");
+            Assert.True(Convert.ToBoolean(Sql("select IsRecipientDelete from CYVORIA_SiteMessage where MessageID = @p0", message)));
+        }
+
         [Fact]
         public void CheckoutStoresTheOrderWithItsGoods()
         {

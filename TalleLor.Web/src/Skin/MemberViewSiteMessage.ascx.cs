@@ -53,6 +53,7 @@ namespace TalleLor.Web.Skin
 			CurrentUser.Text = User.GetUserCookie(1);
 
 			SiteMessage siteMessage = new SiteMessage(id);
+			if((osInt == 1 ? siteMessage.SenderUserID : siteMessage.RecipientUserID) != Convert.ToInt32(User.GetUserCookie(0))) return;
 			
 			TotalCount.Text = siteMessage.GetUserNewMessageCount(Convert.ToInt32(User.GetUserCookie(0)))
 				.ToString();
@@ -104,6 +105,7 @@ namespace TalleLor.Web.Skin
 		protected void Del_Click(object sender, System.EventArgs e)
 		{
 			SiteMessage siteMessage = new SiteMessage(id);
+			if((osInt == 1 ? siteMessage.SenderUserID : siteMessage.RecipientUserID) != Convert.ToInt32(User.GetUserCookie(0))) return;
 			if(osInt == 1)
 			{
 			   siteMessage.SenderDelete();

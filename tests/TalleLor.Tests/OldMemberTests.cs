@@ -122,6 +122,16 @@ namespace TalleLor.Tests
 
             Assert.Equal("/CalveLiaShopCart.aspx", added.Headers["Location"]);
             Assert.Contains(name, site.Get(added.Headers["Location"]).Body);
+
+            // goods put in with an attribute leaves the cart by its own delete button
+            string pen = NewName("pen-");
+            site.Get("/CalveLiaShopCart.aspx?GoodsID=" + AddGoods(pen, 5m) + "&Extend1=" + WebUtility.UrlEncode("红色"));
+            SitePage cart = site.Get("/CalveLiaShopCart.aspx");
+            string del = System.Text.RegularExpressions.Regex.Match(cart.Body.Substring(cart.Body.IndexOf(pen)), "name=\"([^\"]*\\$Del)\"").Groups[1].Value;
+            site.Submit(cart, del);
+            string after = site.Get("/CalveLiaShopCart.aspx").Body;
+            Assert.DoesNotContain(pen, after);
+            Assert.Contains(name, after);
         }
 
         // MemberShip.aspx?c=14 shows a message of the member's inbox (os=0) or sent box (os=1), marks a

@@ -290,7 +290,7 @@ namespace TalleLor.Web.Skin{
 		/// <param name="e"></param>
 		private void ShopList_ItemCommand(object source, RepeaterCommandEventArgs e)
 		{
-			this.CurrentSC.DeleteGoods(Utils.GetID(e.CommandArgument));
+			this.CurrentSC.DeleteGoods(Utils.GetID(e.CommandArgument.ToString().Split(',')[0]));
 			this.redirect();
 		}
 

@@ -250,6 +250,13 @@ namespace TalleLor.Tests
             SitePage pwd = site.Get("/UserCenter/UserChangePwd.aspx");
             Assert.Contains("旧密码输入错误", site.Submit(pwd, "Save", "OldPws", "bad", "NewPws", "n1", "ConfirmPws", "n1").Body);
             Assert.Contains("密码修改成功", site.Submit(pwd, "Save", "OldPws", "pw123", "NewPws", "n1", "ConfirmPws", "n1").Body);
+
+            // another customer is shown none of this order
+            site.Cookies = new CookieContainer();
+            Register();
+            string other = site.Get("/UserCenter/UserOrdersInfo.aspx?oid=" + oid).Body;
+            Assert.DoesNotContain("Product." + pid + ".aspx", other);
+            Assert.DoesNotContain("1 Tea Road", other);
         }
 
         /// <summary>A shop set closed (Configs.aspx: ShopOn, Cause) on a site of its own, since the settings stay cached.</summary>

@@ -34,6 +34,8 @@ namespace TalleLor.Web.Themes.Default.UserCenter
         private void LoadData()
         {
             ordersinfo = new Orders().GetModel(GetStringPara("oid"));
+            if (ordersinfo.UserId != loginInfo.UserId)
+                ordersinfo = new OrdersInfo();
             RProductList.DataSource = new OrdersItem().GetListByOrdersId(ordersinfo.OrderId);
             RProductList.DataBind();
             ProductCount.Text = tempCount.ToString();

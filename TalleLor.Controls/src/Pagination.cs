@@ -393,9 +393,8 @@ function initPage(pc,url,dl,currentPage,ddrTemplate)
                 // the client.
                 sb.Append("<select id='page_" + ClientID + "' onchange=\"if(window.goToNewPage){goToNewPage(this);}else{alert('goToNewPage no found');}\" tm='" + this.PagingTemplate + "'>");
                 this.Page.ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "paginasdwx", "<script>function goToNewPage(o){var tm = o.getAttribute(\"tm\");if(tm){tm = tm.replace(\"$Page$\",o.value);location = tm;}}</script>");
-                // The inline call builds the options after the select is written; PagingTemplate
-                // must be set or Replace throws. "../" is removed from the URL passed in.
-                sb.Append("</select><script>initPage(" + this.TotalPage + ",\"" + this.PagingTemplate.Replace("../", string.Empty) + "\",'page_" + ClientID + "'," + this.CurrentPageIndex + ",\"$Index$\")</script>");
+                // The inline call builds the options after the select is written.
+                sb.Append("</select><script>initPage(" + this.TotalPage + ",\"" + this.PagingTemplate + "\",'page_" + ClientID + "'," + this.CurrentPageIndex + ",\"$Index$\")</script>");
                 Literal selectLiteral = new Literal();
                 selectLiteral.Text = sb.ToString();
                 this.Controls.Add(selectLiteral);
@@ -408,7 +407,9 @@ function initPage(pc,url,dl,currentPage,ddrTemplate)
         /// </summary>
         public void Getstr()
         {
+            Controls.Clear();
             CreateChildControls();
+            ChildControlsCreated = true;
         }
         void lb_Command(object sender, System.Web.UI.WebControls.CommandEventArgs e)
         {

@@ -18,15 +18,18 @@ namespace TalleLor.Tests
         public void HyperLinkPagerLinksTheWindowAroundTheCurrentPage()
         {
             var page = new Page();
-            var pager = new Pagination { ButtonType = ButtonType.HyperLink, PagingTemplate = "list.aspx?page=$Page$", PageNumber = 5 };
+            var pager = new Pagination { ButtonType = ButtonType.HyperLink, PagingTemplate = "../list.aspx?page=$Page$", PageNumber = 5 };
             page.Controls.Add(pager);
             pager.InitPage(null, DataSourceType.OnlyCurrentPage, 10, 19, 200);
             pager.Getstr();
+            pager.Getstr();
             string html = Render(pager);
-            Assert.Contains("共[200]条记录 第[19/20]页", html);
-            Assert.Contains("<a href='list.aspx?page=15'>[15]</a>", html);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(html, "共\\[200\\]条记录 第\\[19/20\\]页"));
+            Assert.Contains("<a href='../list.aspx?page=15'>[15]</a>", html);
+            // the drop-down's options go where the numbered links go
+            Assert.Contains("initPage(20,\"../list.aspx?page=$Page$\"", html);
             Assert.Contains("<span class='Page_Current'>[19]</span>", html);
-            Assert.Contains("<a href='list.aspx?page=20'>尾页</a>", html);
+            Assert.Contains("<a href='../list.aspx?page=20'>尾页</a>", html);
             Assert.DoesNotContain("page=14'", html);
         }
 

@@ -30,7 +30,7 @@ namespace TalleLor.Components.Business.UserHabits
 		/// <param name="id">编号</param>
 		public UserHabit(int id, bool isUserID)
 		{
-			InitData(Provider.GetUserHabit(1));
+			InitData(Provider.GetUserHabit(id));
 		}
 
 		/// <summary>
@@ -147,8 +147,8 @@ namespace TalleLor.Components.Business.UserHabits
 		/// <returns></returns>
 		public static UserHabit GetCurrent(int userID)
 		{
-			// One instance is shared by all callers, so userID matters only on the first call.
-			if (current == null)
+			// One instance is kept and shared until another user asks for theirs.
+			if (current == null || current.ID != userID)
 			{
 				current = new UserHabit(userID, true);
 			}

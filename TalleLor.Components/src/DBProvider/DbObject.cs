@@ -275,7 +275,7 @@ namespace TalleLor.Components.DBProvider
 		/// <returns>返回影响行数</returns>
 		public virtual int ExecuteNonQuery(string commandText)
 		{
-			InitCommand(commandText);
+			Command = InitCommand(commandText);
 			return ExecuteNonQuery();
 		}
 
@@ -288,7 +288,7 @@ namespace TalleLor.Components.DBProvider
 		public virtual int ExecuteNonQuery(string commandText,
 			params IDataParameter[] commandParameters)
 		{
-			InitCommand(commandText, CommandType.StoredProcedure,commandParameters);
+			Command = InitCommand(commandText, CommandType.StoredProcedure,commandParameters);
 			return ExecuteNonQuery();
 		}
 
@@ -302,7 +302,7 @@ namespace TalleLor.Components.DBProvider
 		public virtual int ExecuteNonQuery(string _storedProcName,CommandType commandType,
 			IDataParameterCollection parameters)
 		{
-			InitCommand(_storedProcName, commandType,parameters);
+			Command = InitCommand(_storedProcName, commandType,parameters);
 			return ExecuteNonQuery();
 		}
 
@@ -316,7 +316,7 @@ namespace TalleLor.Components.DBProvider
 		public virtual int ExecuteNonQuery(string commandText,CommandType commandType,
 			params IDataParameter[] commandParameters)
 		{
-			InitCommand(commandText, commandType,commandParameters);
+			Command = InitCommand(commandText, commandType,commandParameters);
 			return ExecuteNonQuery();
 		}
 
@@ -415,8 +415,8 @@ namespace TalleLor.Components.DBProvider
 		/// <returns></returns>
 		public virtual int ExecuteNonQuery()
 		{
-			// This is the only base method that touches Command. It throws when InitCommand has
-			// not been overridden to set one.
+			// Command is the one that InitCommand returned to the overloads above. The base
+			// InitCommand returns none, so this throws unless a subclass overrides it.
 			return Command.ExecuteNonQuery();
 		}
 

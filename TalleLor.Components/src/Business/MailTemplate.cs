@@ -67,16 +67,19 @@ namespace TalleLor.Components.Business
 		public void Update()
 		{
 			Provider.MailTemplateUpdate(this);
+			Cache.RemoveCache(cacheNames[0]);
 		}
 
 		public void Insert()
 		{
 			Provider.MailTemplateInsert(this);
+			Cache.RemoveCache(cacheNames[0]);
 		}
 
 		public void Delete()
 		{
 			Provider.MailTemplateDelete(ID);
+			Cache.RemoveCache(cacheNames[0]);
 		}
 
 		public DataTable GetTemplates()

@@ -675,7 +675,7 @@ namespace TalleLor.Components.DBProvider
         public DataTable SearchHelp(Help h)
         {
             return Db.ExecuteDataTable("CYVORIA_Help_Select",
-                                 new SqlParameter("@Action", "ByClassID"),
+                                 new SqlParameter("@Action", "Search"),
                                  new SqlParameter("@Keywords", h.Key));
         }
 

@@ -71,8 +71,8 @@ namespace TalleLor.Web.Admin
             Comment com=new Comment();
             if(!IsPostBack)
             {
-                // On a first load that came back from the reply page, the page number and state
-                // are restored from the query string.
+                // On a first load that came back from the reply page, the page number, state and
+                // keyword are restored from the query string.
                 if(Request.QueryString["Page"]!=null|| Request.QueryString["state"]!=null)
                 {
                     if(Request.QueryString["Page"]!=null)
@@ -88,6 +88,7 @@ namespace TalleLor.Web.Admin
                         IsPass.SelectedValue=Request.QueryString["state"];
                     }
 
+                    com.Keywords=Request.QueryString["key"];
                     Dt=com.SearchComment();
                 }
                 else

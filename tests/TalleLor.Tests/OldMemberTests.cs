@@ -135,7 +135,7 @@ namespace TalleLor.Tests
         }
 
         // MemberShip.aspx?c=14 shows a message of the member's inbox (os=0) or sent box (os=1), marks a
-        // received one read, and deletes it; another member's message is neither shown nor touched.
+        // received one read, and deletes it; another member's message is neither shown, answered (c=13) nor touched.
         [Fact]
         public void AMemberReadsAndDeletesOnlyTheirOwnSiteMessages()
         {
@@ -149,6 +149,7 @@ namespace TalleLor.Tests
             LogIn(NewName("other-") + "@x.com");
             SitePage foreign = site.Get(url);
             Assert.DoesNotContain(subject, foreign.Body);
+            Assert.DoesNotContain(subject, site.Get("/MemberShip.aspx?c=13&messageID=" + message).Body);
             site.Submit(foreign, "Del");
             Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from CYVORIA_SiteMessage where MessageID = @p0 and (IsRead or IsRecipientDelete)", message)));
 

@@ -35,6 +35,8 @@ namespace TalleLor.Web.Skin
 		{
 			Page.SmartNavigation = false;
 			this.id = Utils.GetID(Request.QueryString["messageID"]);
+			// 只能回复发给自己的消息
+			if(new Business.SiteMessage(this.id).RecipientUserID != Convert.ToInt32(Business.User.GetUserCookie(0))) this.id = 0;
 			if(!IsPostBack)
 			{
 				InitData();

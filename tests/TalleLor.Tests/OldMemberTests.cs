@@ -35,9 +35,15 @@ namespace TalleLor.Tests
         {
             // as the register page stores a member: the group's setting goes with it
             int id = Convert.ToInt32(Sql("insert into CYVORIA_User (Email, [PassWord], BEmail, JoinDate, GroupID, AuthSetting) values (@p0, '', '', '2026-01-01 00:00:00', 1, '100,1,10,500')", email));
+            LogInAs(id, email);
+            return id;
+        }
+
+        /// <summary>The member cookie that the login page writes for a member already in the database.</summary>
+        void LogInAs(int id, string email)
+        {
             Uri root = new Uri(site.Get("/Login.aspx").Uri, "/");
             site.Cookies.Add(root, new Cookie("UserInfo", "UserID=" + id + "&Email=" + WebUtility.UrlEncode(email) + "&BEmail="));
-            return id;
         }
 
         int AddGoods(string name, decimal price)
@@ -154,8 +160,7 @@ namespace TalleLor.Tests
             Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from CYVORIA_SiteMessage where MessageID = @p0 and (IsRead or IsRecipientDelete)", message)));
 
             site.Cookies = new CookieContainer();
-            Uri root = new Uri(site.Get("/Login.aspx").Uri, "/");
-            site.Cookies.Add(root, new Cookie("UserInfo", "UserID=" + owner + "&Email=" + WebUtility.UrlEncode(email) + "&BEmail="));
+            LogInAs(owner, email);
             SitePage own = site.Get(url);
             Assert.Contains(subject, own.Body);
             Assert.True(Convert.ToBoolean(Sql("select IsRead from CYVORIA_SiteMessage where MessageID = @p0", message)));

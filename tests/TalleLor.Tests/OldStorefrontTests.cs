@@ -89,6 +89,9 @@ namespace TalleLor.Tests
             Assert.Contains("OST centre newer", first.Body);
             Assert.DoesNotContain("OST centre older", first.Body);
             Assert.Contains("OST centre older", site.Get("/goodscenter-0-2-0-1.aspx").Body);
+            // the class list shows the asked class, and no class for an id that is not there
+            Assert.Contains("title=\"OST centre class\"", Until("/GoodsCenter.aspx?gcid=" + c, "title=\"OST centre class\"").Body);
+            Assert.DoesNotContain("GoodsSortRepeater", site.Get("/GoodsCenter.aspx?gcid=" + (c + 1000)).Body);
         }
 
         [Fact]

@@ -504,8 +504,7 @@ namespace TalleLor.Components.Business
 
 
 		/// <summary>
-		/// From cache, if no id matches, the whole cached table is returned rather than an empty
-		/// one.
+		/// From cache, if no id matches, an empty table with the cached columns is returned.
 		/// </summary>
 		public DataTable GetGoodsClassByIDs(int[] ids)
 		{
@@ -526,6 +525,10 @@ namespace TalleLor.Components.Business
 				if(dataRows.Length > 0)
 				{
 					dataTable = Utils.GetConvertDataRowToDataTable(dataRows);	
+				}
+				else
+				{
+					dataTable = dataTable.Clone();
 				}
 			}
 			else

@@ -75,11 +75,11 @@ namespace TalleLor.Controls
         public static string[][] TableBar = new string[][]{
         new string[] {"插入表格","插入表格","Insert Table"},
         new string[] {"编辑表格","編輯表格","Edit Table"},
-        new string[] {"行前插入一行","行前插入一行","Insert Row After"},
-        new string[] {"行后插入一行","行后插入一行","Insert Row Before"},
+        new string[] {"行后插入一行","行后插入一行","Insert Row After"},
+        new string[] {"行前插入一行","行前插入一行","Insert Row Before"},
         new string[] {"删除行","刪除行","Delete Row"},
-        new string[] {"列前插入一列","列前插入一行","Insert Column After"},
-        new string[] {"列后插入一列","列后插入一行","Insert Column Before"},
+        new string[] {"列后插入一列","列后插入一列","Insert Column After"},
+        new string[] {"列前插入一列","列前插入一列","Insert Column Before"},
         new string[] {"删除列","刪除列","Delete Column"},
         };
         public static string[][] FormBar = new string[][]{

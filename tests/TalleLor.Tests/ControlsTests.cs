@@ -276,6 +276,9 @@ namespace TalleLor.Tests
             string form = WebFormsRunner.Get(new EditorPage(), "");
             Assert.Contains("name=\"Body\"", form);
             Assert.Contains("&lt;p&gt;old body&lt;/p&gt;</textarea>", form);
+            // the table bar's Chinese titles name the side that each button inserts on
+            Assert.Matches("_InsertTableRowAfter\"[^>]*>\\s*<img [^>]*title=\"行后插入一行\"", form);
+            Assert.Matches("_InsertTableColumnBefore\"[^>]*>\\s*<img [^>]*title=\"列前插入一列\"", form);
             // the editor's scripts, from an admin page with the default Location "..", are in the web root
             MatchCollection scripts = Regex.Matches(form, "src=\"\\.\\./(Editor/Images/FTB-[A-Za-z]+\\.js)\"");
             Assert.Equal(4, scripts.Count);

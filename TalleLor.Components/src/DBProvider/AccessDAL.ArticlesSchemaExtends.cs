@@ -504,13 +504,14 @@ namespace TalleLor.Components.DBProvider
             }
             sql += ")";
             // Errors are rethrown only when Utils.IsDebug is set. Otherwise they are swallowed and
-            // true is still returned.
+            // false is returned.
             try
             {
                 AccHelper.ExecuteNonQuery(sql);
             }
             catch
             {
+                result = false;
                 if (Utils.IsDebug) throw;
             }
             return result;

@@ -199,8 +199,9 @@ namespace TalleLor.Components.DBProvider
 			}
 			catch
 			{
-				// Outside debug mode the failure is swallowed, and the method still returns true.
+				// Outside debug mode the failure is swallowed, and the method returns false.
 				// In debug mode the original exception is rethrown.
+				result = false;
 				if(Utils.IsDebug)
 				{
 					throw;

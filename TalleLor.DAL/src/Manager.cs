@@ -183,6 +183,7 @@ namespace TalleLor.DAL
             if (strWhere.Trim() != "")
                 strSql.Append(" where " + strWhere);
             SQLiteDataReader reader = SqliteHelper.ExecuteReader(strSql.ToString());
+            if (reader != null) reader.Dispose();
 			return list;
 		}
 		#endregion  ExtensionMethod

@@ -602,7 +602,7 @@ namespace TalleLor.Components.DBProvider
             string storeName = "CYVORIA_Consignee_Select";
             //指定参数
             IDataParameter[] ip = new IDataParameter[]{
-                new SqlParameter("@Action","GetConsigneeByUserName"),
+                new SqlParameter("@Action","GetConsigneeByUserID"),
                 new SqlParameter("@UserID",userID),
                 new SqlParameter("@TopNumber",topNum)
             };
